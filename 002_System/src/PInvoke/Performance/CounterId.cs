@@ -1,0 +1,81 @@
+namespace System.PInvoke.Performance {
+    /// <summary>
+    /// Counter ids shared with the engine by numeric value. Inserting or renumbering entries would
+    /// shift every later counter, so new ones belong after the last value.
+    /// </summary>
+    internal enum CounterId : int {
+        /// <summary>
+        /// Prefixes group the counters: EE for the execution engine, TP for thread pool and
+        /// monitors, GC, IL, Interop, Net, AGL and XBOX.
+        /// </summary>
+        EE_RunTime = 0,
+        EE_nAppDomains = 1,
+        EE_nAppDomainsUnloaded = 2,
+        EE_nAssembliesloaded = 3,
+        EE_nClassesloaded = 4,
+        EE_nMethodsloaded = 5,
+        EE_nInstGenericTypesLoaded = 6,
+        EE_nMaxClosedTypes = 7,
+        EE_nOpenTypesLoaded = 8,
+        EE_nInstGenericMethodsLoaded = 9,
+        EE_nMaxClosedMethods = 10,
+        EE_nOpenMethodsLoaded = 11,
+        TP_nThreads = 12,
+        TP_nPendingTimers = 13,
+        TP_nTimersStarted = 14,
+        TP_nTimersDelayed = 15,
+        TP_nWorkItemsQueued = 16,
+        TP_nUncontestedMonitor = 17,
+        TP_nContestedMonitor = 18,
+        GC_cbPeakMemUsage = 19,
+        GC_nObjectsAllocated = 20,
+        GC_cbAllocated = 21,
+        GC_nStrings = 22,
+        GC_nStringBytes = 23,
+        GC_nGC = 24,
+        GC_cbGarbage = 25,
+        GC_cbLive = 26,
+        GC_cbWorkingSetMem = 27,
+        GC_nCompactions = 28,
+        GC_nPitches = 29,
+        GC_nInduced = 30,
+        GC_msLatency = 31,
+        GC_nPinned = 32,
+        GC_nObjMoved = 33,
+        GC_nObjNotMoved = 34,
+        GC_nFinalizersRun = 35,
+        GC_FinalizerQLen = 36,
+        GC_nBoxes = 37,
+        GC_HeapDefault = 38,
+        GC_HeapShortTerm = 39,
+        GC_HeapJitCodeBuffer = 40,
+        GC_HeapAppDomain = 41,
+        GC_HeapGC = 42,
+        IL_cbJittedNative = 43,
+        IL_nMethodsJitted = 44,
+        IL_cbPitched = 45,
+        IL_nMethodsPitched = 46,
+        IL_msPitchLatency = 47,
+        IL_nExceptions = 48,
+        Interop_nPInvoke = 49,
+        Interop_nComVTable = 50,
+        Interop_nComIDispatch = 51,
+        Interop_nMarshal = 52,
+        Interop_cTotalRcw = 53,
+        Net_nBytesSent = 54,
+        Net_nBytesReceived = 55,
+        AGL_nControlsCreated = 56,
+        AGL_nBrushesCreated = 57,
+        AGL_nPensCreated = 58,
+        AGL_nBitmapsCreated = 59,
+        AGL_nRegionsCreated = 60,
+        AGL_nFontsCreated = 61,
+        AGL_nGraphicsFromImage = 62,
+        AGL_nGraphicsCreateGraphics = 63,
+        XBOX_nSyscalls = 64,
+        /// <summary>
+        /// The highest id is 65, so a table indexed by these values needs 66 slots.
+        /// </summary>
+        XBOX_nK2User = 65,
+    }
+}

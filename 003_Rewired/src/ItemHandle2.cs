@@ -1,0 +1,8 @@
+/// <summary>
+/// NotOwned is zero, so an unset value reads as not owned.
+/// </summary>
+public enum ItemHandle2
+{
+	NotOwned,
+	Owned
+}

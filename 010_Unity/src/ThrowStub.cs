@@ -1,0 +1,15 @@
+/*
+ * Gives callers one static method that always throws NotSupportedException and never returns.
+ */
+using System;
+
+namespace Unity
+{
+    internal sealed class ThrowStub : ObjectDisposedException
+    {
+        public static void ThrowNotSupportedException()
+        {
+            throw new NotSupportedException();
+        }
+    }
+}

@@ -1,0 +1,146 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Microsoft.VisualBasic;
+using System.Runtime.CompilerServices;
+
+namespace kernel
+{
+    public partial class CreateNewIcon : Control
+    {
+        Image[] Image;
+        Image Icon1;
+        ComboBox _ComboBox1;
+        TitleBar1 _myTitleBar;
+        TextBox[] TBox;
+        PictureBox _Icn;
+        int CTAB;
+        string STR;
+        SolidBrush dBrush;
+
+        ComboBox ComboBox1
+        {
+            get
+            {
+                return _ComboBox1;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _ComboBox1 = value;
+            }
+        }
+        TitleBar1 myTitleBar
+        {
+            get
+            {
+                return _myTitleBar;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _myTitleBar = value;
+            }
+        }
+
+        /// <summary>
+        /// Reassigning Icn moves the Click and Paint handlers to the new box.
+        /// </summary>
+        PictureBox Icn
+        {
+            get
+            {
+                return _Icn;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                if (_Icn != null)
+                {
+                    _Icn.Click -= Icn_Click;
+                    _Icn.Paint -= Icn_Paint;
+                }
+
+                _Icn = value;
+                if (_Icn != null)
+                {
+                    _Icn.Click += Icn_Click;
+                    _Icn.Paint += Icn_Paint;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Width comes from 100.png. Height adds the title bar to that image's height, so the title
+        /// bar must exist before Height is set.
+        /// </summary>
+        public CreateNewIcon()
+        {
+            MouseDown += G7K6_MDown;
+            Paint += Me_Paint;
+            Image = new Image[2];
+            TBox = new TextBox[2];
+            CTAB = 1;
+            dBrush = new SolidBrush(Color.Black);
+
+            Image[0] = new Bitmap(API.ARTPath + "100.png");
+            Image[1] = new Bitmap(API.ARTPath + "ico\\1.png");
+
+            Width = Image[0].Width;
+            string title = "  New Icon";
+            string text2 = "";
+            string text3 = "";
+            myTitleBar = new TitleBar1(1, 0, 0, 1, Width, Image[0].Height, 1, ref title, ref text2, ref text3);
+            Height = Image[0].Height + myTitleBar.Height;
+            Controls.Add(myTitleBar);
+
+            ComboBox1 = new ComboBox();
+            ComboBox1.Items.Add("SimpleOS");
+            ComboBox1.Items.Add("Windows Mobile");
+            // SelectedIndex can only be set after the items are added, because index 0 on an empty
+            // list throws.
+            ComboBox1.SelectedIndex = 0;
+            ComboBox1.Font = API.FontSize2;
+            // Rows are laid out on multiples of API.y[18]: the icon at 2, the combo and the first
+            // box at 3.5, the second box at 5.
+            ComboBox1.Location = new Point(API.x[18] + API.xx[18], (int)Math.Round(API.y[18] * 3.5));
+            ComboBox1.Width = API.yy[18];
+
+            // This file has no using for kernel.VBLibrary, so TextBox here is the Forms TextBox
+            // and not the string-taking wrapper.
+            TBox[0] = new TextBox();
+            TBox[1] = new TextBox();
+            TBox[0].Font = API.FontSize;
+            TBox[1].Font = API.FontSize;
+            TBox[0].Location = new Point(API.x[18] + API.xx[18], (int)Math.Round(API.y[18] * 3.5));
+            TBox[1].Location = new Point(API.x[18] + API.xx[18], API.y[18] * 5);
+
+            Icn = new PictureBox();
+            Icn.Location = new Point(API.x[18] + API.xx[18], API.y[18] * 2);
+
+            // The icon box is 32 px square on QVGA and 22 px otherwise.
+            if (API.QVGA == true)
+            {
+                Icn.Size = new Size(32, 32);
+            }
+            else
+            {
+                Icn.Size = new Size(22, 22);
+            }
+
+
+        }
+
+        private void Icn_Paint(object sender, PaintEventArgs e)
+        {
+            // ico\1.png is stretched to the box size and drawn with the shared colour key
+            // attributes.
+            e.Graphics.DrawImage(Image[1], new Rectangle(0, 0, Icn.Width, Icn.Height), 0, 0, Image[1].Width, Image[1].Height, GraphicsUnit.Pixel, API.m_mattr);
+        }
+
+    }
+
+}
