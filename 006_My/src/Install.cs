@@ -13,7 +13,7 @@ public partial class Install
     public static string vga;
 
 
-    public static void main()
+    public static void Main()
     {
 
         // Widths of 480 or more pick the 64 skin, e.g. 480 gives "default.64.conf" and 320 gives
@@ -29,9 +29,9 @@ public partial class Install
 
         try
         {
-            if (File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\kernel.conf"))
+            if (File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\kernel.conf"))
             {
-                if (Operators.CompareString(ReadFromINI(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\kernel.conf", "Skin"), "", false) == 0)
+                if (Operators.CompareString(ReadFromINI(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\kernel.conf", "Skin"), "", false) == 0)
                 {
                     // Restoring over an existing file writes Welcome=0.
                     writeconf("0");
@@ -56,7 +56,7 @@ public partial class Install
 
     private static void writeconf(string t)
     {
-        System.IO.StreamWriter file = System.IO.File.CreateText(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\kernel.conf");
+        System.IO.StreamWriter file = System.IO.File.CreateText(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\kernel.conf");
         file.WriteLine("Build=2");
         file.WriteLine("Welcome=" + t);
         // Relies on main having set vga before calling this.

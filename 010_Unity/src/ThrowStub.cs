@@ -7,6 +7,8 @@ namespace Unity
 {
     internal sealed class ThrowStub : ObjectDisposedException
     {
+        private ThrowStub() : base(null) { }
+
         public static void ThrowNotSupportedException()
         {
             throw new NotSupportedException();

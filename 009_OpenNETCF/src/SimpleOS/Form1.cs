@@ -36,14 +36,14 @@ namespace SimpleOS
 			int z=0;
 			InitializeComponent();
 			lblDev.Top=Screen.PrimaryScreen.Bounds.Height-15;
-			DirectoryInfo finfo=new DirectoryInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)+"\\");
+			DirectoryInfo finfo=new DirectoryInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)+"\\");
 			foreach(FileInfo fil in finfo.GetFiles())
 			{
 				if(fil.Name.IndexOf(".ipkg")!=-1)
 				{
 					try
 					{
-						System.IO.File.Move(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)+"\\"+fil.Name,Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)+"\\bin\\"+fil.Name);
+						System.IO.File.Move(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)+"\\"+fil.Name,Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)+"\\bin\\"+fil.Name);
 					}
 					catch(Exception)
 					{
@@ -51,17 +51,17 @@ namespace SimpleOS
 					}
 				}
 			}
-			apppath=Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)+"\\bin\\";
+			apppath=Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)+"\\bin\\";
 			if(System.IO.File.Exists("\\Windows\\MSCOREE2_0.dll")|System.IO.File.Exists("\\Windows\\MSCOREE3_5.dll"))
 			{
 				try
 				{
-					CreateProcess(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)+"\\bin\\bios.vga","",IntPtr.Zero,IntPtr.Zero,0,0,IntPtr.Zero,IntPtr.Zero,new byte[128],pi);
+					CreateProcess(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)+"\\bin\\bios.vga","",IntPtr.Zero,IntPtr.Zero,0,0,IntPtr.Zero,IntPtr.Zero,new byte[128],pi);
 				}
 				catch(Exception)
 				{}
                 
-				string[] oFiles=System.IO.Directory.GetFileSystemEntries(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)+"\\bin\\","*.uninstall");
+				string[] oFiles=System.IO.Directory.GetFileSystemEntries(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)+"\\bin\\","*.uninstall");
 				for(z=0;z<oFiles.Length;z++)
 				{
 					FileStream oFile=new System.IO.FileStream(oFiles[z],FileMode.Open,FileAccess.ReadWrite);
@@ -170,7 +170,7 @@ namespace SimpleOS
 			}
 			else if(ProgressBar1.Value==ProgressBar1.Maximum)
 			{
-				CreateProcess(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)+"\\bin\\kernel.exe","",IntPtr.Zero,IntPtr.Zero,0,0,IntPtr.Zero,IntPtr.Zero,new byte[128],pi);
+				CreateProcess(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)+"\\bin\\kernel.exe","",IntPtr.Zero,IntPtr.Zero,0,0,IntPtr.Zero,IntPtr.Zero,new byte[128],pi);
 				Application.Exit();				
 			}
 			int z=0;
@@ -194,7 +194,7 @@ namespace SimpleOS
 			}
 			if(ProgressBar1.Value==95)
 			{
-				string[] oFiles=System.IO.Directory.GetFileSystemEntries(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)+"\\bin\\","*.ipkg");
+				string[] oFiles=System.IO.Directory.GetFileSystemEntries(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)+"\\bin\\","*.ipkg");
 				int value=1;
 				for(z=0;z<oFiles.Length;z++)
 				{
@@ -217,6 +217,7 @@ namespace SimpleOS
 			}
 		}
 	}
+	[StructLayout(LayoutKind.Sequential)]
 	public class ProcessInfo
 	{
 		public int Process=0;
