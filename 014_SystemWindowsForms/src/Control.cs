@@ -1492,7 +1492,7 @@ namespace System.Windows.Forms
                             // Passing false leaves the device context to EndPaint, which the
                             // finally block always reaches even if OnPaint throws. The message is
                             // reported as handled even when BeginPaint fails.
-                            Graphics graphics = new Graphics(hdc, false);
+                            Graphics graphics = Graphics.FromHdc(hdc);
                             PaintEventArgs args = new PaintEventArgs(graphics, RC.RectangleFromRc(rc));
 
                             try
@@ -1515,7 +1515,7 @@ namespace System.Windows.Forms
                     {
                         // wParam carries the device context. The clip rectangle is empty, and
                         // OnPaintBackground fills the whole client area.
-                        Graphics graphics = new Graphics(new IntPtr(wParam), false);
+                        Graphics graphics = Graphics.FromHdc(new IntPtr(wParam));
                         PaintEventArgs args = new PaintEventArgs(graphics, Rectangle.Empty);
 
                         try
@@ -1791,7 +1791,7 @@ namespace System.Windows.Forms
                 }
 
                 // Each read wraps the current native font handle in a new Font.
-                return new Font(htx);
+                return Font.FromHtx(htx);
             }
             set
             {
@@ -2070,7 +2070,7 @@ namespace System.Windows.Forms
             MISC.HandleAr(error);
 
             // The Graphics owns the device context, so the caller must dispose it.
-            return new Graphics(dc, true /* disposeDc */);
+            return Graphics.FromHdc(dc);
         }
 
         /// <summary>

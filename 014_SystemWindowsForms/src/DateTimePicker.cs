@@ -23,7 +23,7 @@ namespace System.Windows.Forms
         /// <seealso cref="Value"/>
         /// <seealso cref="Format"/>
         /// <seealso cref="ImeMode"/>
-        public DateTimePicker() : base((WNT) WNT.WNT_DATETIMEPICKER, (AGL_CREATE) 0)
+        public DateTimePicker() : base((WNT) WNT.WNT_DATETIMEPICKER, (uint)(AGL_CREATE) 0)
         {
             /* If the default min date lies before the current calendar's
              * minimum supported date, raise it to that minimum.
@@ -305,7 +305,7 @@ namespace System.Windows.Forms
 
                 _GetInfo(AGL_DTPINFO_OP.CALFONT, out dtpinfo);
                 // Each read wraps the native font handle in a new Font object.
-                return new Font(dtpinfo.m_htxCalFont);
+                return Font.FromHtx(dtpinfo.m_htxCalFont);
             }
             set
             {

@@ -14,4 +14,12 @@ namespace System.Windows.Forms
     public delegate void ItemCheckEventHandler(object sender, ItemCheckEventArgs e);
     public delegate void KeyEventHandler(object sender, KeyEventArgs e);
     public delegate void KeyPressEventHandler(object sender, KeyPressEventArgs e);
+    public delegate void MouseEventHandler(object sender, MouseEventArgs e);
+    public delegate void PaintEventHandler(object sender, PaintEventArgs e);
+    public delegate void ToolBarButtonClickEventHandler(object sender, ToolBarButtonClickEventArgs e);
+    public delegate void TreeViewCancelEventHandler(object sender, TreeViewCancelEventArgs e);
+    public delegate void TreeViewEventHandler(object sender, TreeViewEventArgs e);
+    public delegate void WebBrowserDocumentCompletedEventHandler(object sender, WebBrowserDocumentCompletedEventArgs e);
+    public delegate void WebBrowserNavigatedEventHandler(object sender, WebBrowserNavigatedEventArgs e);
+    public delegate void WebBrowserNavigatingEventHandler(object sender, WebBrowserNavigatingEventArgs e);
 }

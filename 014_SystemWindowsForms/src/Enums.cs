@@ -189,4 +189,131 @@ namespace System.Windows.Forms
         OneClick    = 1,
         TwoClick    = 2,
     }
+
+    /// <summary>
+    /// A key code in the low word, modifier flags above it.
+    /// </summary>
+    [Flags]
+    public enum Keys
+    {
+        None        = 0,
+        LButton     = 0x01,
+        RButton     = 0x02,
+        Return      = 0x0D,
+        KeyCode     = 0x0000FFFF,
+        Shift       = 0x00010000,
+        Control     = 0x00020000,
+        Alt         = 0x00040000,
+        Modifiers   = unchecked((int)0xFFFF0000),
+    }
+
+    public enum MessageBoxButtons
+    {
+        OK                  = 0,
+        OKCancel            = 1,
+        AbortRetryIgnore    = 2,
+        YesNoCancel         = 3,
+        YesNo               = 4,
+        RetryCancel         = 5,
+    }
+
+    public enum MessageBoxDefaultButton
+    {
+        Button1 = 0,
+        Button2 = 0x100,
+        Button3 = 0x200,
+    }
+
+    public enum MessageBoxIcon
+    {
+        None        = 0,
+        Hand        = 0x10,
+        Question    = 0x20,
+        Exclamation = 0x30,
+        Asterisk    = 0x40,
+    }
+
+    [Flags]
+    public enum MouseButtons
+    {
+        None    = 0,
+        Left    = 0x00100000,
+        Right   = 0x00200000,
+    }
+
+    /// <summary>
+    /// Cast to and from the track bar's native orientation.
+    /// </summary>
+    public enum Orientation
+    {
+        Horizontal  = 0,
+        Vertical    = 1,
+    }
+
+    public enum PictureBoxSizeMode
+    {
+        Normal          = 0,
+        StretchImage    = 1,
+        CenterImage     = 3,
+    }
+
+    [Flags]
+    public enum ScrollBars
+    {
+        None        = 0,
+        Horizontal  = 1,
+        Vertical    = 2,
+        Both        = 3,
+    }
+
+    /// <summary>
+    /// Cast to and from the track bar's native tick style.
+    /// </summary>
+    public enum TickStyle
+    {
+        None        = 0,
+        TopLeft     = 1,
+        BottomRight = 2,
+        Both        = 3,
+    }
+
+    /// <summary>
+    /// The native button style masked with 7.
+    /// </summary>
+    public enum ToolBarButtonStyle
+    {
+        PushButton      = 1,
+        ToggleButton    = 2,
+        Separator       = 3,
+        DropDownButton  = 4,
+    }
+
+    public enum TreeViewAction
+    {
+        Unknown     = 0,
+        ByKeyboard  = 1,
+        ByMouse     = 2,
+        Collapse    = 3,
+        Expand      = 4,
+    }
+
+    public enum View
+    {
+        LargeIcon   = 0,
+        Details     = 1,
+        SmallIcon   = 2,
+        List        = 3,
+    }
+
+    /// <summary>
+    /// The native browser's state, passed through as its number.
+    /// </summary>
+    public enum WebBrowserReadyState
+    {
+        Uninitialized   = 0,
+        Loading         = 1,
+        Loaded          = 2,
+        Interactive     = 3,
+        Complete        = 4,
+    }
 }

@@ -23,7 +23,7 @@ namespace Microsoft.AGL.Forms
         /// <summary>
         /// cchThis is sent apart from the string; keep it no larger than rgwchThis.Length.
         /// </summary>
-        [DllImport("AGL", EntryPoint = "@249")] public static extern PAL_ERROR SetEntryText(IntPtr hmnuThis, string rgwchThis, int cchThis);
+        [DllImport("AGL", EntryPoint = "@249", CharSet = CharSet.Unicode)] public static extern PAL_ERROR SetEntryText(IntPtr hmnuThis, string rgwchThis, int cchThis);
         [DllImport("AGL", EntryPoint = "@250")] public static extern PAL_ERROR Destroy(IntPtr hmnuThis);
     }
 

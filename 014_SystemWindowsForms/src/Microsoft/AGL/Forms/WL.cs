@@ -142,7 +142,7 @@ namespace Microsoft.AGL.Forms
         /// pvDelegate and gchThis go to native code, which the garbage collector cannot see; keep
         /// the delegate referenced and gchThis allocated until Destroy.
         /// </summary>
-        [DllImport("AGL", EntryPoint = "@1")] public static extern PAL_ERROR Create(WNT wnt, uint dwStyle, object pvDelegate, GCHandle gchThis, out IntPtr hwnNew);
+        [DllImport("AGL", EntryPoint = "@1")] public static extern PAL_ERROR Create(WNT wnt, uint dwStyle, WnProc pvDelegate, GCHandle gchThis, out IntPtr hwnNew);
         [DllImport("AGL", EntryPoint = "@2")] public static extern PAL_ERROR Destroy(IntPtr hwnThis);
 
         [DllImport("AGL", EntryPoint = "@3")] public static extern PAL_ERROR Close(IntPtr hwnThis);
@@ -180,7 +180,7 @@ namespace Microsoft.AGL.Forms
         /// Binds the same export as the RC overload; only the marshalling of the second argument
         /// differs.
         /// </summary>
-        [DllImport("AGL", EntryPoint = "@21")] public static extern PAL_ERROR Invalidate(IntPtr hwnThis, object obj);
+        [DllImport("AGL", EntryPoint = "@21")] public static extern PAL_ERROR Invalidate(IntPtr hwnThis, RC[] obj);
         [DllImport("AGL", EntryPoint = "@22")] public static extern PAL_ERROR Update(IntPtr hwnThis);
         [DllImport("AGL", EntryPoint = "@23")] public static extern PAL_ERROR Suspend(IntPtr hwnThis);
         [DllImport("AGL", EntryPoint = "@24")] public static extern PAL_ERROR Resume(IntPtr hwnThis);
@@ -212,11 +212,11 @@ namespace Microsoft.AGL.Forms
         /// rgwch is a buffer the native side fills and cch travels both ways; going in, cch must
         /// not exceed rgwch.Length.
         /// </summary>
-        [DllImport("AGL", EntryPoint = "@38")] public static extern PAL_ERROR GetText(IntPtr hwnThis, char[] rgwch, ref int cch);
+        [DllImport("AGL", EntryPoint = "@38", CharSet = CharSet.Unicode)] public static extern PAL_ERROR GetText(IntPtr hwnThis, char[] rgwch, ref int cch);
         /// <summary>
         /// cch is sent apart from the string; keep it no larger than rgwch.Length.
         /// </summary>
-        [DllImport("AGL", EntryPoint = "@39")] public static extern PAL_ERROR SetText(IntPtr hwnThis, string rgwch, int cch);
+        [DllImport("AGL", EntryPoint = "@39", CharSet = CharSet.Unicode)] public static extern PAL_ERROR SetText(IntPtr hwnThis, string rgwch, int cch);
         [DllImport("AGL", EntryPoint = "@40")] public static extern PAL_ERROR GetWindow(IntPtr hwnThis, AGL_GETWINDOW getwin, out GCHandle gchRes);
         [DllImport("AGL", EntryPoint = "@41")] public static extern PAL_ERROR SendBehind(IntPtr hwnThis, IntPtr hwnBase);
         [DllImport("AGL", EntryPoint = "@42")] public static extern PAL_ERROR QueueTask(IntPtr hwnThis);

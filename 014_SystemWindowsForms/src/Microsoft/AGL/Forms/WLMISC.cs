@@ -21,6 +21,6 @@ namespace Microsoft.AGL.Forms
         /// Native code holds the delegate passed as pvDelegate; keep a managed reference to it for
         /// as long as it may be called.
         /// </summary>
-        [DllImport("AGL", EntryPoint = "@267")] public static extern PAL_ERROR SetThreadContextDelegate(object pvDelegate);
+        [DllImport("AGL", EntryPoint = "@267")] public static extern PAL_ERROR SetThreadContextDelegate(WnProc pvDelegate);
     }
 }

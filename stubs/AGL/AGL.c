@@ -1,0 +1,997 @@
+/* Stand-in for the device's native GUI layer "AGL" under the Windows Forms part (014): the windows
+   are kept in memory with their tree, bounds, text, style, colours, focus and the values the
+   controls set and read back; messages go to each control's WnProc; timers and the event loops
+   run here. Nothing is drawn. stubs/dllmap.config maps the "@N" entry names to these functions.
+   AGL_Input is this stand-in's own: what a user would do on the device, queued for the loop. */
+#include <stdint.h>
+#include <stdlib.h>
+#include <string.h>
+#include <pthread.h>
+#include <time.h>
+
+typedef int (*WNPROC)(unsigned wm, int wp, int lp);
+typedef struct { int l, t, r, b; } RC;
+typedef struct { int x, y; } PT;
+typedef struct { int known, value; } CLR;
+typedef struct { uint16_t *s; int n; } STR;
+
+enum { OK = 0, NOPROC = 0x1001, E_HANDLE = (int)0x80000003, E_PARAM = (int)0x80000006, E_NONE = (int)0x80001000 };
+enum { WM_DESTROY = 2, WM_SIZE = 5, WM_ACTIVATE = 6, WM_FOCUS = 7, WM_CLOSE = 0x10, WM_KEYCHAR = 0x102,
+       WM_TIMER = 0x113, WM_BUTTON_CLICKED = 0x8000, WM_LIST_SELCHANGED = 0x8002, WM_TEXTCHANGED = 0x8004,
+       WM_RADIO_CHANGED = 0x8005, WM_CHECK_CHANGED = 0x8006, WM_COMBO_TEXTCHANGED = 0x8020,
+       WM_EXECPENDINGTASK = 0x9000, WM_HANDLEDESTROYED = 0x9111 };
+enum { WNT_FORM = 0, WNT_LISTBOX = 3, WNT_COMBOBOX = 6, WNT_CHECKBOX = 7, WNT_RADIOBUTTON = 8, WNT_TEXTBOX = 9,
+       WNT_LABEL = 10, WNT_LINKLABEL = 26 };
+enum { DOCK = 1, ANCHOR = 2, TOP = 0x10, BOTTOM = 0x20, LEFT = 0x40, RIGHT = 0x80, SIDES = 0xF0 };
+enum { KC_CONTROL = 5, KC_CONTROLTEXT = 10, KC_WINDOW = 24, KC_WINDOWTEXT = 26 };
+
+/* The desktop of the device: a 240x320 screen with a 26-pixel bar at the top and at the bottom. */
+static const RC desk = {0, 0, 240, 320}, work = {0, 26, 240, 294};
+
+/* Fields of an *INFO struct: the mask bit that selects one, its offset and size. */
+typedef struct { unsigned bit; short off, size; } FLD;
+static const FLD textinfo[] = { {1, 4, 4}, {2, 8, 4}, {4, 12, 4}, {8, 16, 4}, {0x10, 20, 4}, {0x20, 24, 4},
+	{0x40, 28, 4}, {0x80, 32, 4}, {0x400, 36, 4}, {0x100, 40, 8}, {0x200, 48, 4}, {0x800, 52, 4},
+	{0x1000, 56, 4}, {0x2000, 60, 4}, {0} };
+enum { TI_MULTILINE = 4, TI_READONLY = 8, TI_DIRTY = 28, TI_CANUNDO = 32, TI_SELFIRST = 40, TI_SELLAST = 44, TI_LIMIT = 48, TI_BORDER = 60 };
+/* The window behind a handle, or the call fails when it is gone or not of the kind it needs. */
+#define TAKE(w, h, ok) WIN *w = W(h); if (!(ok)) return E_HANDLE
+#define INFO(w, off) (*(int *)((w)->info + (off)))
+
+typedef struct {
+	int dead, destroying, wnt, gch, parent, child, next, owner;
+	unsigned style;
+	WNPROC proc;
+	RC rc;
+	int vis, enabled, tabstop, tabindex, keypreview, scrollable, dock, layoutoff, mx, my, sx, sy;
+	CLR back, fore;
+	intptr_t font, icon;
+	STR text;
+	int value, sel, top, cbstyle;
+	STR *items;
+	int nitems;
+	char info[128];
+} WIN;
+
+static WIN **wins;
+static int nwins, focus, active, capture;
+
+static WIN *W(intptr_t h)
+{
+	return h > 0 && h <= nwins && !wins[h - 1]->dead ? wins[h - 1] : NULL;
+}
+
+static int send(intptr_t h, unsigned wm, int wp, int lp)
+{
+	WIN *w = W(h);
+	return w && w->proc ? w->proc(wm, wp, lp) : OK;
+}
+
+static void str_set(STR *t, const uint16_t *s, int n)
+{
+	free(t->s);
+	t->s = malloc((n + 1) * sizeof(uint16_t));
+	memcpy(t->s, s ? s : (const uint16_t *)u"", n * sizeof(uint16_t));
+	t->n = n;
+}
+
+/* The two-call pattern of every text getter: no buffer asks for the length. */
+static int str_get(const STR *t, uint16_t *buf, int *cch)
+{
+	if (buf) {
+		if (*cch > t->n)
+			*cch = t->n;
+		memcpy(buf, t->s, *cch * sizeof(uint16_t));
+	} else
+		*cch = t->n;
+	return OK;
+}
+
+static void info_copy(char *dst, const char *src, unsigned mask, const FLD *f)
+{
+	for (; f->bit; f++)
+		if (mask & f->bit)
+			memcpy(dst + f->off, src + f->off, f->size);
+}
+
+/* A text box's selection runs from its first to its last character, both inside the text; an
+   empty one ends one before it starts. */
+static void sel_clamp(WIN *w)
+{
+	int n = w->text.n, *a = &INFO(w, TI_SELFIRST), *b = &INFO(w, TI_SELLAST);
+	*a = *a < 0 ? 0 : *a > n ? n : *a;
+	*b = *b < *a - 1 ? *a - 1 : *b > n - 1 ? n - 1 : *b;
+}
+
+/* ---- The event queue, the timers and the loops ---------------------------------------------- */
+
+typedef struct { intptr_t h; unsigned wm; int wp, lp, user; } MSG;
+typedef struct { int live, gch, msec, on; WNPROC proc; struct timespec due; } TIMER;
+
+static pthread_mutex_t mx = PTHREAD_MUTEX_INITIALIZER;
+static pthread_cond_t cv = PTHREAD_COND_INITIALIZER;
+static MSG *queue;
+static int nqueue, cqueue, quitmain;
+static TIMER *timers;
+static int ntimers;
+static __thread WNPROC ctxproc;
+static struct { intptr_t h; int quit; } modal[32];
+static int nmodal;
+
+static void post(intptr_t h, unsigned wm, int wp, int lp, int user)
+{
+	pthread_mutex_lock(&mx);
+	if (nqueue == cqueue)
+		queue = realloc(queue, (cqueue = cqueue * 2 + 16) * sizeof(MSG));
+	queue[nqueue++] = (MSG){h, wm, wp, lp, user};
+	pthread_cond_broadcast(&cv);
+	pthread_mutex_unlock(&mx);
+}
+
+static long ms_until(struct timespec t)
+{
+	struct timespec now;
+	clock_gettime(CLOCK_MONOTONIC, &now);
+	return (t.tv_sec - now.tv_sec) * 1000 + (t.tv_nsec - now.tv_nsec) / 1000000;
+}
+
+static void due_in(TIMER *t)
+{
+	clock_gettime(CLOCK_MONOTONIC, &t->due);
+	t->due.tv_sec += t->msec / 1000;
+	t->due.tv_nsec += t->msec % 1000 * 1000000L;
+	if (t->due.tv_nsec >= 1000000000L)
+		t->due.tv_sec++, t->due.tv_nsec -= 1000000000L;
+}
+
+static void user_input(MSG *m);
+
+/* Runs what is due: the timers first, then one queued message. With wait, sleeps a little when
+   nothing is. Returns whether anything ran. */
+static int pump(int wait)
+{
+	long next = 50;
+	for (int i = 0; i < ntimers; i++) {
+		TIMER *t = &timers[i];
+		if (t->live && t->on) {
+			long d = ms_until(t->due);
+			if (d <= 0) {
+				due_in(t);
+				if (t->proc)
+					t->proc(WM_TIMER, t->gch, 0);
+				return 1;
+			}
+			if (d < next)
+				next = d;
+		}
+	}
+	pthread_mutex_lock(&mx);
+	if (nqueue == 0 && wait) {
+		struct timespec until;
+		clock_gettime(CLOCK_REALTIME, &until);
+		until.tv_nsec += next * 1000000L;
+		if (until.tv_nsec >= 1000000000L)
+			until.tv_sec++, until.tv_nsec -= 1000000000L;
+		pthread_cond_timedwait(&cv, &mx, &until);
+	}
+	if (nqueue == 0) {
+		pthread_mutex_unlock(&mx);
+		return 0;
+	}
+	MSG m = queue[0];
+	memmove(queue, queue + 1, --nqueue * sizeof(MSG));
+	pthread_mutex_unlock(&mx);
+	if (m.user)
+		user_input(&m);
+	else
+		send(m.h, m.wm, m.wp, m.lp);
+	return 1;
+}
+
+/* A LeaveMainLoop made before the loop runs, as from a Load handler, ends it at once. */
+int EVL_EnterMainLoop(intptr_t h)
+{
+	while (!quitmain && W(h))
+		pump(1);
+	quitmain = 0;
+	return OK;
+}
+
+int EVL_LeaveMainLoop(void)
+{
+	quitmain = 1;
+	post(0, 0, 0, 0, 0);
+	return OK;
+}
+
+int EVL_EnterModalDialog(intptr_t h)
+{
+	if (nmodal == 32)
+		return E_PARAM;
+	int i = nmodal++;
+	modal[i].h = h;
+	modal[i].quit = 0;
+	while (!modal[i].quit && !quitmain && W(h))
+		pump(1);
+	nmodal--;
+	return OK;
+}
+
+int EVL_LeaveModalDialog(intptr_t h)
+{
+	for (int i = 0; i < nmodal; i++)
+		if (modal[i].h == h)
+			modal[i].quit = 1;
+	return OK;
+}
+
+int EVL_Yield(void)
+{
+	while (pump(0))
+		;
+	return OK;
+}
+
+/* Each thread has its own; a timer ticks through the one of the thread that made it. */
+int WLMISC_SetThreadContextDelegate(WNPROC proc)
+{
+	ctxproc = proc;
+	return OK;
+}
+
+int TML_Create(int gch, unsigned *timid)
+{
+	timers = realloc(timers, ++ntimers * sizeof(TIMER));
+	timers[ntimers - 1] = (TIMER){1, gch, 0, 0, ctxproc};
+	*timid = ntimers;
+	return OK;
+}
+
+int TML_Destroy(unsigned timid)
+{
+	if (timid < 1 || timid > (unsigned)ntimers)
+		return E_HANDLE;
+	timers[timid - 1].live = 0;
+	return OK;
+}
+
+int TML_SetEnabled(unsigned timid, int msec, int on)
+{
+	if (timid < 1 || timid > (unsigned)ntimers || !timers[timid - 1].live)
+		return E_HANDLE;
+	TIMER *t = &timers[timid - 1];
+	t->msec = msec > 0 ? msec : 1;
+	t->on = on;
+	due_in(t);
+	return OK;
+}
+
+int WL_QueueTask(intptr_t h)
+{
+	post(h, WM_EXECPENDINGTASK, 0, 0, 0);
+	return OK;
+}
+
+/* ---- The window tree ------------------------------------------------------------------------- */
+
+static void unlink_win(intptr_t h)
+{
+	WIN *w = W(h), *p = W(w->parent);
+	if (p) {
+		if (p->child == h)
+			p->child = w->next;
+		else
+			for (intptr_t c = p->child; c; c = W(c)->next)
+				if (W(c)->next == h) {
+					W(c)->next = w->next;
+					break;
+				}
+	}
+	w->parent = w->next = 0;
+}
+
+/* Puts h into p's children after the sibling behind (0: first); behind -1 puts it last. */
+static void link_win(intptr_t h, intptr_t p, intptr_t behind)
+{
+	WIN *w = W(h), *pw = W(p);
+	w->parent = p;
+	if (!pw)
+		return;
+	if (behind == -1)
+		for (behind = pw->child; behind && W(behind)->next; behind = W(behind)->next)
+			;
+	if (behind) {
+		w->next = W(behind)->next;
+		W(behind)->next = h;
+	} else {
+		w->next = pw->child;
+		pw->child = h;
+	}
+}
+
+/* Docked children take their side of what is left, last sibling first; anchored ones keep their
+   distance to the anchored sides when the parent's size changes by dx, dy. */
+static void layout(intptr_t p, int dx, int dy)
+{
+	WIN *pw = W(p);
+	if (!pw || pw->layoutoff)
+		return;
+	RC r = {0, 0, pw->rc.r - pw->rc.l, pw->rc.b - pw->rc.t};
+	intptr_t kids[256];
+	int n = 0;
+	for (intptr_t c = pw->child; c && n < 256; c = W(c)->next)
+		kids[n++] = c;
+	while (n--) {
+		WIN *c = W(kids[n]);
+		RC old = c->rc;
+		int cw = old.r - old.l, ch = old.b - old.t, s = c->dock & SIDES;
+		if (c->dock & ANCHOR) {
+			if (s & RIGHT)
+				c->rc.r += dx, c->rc.l += (s & LEFT) ? 0 : dx;
+			if (s & BOTTOM)
+				c->rc.b += dy, c->rc.t += (s & TOP) ? 0 : dy;
+		} else if ((c->dock & DOCK) && s) {
+			c->rc = r;
+			if (s == TOP)
+				c->rc.b = r.t += ch;
+			else if (s == BOTTOM)
+				c->rc.t = r.b -= ch;
+			else if (s == LEFT)
+				c->rc.r = r.l += cw;
+			else if (s == RIGHT)
+				c->rc.l = r.r -= cw;
+			if (r.b < r.t)
+				r.b = r.t;
+			if (r.r < r.l)
+				r.r = r.l;
+		}
+		if (c->rc.r - c->rc.l != cw || c->rc.b - c->rc.t != ch) {
+			layout(kids[n], c->rc.r - c->rc.l - cw, c->rc.b - c->rc.t - ch);
+			send(kids[n], WM_SIZE, 0, 0);
+		}
+	}
+}
+
+int WL_SetFocus(intptr_t h);
+
+/* An activated form takes the focus unless it already holds it. */
+static void set_active(intptr_t h)
+{
+	intptr_t old = active, f = focus;
+	if (old == h)
+		return;
+	active = h;
+	send(old, WM_ACTIVATE, 0, 0);
+	send(h, WM_ACTIVATE, 1, 0);
+	while (W(f) && f != h)
+		f = W(f)->parent;
+	if (h && f != h)
+		WL_SetFocus(h);
+}
+
+int WL_Create(int wnt, unsigned style, WNPROC proc, int gch, intptr_t *hwn)
+{
+	WIN *w = calloc(1, sizeof(WIN));
+	w->wnt = wnt;
+	w->style = style;
+	w->proc = proc;
+	w->gch = gch;
+	w->rc = wnt == WNT_FORM ? work : (RC){0, 0, 100, 20};
+	w->vis = wnt != WNT_FORM;
+	w->enabled = w->tabstop = 1;
+	int edit = wnt == WNT_TEXTBOX || wnt == WNT_LISTBOX || wnt == WNT_COMBOBOX;
+	w->back = (CLR){1, edit ? KC_WINDOW : KC_CONTROL};
+	w->fore = (CLR){1, edit ? KC_WINDOWTEXT : KC_CONTROLTEXT};
+	w->sel = -1;
+	w->value = wnt == WNT_LABEL || wnt == WNT_LINKLABEL ? 1 : 0;	/* ContentAlignment.TopLeft */
+	str_set(&w->text, NULL, 0);
+	if (wnt == WNT_TEXTBOX) {
+		for (const FLD *f = textinfo; f->bit; f++)
+			if (f->size == 4 && f->off < TI_SELFIRST)
+				INFO(w, f->off) = (style & f->bit) != 0;
+		INFO(w, TI_BORDER) = 1;
+		INFO(w, TI_SELLAST) = -1;
+	}
+	wins = realloc(wins, (nwins + 1) * sizeof(WIN *));
+	wins[nwins++] = w;
+	*hwn = nwins;
+	return OK;
+}
+
+/* The window and its subtree get WM_HANDLEDESTROYED and WM_DESTROY, parents first. The slot is
+   never reused, so a stale handle stays invalid. */
+int WL_Destroy(intptr_t h)
+{
+	TAKE(w, h, w);
+	if (w->destroying)
+		return OK;
+	w->destroying = 1;
+	send(h, WM_HANDLEDESTROYED, 1, 0);
+	send(h, WM_DESTROY, 0, 0);
+	w->proc = NULL;
+	while (w->child)
+		WL_Destroy(w->child);
+	unlink_win(h);
+	if (focus == h)
+		focus = 0;
+	if (active == h)
+		active = 0;
+	if (capture == h)
+		capture = 0;
+	w->dead = 1;
+	return OK;
+}
+
+/* wParam of WM_CLOSE is the close reason (a DialogResult); a form that leaves the message to the
+   default handling is destroyed. */
+static int close_win(intptr_t h, int reason)
+{
+	if (!W(h))
+		return E_HANDLE;
+	if (send(h, WM_CLOSE, reason, 0) == OK)
+		WL_Destroy(h);
+	return OK;
+}
+
+int WL_Close(intptr_t h)
+{
+	return close_win(h, 0);
+}
+
+#define GET(name, type, expr) int WL_##name(intptr_t h, type *v) { TAKE(w, h, w); *v = (expr); return OK; }
+#define SET(name, type, field) int WL_##name(intptr_t h, type v) { TAKE(w, h, w); w->field = v; return OK; }
+
+GET(GetParent, int, W(w->parent) ? W(w->parent)->gch : 0)
+GET(GetOwner, int, W(w->owner) ? W(w->owner)->gch : 0)
+GET(GetVis, int, w->vis)
+GET(GetEnabled, int, w->enabled)
+SET(SetEnabled, int, enabled)
+GET(GetStyle, unsigned, w->style)
+GET(GetBackClr, CLR, w->back)
+GET(GetForeClr, CLR, w->fore)
+GET(GetFont, intptr_t, w->font)
+SET(SetFont, intptr_t, font)
+SET(SetIcon, intptr_t, icon)
+SET(SetOwner, intptr_t, owner)
+GET(GetScrollable, int, w->scrollable)
+SET(SetScrollable, int, scrollable)
+GET(GetTabStop, int, w->tabstop)
+SET(SetTabStop, int, tabstop)
+GET(GetTabIndex, int, w->tabindex)
+SET(SetTabIndex, int, tabindex)
+GET(GetKeyPreview, int, w->keypreview)
+SET(SetKeyPreview, int, keypreview)
+GET(GetDockAnchorStyle, int, w->dock)
+GET(GetHandle, intptr_t, h)
+
+int WL_SetParent(intptr_t h, intptr_t p)
+{
+	if (!W(h) || (p && !W(p)))
+		return E_HANDLE;
+	intptr_t old = W(h)->parent;
+	unlink_win(h);
+	link_win(h, p, -1);
+	layout(old, 0, 0);
+	layout(p, 0, 0);
+	return OK;
+}
+
+int WL_GetAncestor(intptr_t h, int *gch)
+{
+	if (!W(h))
+		return E_HANDLE;
+	while (W(h)->parent)
+		h = W(h)->parent;
+	*gch = W(h)->gch;
+	return OK;
+}
+
+/* Showing a top-level window activates it; hiding the active one deactivates it. */
+int WL_SetVis(intptr_t h, int vis)
+{
+	TAKE(w, h, w);
+	w->vis = vis != 0;
+	if (!w->parent && w->wnt == WNT_FORM)
+		set_active(vis ? h : active == h ? 0 : active);
+	return OK;
+}
+
+int WL_Activate(intptr_t h)
+{
+	if (!W(h))
+		return E_HANDLE;
+	set_active(h);
+	return OK;
+}
+
+int WL_GetPos(intptr_t h, RC *rc)
+{
+	TAKE(w, h, w);
+	*rc = w->rc;
+	return OK;
+}
+
+/* bs names the parts of rc that count: X 1, Y 2, Width 4, Height 8. */
+int WL_SetPos(intptr_t h, const RC *rc, int bs)
+{
+	TAKE(w, h, w);
+	RC old = w->rc;
+	int cx = old.r - old.l, cy = old.b - old.t;
+	if (bs & 4)
+		cx = rc->r - rc->l;
+	if (bs & 8)
+		cy = rc->b - rc->t;
+	if (bs & 1)
+		w->rc.l = rc->l;
+	if (bs & 2)
+		w->rc.t = rc->t;
+	w->rc.r = w->rc.l + cx;
+	w->rc.b = w->rc.t + cy;
+	if (w->dock & DOCK)
+		layout(w->parent, 0, 0);
+	if (cx != old.r - old.l || cy != old.b - old.t) {
+		layout(h, cx - (old.r - old.l), cy - (old.b - old.t));
+		send(h, WM_SIZE, 0, 0);
+	}
+	return OK;
+}
+
+int WL_GetClientArea(intptr_t h, RC *rc)
+{
+	TAKE(w, h, w);
+	*rc = (RC){0, 0, w->rc.r - w->rc.l, w->rc.b - w->rc.t};
+	return OK;
+}
+
+int WL_SetClientArea(intptr_t h, const RC *rc)
+{
+	RC r = {0, 0, rc->r - rc->l, rc->b - rc->t};
+	return WL_SetPos(h, &r, 12);
+}
+
+int WL_LocalToGlobal(intptr_t h, PT *pt)
+{
+	if (!W(h))
+		return E_HANDLE;
+	for (WIN *w = W(h); w; w = W(w->parent))
+		pt->x += w->rc.l, pt->y += w->rc.t;
+	return OK;
+}
+
+int WL_GlobalToLocal(intptr_t h, PT *pt)
+{
+	if (!W(h))
+		return E_HANDLE;
+	for (WIN *w = W(h); w; w = W(w->parent))
+		pt->x -= w->rc.l, pt->y -= w->rc.t;
+	return OK;
+}
+
+int WL_SetStyle(intptr_t h, unsigned mask, unsigned style)
+{
+	TAKE(w, h, w);
+	w->style = (w->style & ~mask) | (style & mask);
+	return OK;
+}
+
+/* A colour arrives as the runtime's Color: the ARGB value at 8, the known colour at 16 and its
+   flags at 18, where 1 says the known colour is set. */
+static CLR clr_from(const char *c)
+{
+	int known = *(const short *)(c + 18) & 1;
+	return (CLR){known, known ? *(const short *)(c + 16) : (int)*(const int64_t *)(c + 8)};
+}
+
+int WL_SetBackClr(intptr_t h, const char *c)
+{
+	TAKE(w, h, w);
+	w->back = clr_from(c);
+	return OK;
+}
+
+int WL_SetForeClr(intptr_t h, const char *c)
+{
+	TAKE(w, h, w);
+	w->fore = clr_from(c);
+	return OK;
+}
+
+int WL_GetText(intptr_t h, uint16_t *buf, int *cch)
+{
+	WIN *w = W(h);
+	return w ? str_get(&w->text, buf, cch) : E_HANDLE;
+}
+
+/* A single-line text box in a window reports the change; the others' owners raise it. */
+int WL_SetText(intptr_t h, const uint16_t *s, int cch)
+{
+	TAKE(w, h, w);
+	str_set(&w->text, s, cch);
+	if (w->wnt == WNT_TEXTBOX) {
+		sel_clamp(w);
+		if (w->parent && !INFO(w, TI_MULTILINE))
+			send(h, WM_TEXTCHANGED, 0, 0);
+	}
+	return OK;
+}
+
+/* FIRSTCHILD, NEXT, LAST (sibling), OWNED (first window h owns), ACTIVE (form); 0 when none. */
+int WL_GetWindow(intptr_t h, int kind, int *gch)
+{
+	TAKE(w, h, w);
+	intptr_t r = 0;
+	if (kind == 0)
+		r = w->child;
+	else if (kind == 1)
+		r = w->next;
+	else if (kind == 2)
+		for (r = h; W(r)->next; r = W(r)->next)
+			;
+	else if (kind == 3) {
+		for (int i = 1; i <= nwins && !r; i++)
+			if (W(i) && W(i)->owner == h)
+				r = i;
+	} else if (kind == 4)
+		r = active;
+	*gch = W(r) ? W(r)->gch : 0;
+	return OK;
+}
+
+int WL_SendBehind(intptr_t h, intptr_t behind)
+{
+	WIN *w = W(h);
+	if (!w || (behind && !W(behind)))
+		return E_HANDLE;
+	if (behind == h)
+		return OK;
+	intptr_t p = w->parent;
+	unlink_win(h);
+	link_win(h, p, behind);
+	layout(p, 0, 0);
+	return OK;
+}
+
+/* The window loses focus after the new one has it, so that the lost-focus handling sees it. */
+int WL_SetFocus(intptr_t h)
+{
+	TAKE(w, h, w);
+	if (!w->vis || !w->enabled)
+		return NOPROC;
+	intptr_t old = focus;
+	if (old != h) {
+		focus = h;
+		send(old, WM_FOCUS, 0, 0);
+		send(h, WM_FOCUS, 1, 0);
+	}
+	return OK;
+}
+
+int WL_GetFocus(intptr_t h, intptr_t *hf, int *gch)
+{
+	if (!W(focus))
+		return E_NONE;
+	*hf = focus;
+	*gch = W(focus)->gch;
+	return OK;
+}
+
+int WL_SetCapture(intptr_t h)
+{
+	capture = h;
+	return OK;
+}
+
+int WL_GetCapture(intptr_t h, intptr_t *hc)
+{
+	if (!W(capture))
+		return E_NONE;
+	*hc = capture;
+	return OK;
+}
+
+#define PAIR(get, set, a, b) \
+	int WL_##get(intptr_t h, int *x, int *y) { TAKE(w, h, w); *x = w->a, *y = w->b; return OK; } \
+	int WL_##set(intptr_t h, int x, int y) { TAKE(w, h, w); w->a = x, w->b = y; return OK; }
+PAIR(GetScrollMargin, SetScrollMargin, mx, my)
+PAIR(GetScrollPos, SetScrollPos, sx, sy)
+
+/* With layout off, docking and anchoring wait; turning it on lays the children out again. */
+int WL_SetDockAnchor(intptr_t h, int on)
+{
+	TAKE(w, h, w);
+	w->layoutoff = !on;
+	layout(h, 0, 0);
+	return OK;
+}
+
+int WL_SetDockAnchorStyle(intptr_t h, int das)
+{
+	TAKE(w, h, w);
+	w->dock = das;
+	layout(w->parent, 0, 0);
+	return OK;
+}
+
+int WL_GetDpi(int *x, int *y)
+{
+	*x = *y = 96;
+	return OK;
+}
+
+int WL_GetCursorPos(intptr_t h, PT *pt)
+{
+	*pt = (PT){0, 0};
+	return OK;
+}
+
+int WLMISC_GetDesktopArea(RC *rc, int workonly)
+{
+	*rc = workonly ? work : desk;
+	return OK;
+}
+
+int WLMISC_GetDoubleClickTime(int *ms)
+{
+	*ms = 500;
+	return OK;
+}
+
+int WLMISC_GetMainMenuBarHeight(int *cy)
+{
+	*cy = 26;
+	return OK;
+}
+
+int WLMISC_GetSystemMetricsBorder(int *cx, int *cy)
+{
+	*cx = *cy = 1;
+	return OK;
+}
+
+/* No mouse button and no modifier key is held. */
+int WLMISC_GetKeyState(int *keys)
+{
+	*keys = 0;
+	return OK;
+}
+
+/* Entries that keep nothing: painting, drawing handles, redraw suspension, help. */
+int AGL_Ok(void)
+{
+	return OK;
+}
+
+/* ---- Controls -------------------------------------------------------------------------------- */
+
+static int is_list(WIN *w)
+{
+	return w && (w->wnt == WNT_LISTBOX || w->wnt == WNT_COMBOBOX);
+}
+
+/* A check box notifies a changed check state; a radio button that gets checked unchecks the
+   radio buttons beside it, and each that changes notifies. */
+static int set_value(intptr_t h, int v)
+{
+	TAKE(w, h, w);
+	if (w->value == v)
+		return OK;
+	w->value = v;
+	if (w->wnt == WNT_RADIOBUTTON) {
+		if (v && W(w->parent))
+			for (intptr_t c = W(w->parent)->child; c; c = W(c)->next)
+				if (c != h && W(c)->wnt == WNT_RADIOBUTTON && W(c)->value)
+					set_value(c, 0);
+		send(h, WM_RADIO_CHANGED, 0, 0);
+	} else if (w->wnt == WNT_CHECKBOX)
+		send(h, WM_CHECK_CHANGED, 0, 0);
+	return OK;
+}
+
+int CTL_BaseButtonGetValue(intptr_t h, int *v)
+{
+	TAKE(w, h, w);
+	*v = w->value;
+	return OK;
+}
+
+int CTL_BaseButtonSetValue(intptr_t h, int v)
+{
+	return v < 0 || v > 2 ? E_PARAM : set_value(h, v);
+}
+
+/* Check box style and label alignment. */
+int CTL_CheckBoxGetStyle(intptr_t h, int *v)
+{
+	return WL_GetStyle(h, (unsigned *)v);
+}
+
+int CTL_CheckBoxSetStyle(intptr_t h, int v)
+{
+	return WL_SetStyle(h, ~0u, v);
+}
+
+int CTL_LabelGetStyle(intptr_t h, int *v)
+{
+	return CTL_BaseButtonGetValue(h, v);
+}
+
+int CTL_LabelSetStyle(intptr_t h, int v)
+{
+	TAKE(w, h, w);
+	w->value = v;
+	return OK;
+}
+
+int CTL_TextBoxGetInfo(intptr_t h, char *ti)
+{
+	TAKE(w, h, w);
+	info_copy(ti, w->info, *(unsigned *)ti, textinfo);
+	return OK;
+}
+
+int CTL_TextBoxSetInfo(intptr_t h, const char *ti)
+{
+	TAKE(w, h, w);
+	info_copy(w->info, ti, *(const unsigned *)ti, textinfo);
+	sel_clamp(w);
+	return OK;
+}
+
+/* What a key typed into a text box does, unless its KeyPress handled it: the selection is
+   replaced by the character, or backspace takes one away. */
+static void type_char(intptr_t h, uint16_t ch)
+{
+	WIN *w = W(h);
+	if (!w || w->wnt != WNT_TEXTBOX || INFO(w, TI_READONLY))
+		return;
+	int a = INFO(w, TI_SELFIRST), b = INFO(w, TI_SELLAST) + 1, n = w->text.n;
+	if (ch == 8 && a == b && a > 0)
+		a--;
+	int add = ch != 8 && (!INFO(w, TI_LIMIT) || n - (b - a) < INFO(w, TI_LIMIT));
+	if (a == b && !add)
+		return;
+	uint16_t *s = malloc((n + 2) * sizeof(uint16_t));
+	memcpy(s, w->text.s, a * sizeof(uint16_t));
+	if (add)
+		s[a] = ch;
+	memcpy(s + a + add, w->text.s + b, (n - b) * sizeof(uint16_t));
+	str_set(&w->text, s, n - (b - a) + add);
+	free(s);
+	INFO(w, TI_SELFIRST) = a + add;
+	INFO(w, TI_SELLAST) = a + add - 1;
+	INFO(w, TI_DIRTY) = INFO(w, TI_CANUNDO) = 1;
+	send(h, WM_TEXTCHANGED, 0, 0);
+}
+
+/* List box and combo box entries: a selection follows its entry when others come or go. */
+#define LGET(name, field) int CTL_##name(intptr_t h, int *v) { TAKE(w, h, is_list(w)); *v = w->field; return OK; }
+LGET(ListBoxGetCount, nitems)
+LGET(ListBoxGetSelIndex, sel)
+LGET(ListBoxGetTopIndex, top)
+LGET(ComboBoxGetStyle, cbstyle)
+
+int CTL_ComboBoxSetStyle(intptr_t h, int v)
+{
+	TAKE(w, h, is_list(w));
+	w->cbstyle = v;
+	return OK;
+}
+
+int CTL_ListBoxInsertEntry(intptr_t h, int i, const uint16_t *s, int cch)
+{
+	TAKE(w, h, is_list(w));
+	if (i < 0 || i > w->nitems)
+		return E_PARAM;
+	w->items = realloc(w->items, (w->nitems + 1) * sizeof(STR));
+	memmove(w->items + i + 1, w->items + i, (w->nitems++ - i) * sizeof(STR));
+	w->items[i] = (STR){0};
+	str_set(&w->items[i], s, cch);
+	if (w->sel >= i)
+		w->sel++;
+	return OK;
+}
+
+int CTL_ListBoxSetEntry(intptr_t h, int i, const uint16_t *s, int cch)
+{
+	TAKE(w, h, is_list(w));
+	if (i < 0 || i >= w->nitems)
+		return E_PARAM;
+	str_set(&w->items[i], s, cch);
+	if (w->wnt == WNT_COMBOBOX && i == w->sel)
+		str_set(&w->text, s, cch);
+	return OK;
+}
+
+int CTL_ListBoxDeleteEntry(intptr_t h, int i)
+{
+	TAKE(w, h, is_list(w));
+	if (i < 0 || i >= w->nitems)
+		return E_PARAM;
+	free(w->items[i].s);
+	memmove(w->items + i, w->items + i + 1, (--w->nitems - i) * sizeof(STR));
+	if (w->sel == i)
+		w->sel = -1;
+	else if (w->sel > i)
+		w->sel--;
+	if (w->top > 0 && w->top >= w->nitems)
+		w->top = w->nitems - 1;
+	return OK;
+}
+
+/* A changed selection is notified; a combo box shows the selected entry as its text. */
+int CTL_ListBoxSetSelIndex(intptr_t h, int i)
+{
+	TAKE(w, h, is_list(w));
+	if (i < -1 || i >= w->nitems)
+		return E_PARAM;
+	if (i == w->sel)
+		return OK;
+	w->sel = i;
+	if (w->wnt == WNT_COMBOBOX && i >= 0)
+		str_set(&w->text, w->items[i].s, w->items[i].n);
+	send(h, WM_LIST_SELCHANGED, 0, 0);
+	return OK;
+}
+
+int CTL_ListBoxSetTopIndex(intptr_t h, int i)
+{
+	TAKE(w, h, is_list(w));
+	if (i < 0 || (i > 0 && i >= w->nitems))
+		return E_PARAM;
+	w->top = i;
+	return OK;
+}
+
+/* The stand-in's user answers a message box with its default button, as the Enter key would. */
+int DLG_MessageBox(const uint16_t *caption, const uint16_t *text, int buttons, int icon, int defbtn, int *result)
+{
+	static const int answers[6][3] = { {1}, {1, 2}, {3, 4, 5}, {6, 7, 2}, {6, 7}, {4, 2} };
+	static const int count[6] = {1, 2, 3, 3, 2, 2};
+	if (buttons < 0 || buttons > 5)
+		return E_PARAM;
+	int i = defbtn >> 8;
+	*result = answers[buttons][i < count[buttons] ? i : 0];
+	return OK;
+}
+
+/* ---- What the user does -------------------------------------------------------------------- */
+
+/* A click on a check box steps its check state when it checks itself (style 1), through the
+   third state when it has one (style 2); a click on a radio button checks it. A key typed
+   reaches the text box unless handled; a close that is not refused destroys the form. */
+static void user_input(MSG *m)
+{
+	WIN *w = W(m->h);
+	if (!w)
+		return;
+	switch (m->wm) {
+	case WM_BUTTON_CLICKED:
+		if (w->wnt == WNT_CHECKBOX && (w->style & 1))
+			set_value(m->h, (w->value + 1) % ((w->style & 2) ? 3 : 2));
+		else if (w->wnt == WNT_RADIOBUTTON)
+			set_value(m->h, 1);
+		send(m->h, m->wm, m->wp, m->lp);
+		break;
+	case WM_LIST_SELCHANGED:
+		CTL_ListBoxSetSelIndex(m->h, m->wp);
+		break;
+	case WM_KEYCHAR:
+		if (send(m->h, m->wm, m->wp, m->lp) == OK)
+			type_char(m->h, m->wp);
+		break;
+	case WM_CLOSE:
+		close_win(m->h, m->wp);
+		break;
+	default:
+		send(m->h, m->wm, m->wp, m->lp);
+	}
+}
+
+/* Queues a message as the user's doing, to be handled by the loop; safe from any thread. */
+int AGL_Input(intptr_t h, unsigned wm, int wp, int lp)
+{
+	if (!W(h))
+		return E_HANDLE;
+	post(h, wm, wp, lp, 1);
+	return OK;
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Xunit;
+
+// The stand-in keeps one set of windows and one focus for the process.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SystemWindowsForms.Tests
+{
+    // What a user does on the device, queued through the stand-in for the form's loop.
+    public static class User
+    {
+        public const int WM_CLOSE = 0x10, WM_KEYDOWN = 0x100, WM_KEYCHAR = 0x102, WM_MOUSEMOVE = 0x200,
+            WM_LMOUSEDOWN = 0x201, WM_LMOUSEUP = 0x202, WM_BUTTON_NOTIFYCLICKED = 0x8000,
+            WM_LIST_NOTIFYSELCHANGED = 0x8002;
+
+        [DllImport("AGL", EntryPoint = "AGL_Input")]
+        static extern int Input(IntPtr hwn, int wm, int wParam, int lParam);
+
+        public static void Do(Control control, int wm, int wParam = 0, int lParam = 0)
+        {
+            Assert.Equal(0, Input(control.Handle, wm, wParam, lParam));
+        }
+
+        public static void Type(Control control, string text)
+        {
+            foreach (char c in text)
+                Do(control, WM_KEYCHAR, c);
+        }
+
+        // Runs the form's loop until the user's last action closes it.
+        public static void CloseAndRun(Form form)
+        {
+            Do(form, WM_CLOSE);
+            Application.Run(form);
+        }
+    }
+}
