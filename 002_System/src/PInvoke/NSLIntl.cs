@@ -4,6 +4,7 @@ using System.Reflection.Emit;
 using System.Security.Cryptography;
 using System.Runtime.Remoting;
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace System.PInvoke
 {

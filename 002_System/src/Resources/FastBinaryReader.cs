@@ -75,7 +75,7 @@ namespace System.Resources {
         /// </summary>
         public void SeekBegin(long position)
         {
-            if (position < 0 && position >= mlength)
+            if (position < 0 || position >= mlength)
                 throw new ArgumentOutOfRangeException();
             mposition = (int)position;
         }
@@ -103,7 +103,7 @@ namespace System.Resources {
 		/// </summary>
 		public int Read(byte[] buffer, int index, int count)
 		{
-            Buffer.InternalBlockCopy(mbuffer, mposition, buffer, index, count);
+            Buffer.BlockCopy(mbuffer, mposition, buffer, index, count);
             mposition += count;
             return count;
 		}
@@ -196,7 +196,7 @@ namespace System.Resources {
             int hi = (int)(mbuffer[mposition + 8] | (mbuffer[mposition + 9] << 8) | (mbuffer[mposition + 10] << 16) | (mbuffer[mposition + 11] << 24));
             int signScale = (int)(mbuffer[mposition + 12] | (mbuffer[mposition + 13] << 8) | (mbuffer[mposition + 14] << 16) | (mbuffer[mposition + 15] << 24));
             mposition += 16;
-            return new Decimal(lo, mid, hi, signScale);
+            return new Decimal(new int[] { lo, mid, hi, signScale });
         }
 
 		public String ReadString()
@@ -257,7 +257,7 @@ namespace System.Resources {
             }
 
             byte[] ret = new byte[count];
-            Buffer.InternalBlockCopy(mbuffer, mposition, ret, 0, count);
+            Buffer.BlockCopy(mbuffer, mposition, ret, 0, count);
             mposition += count;
             return ret;            
         }

@@ -19,6 +19,10 @@ namespace System.Security.Cryptography
             : base(IntPtr.Zero, ownsHandle)
         {
         }
+
+        public override bool IsInvalid {
+            get { return handle == IntPtr.Zero || handle == _invalidHandleValue; }
+        }
     }
 
     internal sealed class SafeProvHandle : SafeCryptoBaseHandle

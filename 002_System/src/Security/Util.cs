@@ -1,0 +1,3 @@
+// X509Utils names this namespace; nothing here fills it.
+namespace System.Security.Util {
+}
