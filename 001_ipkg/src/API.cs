@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace ipkg;
 [StandardModule]
-internal sealed class API
+internal sealed partial class API
 {
 	public static string VGA;
 	public static string XVGA;

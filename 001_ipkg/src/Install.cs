@@ -10,8 +10,8 @@ public class Install
 {
 	public static string AppPath;
 	public static string Name = "ImageViewer";
-	public static void main() {
-		AppPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+	public static void Main() {
+		AppPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 		// Cuts three characters, e.g. "...\App\bin" becomes "...\App\". Every path below is
 		// appended to this.
 		AppPath = AppPath.Substring(0, AppPath.Length - 3);

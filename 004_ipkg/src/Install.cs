@@ -24,9 +24,9 @@ namespace ipkg
 		{
 		}
 
-		public static void main()
+		public static void Main()
 		{
-			AppPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			AppPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			// The directory ends in "bin", so dropping three characters keeps the trailing
 			// separator. For example, "C:\Shell\bin" becomes "C:\Shell\". Every later
 			// concatenation such as AppPath + "Art\\" relies on that separator. A directory string

@@ -1,6 +1,6 @@
 namespace ipkg {
     [global::Microsoft.VisualBasic.CompilerServices.StandardModuleAttribute()]
-    internal sealed class API {
+    internal sealed partial class API {
         
         public static string VGA;
         
@@ -61,6 +61,24 @@ namespace ipkg {
             }
             catch (global::System.Exception) {
             }
+        }
+        
+        /// <summary>
+        /// The value after "key=" on the file's line for that key; "" when the file has none.
+        /// </summary>
+        public static string ReadFromINI(string file, string key) {
+            string value = "";
+            global::System.IO.StreamReader reader = new global::System.IO.StreamReader(file);
+            string line = reader.ReadLine();
+            while ((line != null)) {
+                if (line.StartsWith((key + "="))) {
+                    value = line.Substring((key.Length + 1));
+                    break;
+                }
+                line = reader.ReadLine();
+            }
+            reader.Close();
+            return value;
         }
         
         public static void CheckResolution() {

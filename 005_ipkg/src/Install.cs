@@ -12,8 +12,8 @@ namespace ipkg {
         /// Refuses QVGA before writing anything. Otherwise it extracts files, creates mailboxes and
         /// adds skin icons, then calls Remove.
         /// </summary>
-        public static void main() {
-            AppPath = System.IO.Path.GetDirectoryName(global::System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+        public static void Main() {
+            AppPath = System.IO.Path.GetDirectoryName(global::System.Reflection.Assembly.GetExecutingAssembly().Location);
             // Drops the last three characters of the installer's folder, e.g. "\Program
             // Files\SimpleMail\bin" becomes "\Program Files\SimpleMail\". Every path below is
             // appended straight to it.

@@ -13,9 +13,9 @@ namespace ipkg
         /// CheckResolution must run before the icon copies, because their resource names and the
         /// prefix stripping both read API.VGA.
         /// </summary>
-        public static void main()
+        public static void Main()
         {
-            AppPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            AppPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             // Drops the last three characters of the executable's folder. Targets are appended
             // directly to this, so the result must end with a separator.
             AppPath = AppPath.Substring(0, AppPath.Length - 3);

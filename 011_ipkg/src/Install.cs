@@ -12,9 +12,9 @@ namespace ipkg
         {
         }
 
-        public static void main()
+        public static void Main()
         {
-            AppPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            AppPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             AppPath = AppPath.Substring(0, AppPath.Length - 3);
             // Must run before any resource name is built, since a null VGA concatenates as empty
             // and would give "ipkg..Calendar..conf".

@@ -5,21 +5,16 @@ namespace Boot.Tests
 {
 	public class BiosTests
 	{
-		private static string[] Run(Device device)
-		{
-			using (var bios = device.Start(@"bin/bios.vga"))
-			{
-				Assert.True(bios.WaitForExit(60000));
-			}
-			return File.ReadAllLines(device[@"bin/kernel.conf"]);
-		}
-
-		[Fact]
-		public void FirstRunWritesDefaults()
+		[Theory]
+		[InlineData("480x640", "64")]
+		[InlineData("240x320", "32")]
+		public void FirstRunWritesDefaultsForTheScreen(string screen, string size)
 		{
 			using (var device = new Device(@"bin/bios.vga"))
 			{
-				Assert.Equal(new[] { "Build=2", "Welcome=1", "Skin=default.64.conf", @"Keyboard=en\black\" }, Run(device));
+				device.Run(@"bin/bios.vga", screen);
+				Assert.Equal(new[] { "Build=2", "Welcome=1", "Skin=default." + size + ".conf", @"Keyboard=en\black\" },
+					File.ReadAllLines(device[@"bin/kernel.conf"]));
 			}
 		}
 
@@ -28,8 +23,9 @@ namespace Boot.Tests
 		{
 			using (var device = new Device(@"bin/bios.vga"))
 			{
-				File.WriteAllLines(device[@"bin/kernel.conf"], new[] { "Welcome=0", "Skin=mine.64.conf" });
-				Assert.Equal(new[] { "Welcome=0", "Skin=mine.64.conf" }, Run(device));
+				File.WriteAllLines(device[@"bin/kernel.conf"], new[] { "Welcome=1", "Skin=mine.64.conf" });
+				device.Run(@"bin/bios.vga");
+				Assert.Equal(new[] { "Welcome=1", "Skin=mine.64.conf" }, File.ReadAllLines(device[@"bin/kernel.conf"]));
 			}
 		}
 

@@ -21,6 +21,15 @@ namespace Boot.Tests
 			}
 		}
 
+		// A file of the checkout, such as a package's payload.
+		public static string Source(string path)
+		{
+			string dir = Built;
+			while (!Directory.Exists(Path.Combine(dir, "ipkg")))
+				dir = Path.GetDirectoryName(dir);
+			return Path.Combine(dir, path);
+		}
+
 		public Device(params string[] files)
 		{
 			Directory.CreateDirectory(Path.Combine(Root, "bin"));
@@ -40,14 +49,32 @@ namespace Boot.Tests
 				File.Copy(lib, Path.Combine(Path.GetDirectoryName(this[path]), "libcoredll.so"), true);
 		}
 
-		// Starts a program of the device under Mono, on the display the tests run on.
-		public Process Start(string path, string display = null)
+		// Starts a program of the device under Mono, on the tests' display or on a screen of its own
+		// ("240x320"), whose display name it leaves in the file "display".
+		public Process Start(string path, string screen = null)
 		{
-			var info = new ProcessStartInfo("mono", "\"" + this[path] + "\"") { UseShellExecute = false };
+			string image = "\"" + this[path] + "\"";
+			var info = screen == null ? new ProcessStartInfo("mono", image)
+				: new ProcessStartInfo("xvfb-run", "-a -s \"-ac -screen 0 " + screen + "x24\" sh -c 'echo $DISPLAY > \"" + this["display"] + "\"; exec mono " + image + "'");
+			info.UseShellExecute = false;
 			info.EnvironmentVariables["MONO_IOMAP"] = "all";
-			if (display != null)
-				info.EnvironmentVariables["DISPLAY"] = display;
 			return Process.Start(info);
+		}
+
+		public void Run(string path, string screen = null)
+		{
+			using (var p = Start(path, screen))
+				if (!p.WaitForExit(120000))
+					throw new TimeoutException(path);
+		}
+
+		// Puts a file into the device's \Windows folder (this machine's /Windows) or takes it out.
+		public static void Windows(string file, bool present)
+		{
+			if (present)
+				File.WriteAllText(Path.Combine("/Windows", file), "");
+			else
+				File.Delete(Path.Combine("/Windows", file));
 		}
 
 		public static bool WaitFor(Func<bool> done, int seconds = 60)

@@ -5,9 +5,11 @@ namespace Boot.Tests
 	// The windows on the test display, through xdotool.
 	public static class X
 	{
-		public static string Run(string args)
+		public static string Run(string args, string display = null)
 		{
 			var info = new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true };
+			if (display != null)
+				info.EnvironmentVariables["DISPLAY"] = display;
 			using (var p = Process.Start(info))
 			{
 				string output = p.StandardOutput.ReadToEnd();
@@ -16,15 +18,15 @@ namespace Boot.Tests
 			}
 		}
 
-		public static bool WaitForWindow(string title)
+		public static bool WaitForWindow(string title, string display = null)
 		{
-			return Device.WaitFor(() => Run("search --name \"^" + title + "$\"") != "");
+			return Device.WaitFor(() => Run("search --name \"^" + title + "$\"", display) != "");
 		}
 
 		// Presses a key in the window with that title.
-		public static void Key(string title, string key)
+		public static void Key(string title, string key, string display = null)
 		{
-			Run("search --name \"^" + title + "$\" windowfocus --sync key " + key);
+			Run("search --name \"^" + title + "$\" windowfocus --sync key " + key, display);
 		}
 	}
 }
