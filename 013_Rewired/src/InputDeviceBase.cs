@@ -37,6 +37,22 @@ internal abstract class InputDeviceBase : SystemDisposable , IInputDevice {
     public Rewired.Controller.Extension ExtensionInfo { get { return null; } }
 
 
+    public string SerialNumber { get { return null; } }
+    public bool IsAcquired { get { return false; } }
+
+    // IInputDevice's members, held above under this class's own names.
+    IHidDevice IInputDevice.DeviceInfo { get { return Device; } }
+    string IInputDevice.DeviceName { get { return Label; } }
+    int IInputDevice.VendorId { get { return VendorId2; } }
+    int IInputDevice.ProductId { get { return ProductId; } }
+    Guid IInputDevice.InstanceGuid { get { return InstanceGuid; } }
+    Guid IInputDevice.ProductGuid { get { return HardwareGuid; } }
+    Rewired.Windows.RawInput.DeviceType IInputDevice.DeviceKind { get { return Kind; } }
+    bool IInputDevice.IsConnected { get { return IsConnected2; } }
+    string IInputDevice.DevicePath { get { return DevicePath; } }
+    Rewired.HID.Drivers.HIDDeviceDriver IInputDevice.Driver { get { return ActiveDriver; } }
+    Rewired.Controller.Extension IInputDevice.ControllerExtension { get { return ExtensionInfo; } }
+
     public virtual bool IsReady { get { return false; } }
 
 

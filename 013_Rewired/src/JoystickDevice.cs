@@ -38,6 +38,7 @@ internal class JoystickDevice : InputDeviceBase, SystemDisposable, IInputDevice,
     public ModeKind Status { get { return default(ModeKind); } } 
     public IntPtr NativeHandle { get { return default(IntPtr); } }
     public bool[] ButtonStates { get { return null; } } 
+    bool[] IJoystickDevice.Buttons { get { return ButtonStates; } }
     public int[] AxisValues { get { return null; } }
     public int AxisCount { get { return 0; } }
     public int PovCount { get { return 0; } }
