@@ -173,6 +173,12 @@ public class SystemConsole : MonoBehaviour, IInteractable
 
     public IconKind CurrentIcon => default;
 
+    public IconKind Status => CurrentIcon;
+
+    public float OutlineWidth => 0f;
+
+    public float OutlineAlpha => 0f;
+
     public float CanUse(GameData.PlayerInfo player, out bool canUse, out bool couldUse)
     {
         canUse = false;

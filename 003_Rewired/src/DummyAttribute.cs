@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 [Il2CppDummyDll.Token(Token = "0x20003AB")]
 public enum BroadcastMode : int

@@ -34,6 +34,8 @@ public class OffsetAdjustment {
     public char Char; // 0x8
     public int OffsetX; // 0xC
     public int OffsetY; // 0x10
+    public char Character; // the glyph whose kerning pairs this adjusts
+    public int Amount; // taken off each pair the glyph is in
 }
 
 public delegate void TimerOptions(ValueHolder5 value);

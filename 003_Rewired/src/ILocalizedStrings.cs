@@ -4,4 +4,6 @@
 public interface ILocalizedStrings
 {
 	string Label { get; }
+
+	ContextInfo Item { get; }
 }

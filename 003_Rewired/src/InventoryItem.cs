@@ -24,4 +24,8 @@ public class InventoryItem : IBufferSource
 	public void ReadValue (object value)
 	{
 	}
+	void IBufferSource.HandlePayload (object payload)
+	{
+		ApplyValue(payload);
+	}
 }

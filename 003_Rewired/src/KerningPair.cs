@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Il2CppDummyDll;
 
 /// <summary>
@@ -19,4 +20,14 @@ public class KerningPair
 	[Token(Token = "0x4000426")]
 	[FieldOffset(Offset = "0xC")]
 	public int Pixels;
+
+	/// <summary>
+	/// What FontDataFactory reads: the glyph this entry adjusts when it comes first in a pair, the
+	/// amount added to each such pair, and amounts added by the second glyph's id.
+	/// </summary>
+	public char character;
+
+	public int OffsetAdjustment;
+
+	public List<int> kernings;
 }

@@ -33,6 +33,24 @@ public class Ladder : MonoBehaviour, IInteractable {
     }
   }
 
+  public float OutlineWidth {
+    get {
+      return 0f;
+    }
+  }
+
+  public float OutlineAlpha {
+    get {
+      return 0f;
+    }
+  }
+
+  public IconKind Status {
+    get {
+      return CurrentState;
+    }
+  }
+
   public void SetOutline(bool on, bool mainTarget) {
   }
 

@@ -99,6 +99,10 @@ public class StubLocalizedStrings : UnityEngine.Object, ILocalizedStrings
 	/// </summary>
 	public string LanguageTag { get; }
 
+	public string Label => GetDisplayName();
+
+	public ContextInfo Item => null;
+
 	public string GetBuildLabel()
 	{
 		return null;

@@ -83,4 +83,46 @@ public abstract class SomeKindaDoor : MonoBehaviour
 	public const float vibrationIntensity = 2.5f;
 
 	public abstract void SetDoorway(bool open);
+
+	public abstract void ApplyLockState(bool open);
+
+	public abstract void ApplyPowerState(bool open);
+
+	public abstract void ApplyAccessState(bool open);
+
+	public abstract void SetLockedState(bool open);
+
+	public abstract void SetPowerState(bool open);
+
+	public abstract void SetHighlight(bool open);
+
+	public abstract void SetSpawnState(bool open);
+
+	public abstract void SetAlarmState(bool open);
+
+	public abstract void SetLatchState(bool open);
+
+	public abstract void SetTimerState(bool open);
+
+	public abstract void SetClosedState(bool open);
+
+	public abstract void SetOpenState(bool open);
+
+	public abstract void SetOpenAnim(bool open);
+
+	public abstract void SetCloseSoundState(bool open);
+
+	public abstract void SetOpenSoundState(bool open);
+
+	public abstract void SetAnimatorState(bool open);
+
+	public abstract void SetColliderState(bool open);
+
+	public abstract void SetRoomState(bool open);
+
+	public abstract void SetIdState(bool open);
+
+	public abstract void SetOpenFlagState(bool open);
+
+	public abstract void SetMuteState(bool open);
 }

@@ -1,5 +1,6 @@
 // Stand-in for the attributes a metadata dump tool writes onto recovered code (Il2CppDummyDll):
-// they only record the original metadata token and field offset, and nothing reads them.
+// they only record the original metadata token, field offset and code address, and nothing reads
+// them.
 using System;
 
 namespace Il2CppDummyDll
@@ -14,5 +15,13 @@ namespace Il2CppDummyDll
     public class FieldOffsetAttribute : Attribute
     {
         public string Offset;
+    }
+
+    [AttributeUsage(AttributeTargets.All, Inherited = false)]
+    public class AddressAttribute : Attribute
+    {
+        public string RVA;
+        public string Offset;
+        public string VA;
     }
 }
