@@ -147,7 +147,7 @@ namespace System.Windows.Forms {
                             // Output row iLine takes source row Height - 1 - iLine, so the top
                             // line of the locked image ends up last in the buffer.
                             Copy(
-                                (IntPtr)((Int32)bmpData.Scan0 + (bmpData.Height - iLine - 1) * 
+                                (IntPtr)((long)bmpData.Scan0 + (bmpData.Height - iLine - 1) * 
                                 bmpData.Stride), 
                                 data1, 
                                 0 + 40 + (iLine * bmpData.Stride), 

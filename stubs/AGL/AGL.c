@@ -20,8 +20,9 @@ enum { WM_DESTROY = 2, WM_SIZE = 5, WM_ACTIVATE = 6, WM_FOCUS = 7, WM_CLOSE = 0x
        WM_TIMER = 0x113, WM_BUTTON_CLICKED = 0x8000, WM_LIST_SELCHANGED = 0x8002, WM_TEXTCHANGED = 0x8004,
        WM_RADIO_CHANGED = 0x8005, WM_CHECK_CHANGED = 0x8006, WM_COMBO_TEXTCHANGED = 0x8020,
        WM_EXECPENDINGTASK = 0x9000, WM_HANDLEDESTROYED = 0x9111 };
-enum { WNT_FORM = 0, WNT_LISTBOX = 3, WNT_COMBOBOX = 6, WNT_CHECKBOX = 7, WNT_RADIOBUTTON = 8, WNT_TEXTBOX = 9,
-       WNT_LABEL = 10, WNT_LINKLABEL = 26 };
+enum { WNT_FORM = 0, WNT_LISTBOX = 3, WNT_HSCROLLBAR = 4, WNT_VSCROLLBAR = 5, WNT_COMBOBOX = 6, WNT_CHECKBOX = 7,
+       WNT_RADIOBUTTON = 8, WNT_TEXTBOX = 9, WNT_LABEL = 10, WNT_PROGRESSBAR = 11, WNT_NUMERICUPDOWN = 16,
+       WNT_DOMAINUPDOWN = 17, WNT_TRACKBAR = 18, WNT_SPLITTER = 25, WNT_LINKLABEL = 26 };
 enum { DOCK = 1, ANCHOR = 2, TOP = 0x10, BOTTOM = 0x20, LEFT = 0x40, RIGHT = 0x80, SIDES = 0xF0 };
 enum { KC_CONTROL = 5, KC_CONTROLTEXT = 10, KC_WINDOW = 24, KC_WINDOWTEXT = 26 };
 
@@ -33,6 +34,18 @@ typedef struct { unsigned bit; short off, size; } FLD;
 static const FLD textinfo[] = { {1, 4, 4}, {2, 8, 4}, {4, 12, 4}, {8, 16, 4}, {0x10, 20, 4}, {0x20, 24, 4},
 	{0x40, 28, 4}, {0x80, 32, 4}, {0x400, 36, 4}, {0x100, 40, 8}, {0x200, 48, 4}, {0x800, 52, 4},
 	{0x1000, 56, 4}, {0x2000, 60, 4}, {0} };
+/* The controls that keep a value in a range: their info struct holds its fields one after the other,
+   in the order of the mask bits; where the value and its limits lie, the message that tells of a
+   changed value, and the fields a new control starts with. */
+typedef struct { int wnt, nfields, val, min, max; unsigned wm; int init[8]; } RANGE;
+static const RANGE ranges[] = {
+	{WNT_HSCROLLBAR, 5, 4, 8, 12, 0x8001, {0, 0, 100, 10, 1}},
+	{WNT_VSCROLLBAR, 5, 4, 8, 12, 0x8001, {0, 0, 100, 10, 1}},
+	{WNT_PROGRESSBAR, 3, 4, 8, 12, 0, {0, 0, 100}},
+	{WNT_TRACKBAR, 8, 4, 8, 12, 0x8009, {0, 0, 10, 5, 1, 1, 0, 2}},
+	{WNT_NUMERICUPDOWN, 5, 16, 8, 12, 0x8003, {1, 0, 100, 0}},
+	{WNT_DOMAINUPDOWN, 5, 16, 8, 12, 0x8003, {1, 0, 100, 0}},
+	{0} };
 enum { TI_MULTILINE = 4, TI_READONLY = 8, TI_DIRTY = 28, TI_CANUNDO = 32, TI_SELFIRST = 40, TI_SELLAST = 44, TI_LIMIT = 48, TI_BORDER = 60 };
 /* The window behind a handle, or the call fails when it is gone or not of the kind it needs. */
 #define TAKE(w, h, ok) WIN *w = W(h); if (!(ok)) return E_HANDLE
@@ -392,6 +405,11 @@ int WL_Create(int wnt, unsigned style, WNPROC proc, int gch, intptr_t *hwn)
 		INFO(w, TI_BORDER) = 1;
 		INFO(w, TI_SELLAST) = -1;
 	}
+	for (const RANGE *r = ranges; r->wnt; r++)
+		if (r->wnt == wnt)
+			memcpy(w->info + 4, r->init, sizeof(r->init));
+	if (wnt == WNT_SPLITTER)
+		INFO(w, 0) = INFO(w, 4) = 25;	/* MinExtra, MinSize */
 	wins = realloc(wins, (nwins + 1) * sizeof(WIN *));
 	wins[nwins++] = w;
 	*hwn = nwins;
@@ -954,6 +972,185 @@ int DLG_MessageBox(const uint16_t *caption, const uint16_t *text, int buttons, i
 	return OK;
 }
 
+static const RANGE *range_of(WIN *w)
+{
+	for (const RANGE *r = ranges; w && r->wnt; r++)
+		if (r->wnt == w->wnt)
+			return r;
+	return NULL;
+}
+
+/* Scroll bar, progress bar, track bar and up-down info. */
+int CTL_RangeGetInfo(intptr_t h, char *info)
+{
+	TAKE(w, h, range_of(w));
+	for (int i = 0; i < range_of(w)->nfields; i++)
+		if (*(unsigned *)info & 1u << i)
+			memcpy(info + 4 + 4 * i, w->info + 4 + 4 * i, 4);
+	return OK;
+}
+
+/* A value outside the limits is refused; limits that cross move the other one, and the value is
+   kept between them. A changed value is told. */
+int CTL_RangeSetInfo(intptr_t h, const char *info)
+{
+	TAKE(w, h, range_of(w));
+	const RANGE *r = range_of(w);
+	unsigned mask = *(const unsigned *)info;
+	int old = INFO(w, r->val), bit;
+	char next[128];
+	memcpy(next, w->info, sizeof(next));
+	for (int i = 0; i < r->nfields; i++)
+		if (mask & 1u << i)
+			memcpy(next + 4 + 4 * i, info + 4 + 4 * i, 4);
+	int *val = (int *)(next + r->val), *min = (int *)(next + r->min), *max = (int *)(next + r->max);
+	bit = 1 << (r->val / 4 - 1);
+	if ((mask & bit) && (*val < *min || *val > *max))
+		return E_PARAM;
+	if (*min > *max) {
+		if (mask & 1 << (r->min / 4 - 1))
+			*max = *min;
+		else
+			*min = *max;
+	}
+	*val = *val < *min ? *min : *val > *max ? *max : *val;
+	memcpy(w->info, next, sizeof(next));
+	if (*val != old && r->wm)
+		send(h, r->wm, 0, 0);
+	return OK;
+}
+
+/* A user's step: an up-down moves by its increment up (wParam above 0) or down and tells of the
+   step with wParam; a scroll bar or track bar moves to wParam. */
+static void range_step(intptr_t h, unsigned wm, int wp)
+{
+	WIN *w = W(h);
+	const RANGE *r = range_of(w);
+	if (!r || r->wm != wm)
+		return;
+	int info[6] = {1 << (r->val / 4 - 1)}, v = wp;
+	if (wm == 0x8003)
+		v = INFO(w, r->val) + (wp > 0 ? INFO(w, 4) : wp < 0 ? -INFO(w, 4) : 0);
+	v = v < INFO(w, r->min) ? INFO(w, r->min) : v > INFO(w, r->max) ? INFO(w, r->max) : v;
+	info[r->val / 4] = v;
+	if (wm != 0x8003)
+		CTL_RangeSetInfo(h, (const char *)info);
+	else {
+		INFO(w, r->val) = v;
+		send(h, wm, wp, 0);
+	}
+}
+
+/* op 0 and 1 read and write MinExtra, 2 and 3 MinSize. */
+int CTL_SplitterConfig(intptr_t h, int op, int *v)
+{
+	TAKE(w, h, w->wnt == WNT_SPLITTER);
+	if (op & 1)
+		INFO(w, op / 2 * 4) = *v;
+	else
+		*v = INFO(w, op / 2 * 4);
+	return OK;
+}
+
+static int cursor;
+
+int CURS_Get(int *id)
+{
+	*id = cursor;
+	return OK;
+}
+
+int CURS_Set(int id)
+{
+	cursor = id;
+	return OK;
+}
+
+/* ---- The clipboard: named formats, each holding the bytes last put there ------------------ */
+
+static STR clipname[64];
+static char *clipdata[64];
+static int clipsize[64], nclip;
+
+static uint16_t lower(uint16_t c)
+{
+	return c >= 'A' && c <= 'Z' ? c + 32 : c;
+}
+
+/* Names match without regard to the case of ASCII letters; a new name is registered. */
+int CLIP_GetFormatFromString(const uint16_t *name, int *fmt)
+{
+	int n = 0;
+	while (name[n])
+		n++;
+	for (int i = 0; i < nclip; i++) {
+		int j = 0;
+		while (j < n && j < clipname[i].n && lower(name[j]) == lower(clipname[i].s[j]))
+			j++;
+		if (j == n && j == clipname[i].n) {
+			*fmt = i + 1;
+			return OK;
+		}
+	}
+	if (nclip == 64)
+		return E_PARAM;
+	str_set(&clipname[nclip], name, n);
+	*fmt = ++nclip;
+	return OK;
+}
+
+int CLIP_GetStringFromFormat(int fmt, uint16_t *buf, int *cch)
+{
+	return fmt < 1 || fmt > nclip ? E_PARAM : str_get(&clipname[fmt - 1], buf, cch);
+}
+
+/* The formats that hold data, in the order they were registered. */
+int CLIP_GetClipboardFormats(int *cfmt, int *fmts)
+{
+	int n = 0;
+	for (int i = 0; i < nclip && (!fmts || n < *cfmt); i++)
+		if (clipdata[i]) {
+			if (fmts)
+				fmts[n] = i + 1;
+			n++;
+		}
+	*cfmt = n;
+	return OK;
+}
+
+int CLIP_GetData(int fmt, int *cb, char *buf)
+{
+	if (fmt < 1 || fmt > nclip)
+		return E_PARAM;
+	if (!buf)
+		*cb = clipdata[fmt - 1] ? clipsize[fmt - 1] : 0;
+	else {
+		if (*cb > clipsize[fmt - 1])
+			*cb = clipsize[fmt - 1];
+		memcpy(buf, clipdata[fmt - 1], *cb);
+	}
+	return OK;
+}
+
+/* TABLERESET (-1) empties the clipboard; CLOSE (-2) ends a round of SetData. */
+int CLIP_SetData(int fmt, int cb, const char *data)
+{
+	if (fmt == -1)
+		for (int i = 0; i < nclip; i++) {
+			free(clipdata[i]);
+			clipdata[i] = NULL;
+		}
+	if (fmt < 0)
+		return OK;
+	if (fmt > nclip || cb < 0)
+		return E_PARAM;
+	free(clipdata[fmt - 1]);
+	clipdata[fmt - 1] = malloc(cb + 1);
+	memcpy(clipdata[fmt - 1], data, cb);
+	clipsize[fmt - 1] = cb;
+	return OK;
+}
+
 /* ---- What the user does -------------------------------------------------------------------- */
 
 /* A click on a check box steps its check state when it checks itself (style 1), through the
@@ -974,6 +1171,11 @@ static void user_input(MSG *m)
 		break;
 	case WM_LIST_SELCHANGED:
 		CTL_ListBoxSetSelIndex(m->h, m->wp);
+		break;
+	case 0x8001:
+	case 0x8003:
+	case 0x8009:
+		range_step(m->h, m->wm, m->wp);
 		break;
 	case WM_KEYCHAR:
 		if (send(m->h, m->wm, m->wp, m->lp) == OK)
