@@ -85,8 +85,8 @@ public static class FontDataFactory
 			while (true)
 			{
 				text = stringReader.ReadLine();
-				// The page loop stops at the first line that does not start with "page". That line
-				// is consumed here and is not parsed again.
+				// The page loop stops at the first line that does not start with "page": the count
+				// line, parsed below.
 				if (text == null || !string.Equals(text.Substring(0, 4), "page", StringComparison.OrdinalIgnoreCase))
 				{
 					break;
@@ -103,7 +103,6 @@ public static class FontDataFactory
 				// A repeated page id throws from Dictionary.Add.
 				fontData.Pages.Add(value.Id, value);
 			}
-			text = stringReader.ReadLine();
 			// The count line sets how many glyph lines are read next, no more and no fewer.
 			match = Regex.Match(text, "count=(\\d+)", RegexOptions.IgnoreCase);
 			if (!match.Success)

@@ -2,7 +2,7 @@
 /// Plain holder for one string and one ContextInfo reference. It does no validation, copying,
 /// locking or change notification, so the last write from any caller wins.
 /// </summary>
-public class ValueHolder13
+public class ValueHolder13 : ILocalizedStrings
 {
 	/// <summary>
 	/// Every PutText method assigns this property directly and every ReadText method returns it. A

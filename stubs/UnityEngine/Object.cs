@@ -31,6 +31,10 @@ namespace UnityEngine
             obj.destroyAt = Time.time + t;
         }
 
+        // The live components of type T on active objects of the scene.
+        public static T[] FindObjectsOfType<T>() where T : Object =>
+            GameObject.scene.Where(go => go && go.activeInHierarchy).SelectMany(go => go.components.OfType<T>()).ToArray();
+
         public static T Instantiate<T>(T original) where T : Object
         {
             if (!(original is GameObject) && !(original is Component))
