@@ -39,9 +39,6 @@ internal struct PackedHeader
 
 internal struct BufferSlice
 {
-	public int Offset;
-
-	public int Length;
 }
 
 internal struct RequestContext

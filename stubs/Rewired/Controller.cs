@@ -70,14 +70,13 @@ namespace Rewired
     }
 
     public interface IControllerTemplate { }
-    public interface IControllerTemplateElement { }
-    public interface IControllerTemplateButton : IControllerTemplateElement { }
-    public interface IControllerTemplateAxis : IControllerTemplateElement { }
-    public interface IControllerTemplateThrottle : IControllerTemplateElement { }
-    public interface IControllerTemplateHat : IControllerTemplateElement { }
-    public interface IControllerTemplateThumbStick : IControllerTemplateElement { }
-    public interface IControllerTemplateYoke : IControllerTemplateElement { }
-    public interface IControllerTemplateDPad : IControllerTemplateElement { }
-    public interface IControllerTemplateStick : IControllerTemplateElement { }
-    public interface IControllerTemplateStick6D : IControllerTemplateElement { }
+    public interface IControllerTemplateButton { }
+    public interface IControllerTemplateAxis { }
+    public interface IControllerTemplateThrottle { }
+    public interface IControllerTemplateHat { }
+    public interface IControllerTemplateThumbStick { }
+    public interface IControllerTemplateYoke { }
+    public interface IControllerTemplateDPad { }
+    public interface IControllerTemplateStick { }
+    public interface IControllerTemplateStick6D { }
 }
