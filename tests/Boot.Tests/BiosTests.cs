@@ -42,8 +42,7 @@ namespace Boot.Tests
 					Assert.Contains("Welcome=0", File.ReadAllLines(device[@"bin/kernel.conf"]));
 					Assert.True(X.WaitForWindow("bios"));
 					Assert.False(bios.HasExited);
-					X.Key("bios", "Return");
-					Assert.True(bios.WaitForExit(30000));
+					Assert.True(Device.WaitFor(() => { X.Key("bios", "Return"); return bios.WaitForExit(1000); }));
 				}
 			}
 		}

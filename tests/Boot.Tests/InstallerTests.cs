@@ -66,8 +66,7 @@ namespace Boot.Tests
 					Assert.True(Device.WaitFor(() => File.Exists(device["display"]) && File.ReadAllText(device["display"]).Trim() != ""));
 					string display = File.ReadAllText(device["display"]).Trim();
 					Assert.True(X.WaitForWindow("SimpleMail", display));
-					X.Key("SimpleMail", "Return", display);
-					Assert.True(mail.WaitForExit(60000));
+					Assert.True(Device.WaitFor(() => { X.Key("SimpleMail", "Return", display); return mail.WaitForExit(1000); }));
 				}
 				Assert.False(File.Exists(device[@"bin/SimpleMail.ipkg"]));
 				Assert.Equal(new[] { "bin", "display" }, Directory.GetFileSystemEntries(device.Root).Select(Path.GetFileName).OrderBy(n => n));
