@@ -14,6 +14,8 @@ typedef struct { int l, t, r, b; } RC;
 typedef struct { int x, y; } PT;
 typedef struct { int known, value; } CLR;
 typedef struct { uint16_t *s; int n; } STR;
+/* An entry of a list, a tab (with its page), a tool bar button (its tool tip and info struct). */
+typedef struct { STR s; intptr_t page; char info[32]; } ITEM;
 
 enum { OK = 0, NOPROC = 0x1001, E_HANDLE = (int)0x80000003, E_PARAM = (int)0x80000006, E_NONE = (int)0x80001000 };
 enum { WM_DESTROY = 2, WM_SIZE = 5, WM_ACTIVATE = 6, WM_FOCUS = 7, WM_CLOSE = 0x10, WM_KEYCHAR = 0x102,
@@ -21,8 +23,8 @@ enum { WM_DESTROY = 2, WM_SIZE = 5, WM_ACTIVATE = 6, WM_FOCUS = 7, WM_CLOSE = 0x
        WM_RADIO_CHANGED = 0x8005, WM_CHECK_CHANGED = 0x8006, WM_COMBO_TEXTCHANGED = 0x8020,
        WM_EXECPENDINGTASK = 0x9000, WM_HANDLEDESTROYED = 0x9111 };
 enum { WNT_FORM = 0, WNT_LISTBOX = 3, WNT_HSCROLLBAR = 4, WNT_VSCROLLBAR = 5, WNT_COMBOBOX = 6, WNT_CHECKBOX = 7,
-       WNT_RADIOBUTTON = 8, WNT_TEXTBOX = 9, WNT_LABEL = 10, WNT_PROGRESSBAR = 11, WNT_NUMERICUPDOWN = 16,
-       WNT_DOMAINUPDOWN = 17, WNT_TRACKBAR = 18, WNT_SPLITTER = 25, WNT_LINKLABEL = 26 };
+       WNT_RADIOBUTTON = 8, WNT_TEXTBOX = 9, WNT_LABEL = 10, WNT_PROGRESSBAR = 11, WNT_TAB = 14, WNT_NUMERICUPDOWN = 16,
+       WNT_DOMAINUPDOWN = 17, WNT_TRACKBAR = 18, WNT_TOOLBAR = 20, WNT_SPLITTER = 25, WNT_LINKLABEL = 26 };
 enum { DOCK = 1, ANCHOR = 2, TOP = 0x10, BOTTOM = 0x20, LEFT = 0x40, RIGHT = 0x80, SIDES = 0xF0 };
 enum { KC_CONTROL = 5, KC_CONTROLTEXT = 10, KC_WINDOW = 24, KC_WINDOWTEXT = 26 };
 
@@ -61,7 +63,7 @@ typedef struct {
 	intptr_t font, icon;
 	STR text;
 	int value, sel, top, cbstyle;
-	STR *items;
+	ITEM *items;	/* list entries, tabs */
 	int nitems;
 	char info[128];
 } WIN;
@@ -781,9 +783,10 @@ int AGL_Ok(void)
 
 /* ---- Controls -------------------------------------------------------------------------------- */
 
+/* The windows whose entries the list calls count and select: list box, combo box, tab control. */
 static int is_list(WIN *w)
 {
-	return w && (w->wnt == WNT_LISTBOX || w->wnt == WNT_COMBOBOX);
+	return w && (w->wnt == WNT_LISTBOX || w->wnt == WNT_COMBOBOX || w->wnt == WNT_TAB);
 }
 
 /* A check box notifies a changed check state; a radio button that gets checked unchecks the
@@ -895,15 +898,26 @@ int CTL_ComboBoxSetStyle(intptr_t h, int v)
 	return OK;
 }
 
+static ITEM *item_insert(ITEM **v, int *n, int i)
+{
+	*v = realloc(*v, (*n + 1) * sizeof(ITEM));
+	memmove(*v + i + 1, *v + i, ((*n)++ - i) * sizeof(ITEM));
+	memset(*v + i, 0, sizeof(ITEM));
+	return *v + i;
+}
+
+static void item_delete(ITEM *v, int *n, int i)
+{
+	free(v[i].s.s);
+	memmove(v + i, v + i + 1, (--*n - i) * sizeof(ITEM));
+}
+
 int CTL_ListBoxInsertEntry(intptr_t h, int i, const uint16_t *s, int cch)
 {
 	TAKE(w, h, is_list(w));
 	if (i < 0 || i > w->nitems)
 		return E_PARAM;
-	w->items = realloc(w->items, (w->nitems + 1) * sizeof(STR));
-	memmove(w->items + i + 1, w->items + i, (w->nitems++ - i) * sizeof(STR));
-	w->items[i] = (STR){0};
-	str_set(&w->items[i], s, cch);
+	str_set(&item_insert(&w->items, &w->nitems, i)->s, s, cch);
 	if (w->sel >= i)
 		w->sel++;
 	return OK;
@@ -914,7 +928,7 @@ int CTL_ListBoxSetEntry(intptr_t h, int i, const uint16_t *s, int cch)
 	TAKE(w, h, is_list(w));
 	if (i < 0 || i >= w->nitems)
 		return E_PARAM;
-	str_set(&w->items[i], s, cch);
+	str_set(&w->items[i].s, s, cch);
 	if (w->wnt == WNT_COMBOBOX && i == w->sel)
 		str_set(&w->text, s, cch);
 	return OK;
@@ -925,8 +939,7 @@ int CTL_ListBoxDeleteEntry(intptr_t h, int i)
 	TAKE(w, h, is_list(w));
 	if (i < 0 || i >= w->nitems)
 		return E_PARAM;
-	free(w->items[i].s);
-	memmove(w->items + i, w->items + i + 1, (--w->nitems - i) * sizeof(STR));
+	item_delete(w->items, &w->nitems, i);
 	if (w->sel == i)
 		w->sel = -1;
 	else if (w->sel > i)
@@ -946,7 +959,7 @@ int CTL_ListBoxSetSelIndex(intptr_t h, int i)
 		return OK;
 	w->sel = i;
 	if (w->wnt == WNT_COMBOBOX && i >= 0)
-		str_set(&w->text, w->items[i].s, w->items[i].n);
+		str_set(&w->text, w->items[i].s.s, w->items[i].s.n);
 	send(h, WM_LIST_SELCHANGED, 0, 0);
 	return OK;
 }
@@ -1066,6 +1079,328 @@ int CURS_Set(int id)
 	return OK;
 }
 
+/* ---- Tabs: each has a caption and a page, which fills the tab control; only the selected tab's
+   page is shown, and a change of the selected page is told (not a tab that moves the selected
+   one along). */
+
+static void tab_show(intptr_t h, int sel)
+{
+	WIN *w = W(h);
+	int old = w->sel;
+	w->sel = sel;
+	for (int i = 0; i < w->nitems; i++)
+		if (W(w->items[i].page))
+			W(w->items[i].page)->vis = i == sel;
+	if (old != sel)
+		send(h, 0x800A, 0, 0);
+}
+
+int CTL_TabInsert(intptr_t h, int i)
+{
+	TAKE(w, h, w->wnt == WNT_TAB);
+	if (i < 0 || i > w->nitems)
+		return E_PARAM;
+	item_insert(&w->items, &w->nitems, i);
+	if (w->sel >= i || w->sel < 0)
+		w->sel++;
+	return OK;
+}
+
+int CTL_TabDelete(intptr_t h, int i)
+{
+	TAKE(w, h, w->wnt == WNT_TAB);
+	if (i < 0 || i >= w->nitems)
+		return E_PARAM;
+	item_delete(w->items, &w->nitems, i);
+	if (i < w->sel)
+		w->sel--;
+	else if (i == w->sel) {
+		/* The selected page is gone, so the one that follows it is a change. */
+		w->sel = -2;
+		tab_show(h, i < w->nitems ? i : w->nitems - 1);
+	}
+	return OK;
+}
+
+int CTL_TabSetPage(intptr_t h, int i, intptr_t page)
+{
+	TAKE(w, h, w->wnt == WNT_TAB && W(page));
+	if (i < 0 || i >= w->nitems)
+		return E_PARAM;
+	w->items[i].page = page;
+	W(page)->dock = DOCK | SIDES;
+	tab_show(h, w->sel);
+	return OK;
+}
+
+int CTL_TabGetPage(intptr_t h, int i, int *gch)
+{
+	TAKE(w, h, w->wnt == WNT_TAB);
+	if (i < 0 || i >= w->nitems)
+		return E_PARAM;
+	*gch = W(w->items[i].page) ? W(w->items[i].page)->gch : 0;
+	return OK;
+}
+
+int CTL_TabGetCaption(intptr_t h, int i, uint16_t *buf, int *cch)
+{
+	TAKE(w, h, w->wnt == WNT_TAB);
+	return i < 0 || i >= w->nitems ? E_PARAM : str_get(&w->items[i].s, buf, cch);
+}
+
+int CTL_TabSetCaption(intptr_t h, int i, const uint16_t *s, int cch)
+{
+	TAKE(w, h, w->wnt == WNT_TAB);
+	if (i < 0 || i >= w->nitems)
+		return E_PARAM;
+	str_set(&w->items[i].s, s, cch);
+	return OK;
+}
+
+int CTL_TabSetSelIndex(intptr_t h, int i)
+{
+	TAKE(w, h, w->wnt == WNT_TAB);
+	if (i < 0 || i >= w->nitems)
+		return E_PARAM;
+	tab_show(h, i);
+	return OK;
+}
+
+/* ---- Tool bars: buttons with their info struct; image lists ---------------------------------- */
+
+/* A button's info: mask, style, shown, enabled, pushed, image, drop-down menu; a new one is a
+   shown, enabled push button without an image. */
+enum { TB_STYLE = 4, TB_VISIBLE = 8, TB_ENABLE = 12, TB_PUSH = 16, TB_IMAGE = 20, TB_MENU = 24 };
+static const FLD tbinfo[] = { {1, 4, 4}, {2, 8, 4}, {4, 12, 4}, {8, 16, 4}, {0x10, 20, 4}, {0x20, 24, 8}, {0} };
+
+int CTL_ToolBarInsertButton(intptr_t h, int i)
+{
+	TAKE(w, h, w->wnt == WNT_TOOLBAR);
+	if (i < 0 || i > w->nitems)
+		return E_PARAM;
+	char *info = item_insert(&w->items, &w->nitems, i)->info;
+	*(int *)(info + TB_STYLE) = *(int *)(info + TB_VISIBLE) = *(int *)(info + TB_ENABLE) = 1;
+	*(int *)(info + TB_IMAGE) = -2;
+	return OK;
+}
+
+int CTL_ToolBarDeleteButton(intptr_t h, int i)
+{
+	TAKE(w, h, w->wnt == WNT_TOOLBAR);
+	if (i < 0 || i >= w->nitems)
+		return E_PARAM;
+	item_delete(w->items, &w->nitems, i);
+	return OK;
+}
+
+int CTL_ToolBarGetButtonInfo(intptr_t h, int i, char *info)
+{
+	TAKE(w, h, w->wnt == WNT_TOOLBAR);
+	if (i < 0 || i >= w->nitems)
+		return E_PARAM;
+	info_copy(info, w->items[i].info, *(unsigned *)info, tbinfo);
+	return OK;
+}
+
+int CTL_ToolBarSetButtonInfo(intptr_t h, int i, const char *info)
+{
+	TAKE(w, h, w->wnt == WNT_TOOLBAR);
+	if (i < 0 || i >= w->nitems)
+		return E_PARAM;
+	info_copy(w->items[i].info, info, *(const unsigned *)info, tbinfo);
+	return OK;
+}
+
+int CTL_ToolBarSetButtonToolTip(intptr_t h, int i, const uint16_t *s, int cch)
+{
+	TAKE(w, h, w->wnt == WNT_TOOLBAR);
+	if (i < 0 || i >= w->nitems)
+		return E_PARAM;
+	str_set(&w->items[i].s, s, cch);
+	return OK;
+}
+
+/* A click on a shown, enabled button: a toggle button changes its pushed state first. */
+static void toolbar_click(intptr_t h, int i)
+{
+	WIN *w = W(h);
+	if (w->wnt != WNT_TOOLBAR || i < 0 || i >= w->nitems)
+		return;
+	char *info = w->items[i].info;
+	if (!*(int *)(info + TB_VISIBLE) || !*(int *)(info + TB_ENABLE))
+		return;
+	if (*(int *)(info + TB_STYLE) == 2)
+		*(int *)(info + TB_PUSH) = !*(int *)(info + TB_PUSH);
+	send(h, WM_BUTTON_CLICKED, i, 0);
+}
+
+/* Image lists keep how many images they hold and at what size; nothing is drawn. */
+typedef struct { int live, cx, cy, n; } IMGLIST;
+static IMGLIST *imls;
+static int nimls;
+
+static IMGLIST *IL(intptr_t h)
+{
+	return h > 0 && h <= nimls && imls[h - 1].live ? &imls[h - 1] : NULL;
+}
+
+int IML_Create(intptr_t *h, int cx, int cy)
+{
+	imls = realloc(imls, ++nimls * sizeof(IMGLIST));
+	imls[nimls - 1] = (IMGLIST){1, cx, cy};
+	*h = nimls;
+	return OK;
+}
+
+int IML_Recreate(intptr_t h, int cx, int cy)
+{
+	if (!IL(h))
+		return E_HANDLE;
+	IL(h)->cx = cx;
+	IL(h)->cy = cy;
+	return OK;
+}
+
+int IML_AddEntry(intptr_t h, intptr_t image)
+{
+	if (!IL(h) || !image)
+		return IL(h) ? E_PARAM : E_HANDLE;
+	IL(h)->n++;
+	return OK;
+}
+
+/* Index -1 removes them all. */
+int IML_RemoveEntry(intptr_t h, int i)
+{
+	if (!IL(h))
+		return E_HANDLE;
+	if (i < -1 || i >= IL(h)->n)
+		return E_PARAM;
+	IL(h)->n = i == -1 ? 0 : IL(h)->n - 1;
+	return OK;
+}
+
+int IML_Draw(intptr_t h, int i, intptr_t dest)
+{
+	return !IL(h) ? E_HANDLE : i < 0 || i >= IL(h)->n ? E_PARAM : OK;
+}
+
+int IML_Destroy(intptr_t h)
+{
+	if (!IL(h))
+		return E_HANDLE;
+	IL(h)->live = 0;
+	return OK;
+}
+
+int IML_GetHandle(intptr_t h, intptr_t *himl)
+{
+	if (!IL(h))
+		return E_HANDLE;
+	*himl = h;
+	return OK;
+}
+
+/* ---- Menus: a main menu bar of a form, context menus and their entries ------------------- */
+
+typedef struct { int live, kind, check, enable; intptr_t parent; STR text; } MENU;
+enum { MNT_MAINMENUBAR = 1, MNT_CONTEXTMENUBAR = 2, MNT_FLOATING = 6 };
+static MENU *menus;
+static int nmenus, floatdone;
+static intptr_t floating;
+
+static MENU *M(intptr_t h)
+{
+	return h > 0 && h <= nmenus && menus[h - 1].live ? &menus[h - 1] : NULL;
+}
+
+static int menu_new(int kind, intptr_t parent, intptr_t *h)
+{
+	menus = realloc(menus, ++nmenus * sizeof(MENU));
+	menus[nmenus - 1] = (MENU){1, kind, 0, 1, parent};
+	*h = nmenus;
+	return OK;
+}
+
+int ML_CreateMainMenu(intptr_t hwn, intptr_t *h)
+{
+	return W(hwn) ? menu_new(MNT_MAINMENUBAR, 0, h) : E_HANDLE;
+}
+
+int ML_CreateContextMenu(intptr_t *h)
+{
+	return menu_new(MNT_CONTEXTMENUBAR, 0, h);
+}
+
+int ML_InsertEntry(intptr_t parent, int kind, int index, intptr_t *h)
+{
+	return M(parent) ? menu_new(kind, parent, h) : E_HANDLE;
+}
+
+int ML_Destroy(intptr_t h)
+{
+	if (!M(h))
+		return E_HANDLE;
+	free(M(h)->text.s);
+	*M(h) = (MENU){0};
+	return OK;
+}
+
+int ML_SetEntryText(intptr_t h, const uint16_t *s, int cch)
+{
+	if (!M(h))
+		return E_HANDLE;
+	str_set(&M(h)->text, s, cch);
+	return OK;
+}
+
+/* The mask (1 check, 2 enable) names the fields that count. */
+int ML_SetEntryInfo(intptr_t h, const int *info)
+{
+	if (!M(h))
+		return E_HANDLE;
+	if (info[0] & 1)
+		M(h)->check = info[1];
+	if (info[0] & 2)
+		M(h)->enable = info[2];
+	return OK;
+}
+
+/* A shown context menu waits for the user to pick an entry or to cancel (entry 0). */
+int ML_ShowContextMenu(intptr_t h, intptr_t hwn, int x, int y)
+{
+	if (!M(h) || !W(hwn))
+		return E_HANDLE;
+	floating = h;
+	floatdone = 0;
+	send(hwn, 0x8008, h, MNT_FLOATING);
+	while (!floatdone && !quitmain && M(h))
+		pump(1);
+	floating = 0;
+	return OK;
+}
+
+/* What the user picks in a menu reaches the window with the kind of its menu in lParam, or, on a
+   tool bar, the index of the button whose menu it is. An entry that is off, or under one that is
+   off, does nothing. */
+static void menu_input(intptr_t hwn, unsigned wm, intptr_t entry)
+{
+	intptr_t root = entry;
+	int on = 1;
+	for (; M(root) && M(root)->parent; root = M(root)->parent)
+		on &= M(root)->enable;
+	if (wm == 0x8007 && (root == floating || !entry))
+		floatdone = 1;
+	if (!M(entry) || (wm == 0x8007 && !on))
+		return;
+	int lp = root == floating ? MNT_FLOATING : M(root)->kind;
+	WIN *w = W(hwn);
+	for (int i = 0; w && w->wnt == WNT_TOOLBAR && i < w->nitems; i++)
+		if (*(intptr_t *)(w->items[i].info + TB_MENU) == root)
+			lp = i;
+	send(hwn, wm, entry, lp);
+}
+
 /* ---- The clipboard: named formats, each holding the bytes last put there ------------------ */
 
 static STR clipname[64];
@@ -1163,6 +1498,10 @@ static void user_input(MSG *m)
 		return;
 	switch (m->wm) {
 	case WM_BUTTON_CLICKED:
+		if (w->wnt == WNT_TOOLBAR) {
+			toolbar_click(m->h, m->wp);
+			break;
+		}
 		if (w->wnt == WNT_CHECKBOX && (w->style & 1))
 			set_value(m->h, (w->value + 1) % ((w->style & 2) ? 3 : 2));
 		else if (w->wnt == WNT_RADIOBUTTON)
@@ -1171,6 +1510,13 @@ static void user_input(MSG *m)
 		break;
 	case WM_LIST_SELCHANGED:
 		CTL_ListBoxSetSelIndex(m->h, m->wp);
+		break;
+	case 0x800A:
+		CTL_TabSetSelIndex(m->h, m->wp);
+		break;
+	case 0x8007:
+	case 0x8008:
+		menu_input(m->h, m->wm, m->wp);
 		break;
 	case 0x8001:
 	case 0x8003:

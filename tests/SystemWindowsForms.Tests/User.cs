@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
@@ -13,7 +14,7 @@ namespace SystemWindowsForms.Tests
     {
         public const int WM_CLOSE = 0x10, WM_KEYDOWN = 0x100, WM_KEYCHAR = 0x102, WM_MOUSEMOVE = 0x200,
             WM_LMOUSEDOWN = 0x201, WM_LMOUSEUP = 0x202, WM_BUTTON_NOTIFYCLICKED = 0x8000,
-            WM_LIST_NOTIFYSELCHANGED = 0x8002;
+            WM_LIST_NOTIFYSELCHANGED = 0x8002, WM_MENU_NOTIFYCLICKED = 0x8007, WM_MENU_NOTIFYPOPUP = 0x8008;
 
         [DllImport("AGL", EntryPoint = "AGL_Input")]
         static extern int Input(IntPtr hwn, int wm, int wParam, int lParam);
@@ -21,6 +22,13 @@ namespace SystemWindowsForms.Tests
         public static void Do(Control control, int wm, int wParam = 0, int lParam = 0)
         {
             Assert.Equal(0, Input(control.Handle, wm, wParam, lParam));
+        }
+
+        // A menu entry, as the user picks it in a menu shown on the control.
+        public static void Pick(Control control, int wm, Menu entry)
+        {
+            var hmnu = (IntPtr)typeof(Menu).GetField("m_hmnu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(entry);
+            Do(control, wm, (int)hmnu);
         }
 
         public static void Type(Control control, string text)
