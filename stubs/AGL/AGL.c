@@ -14,8 +14,9 @@ typedef struct { int l, t, r, b; } RC;
 typedef struct { int x, y; } PT;
 typedef struct { int known, value; } CLR;
 typedef struct { uint16_t *s; int n; } STR;
-/* An entry of a list, a tab (with its page), a tool bar button (its tool tip and info struct). */
-typedef struct { STR s; intptr_t page; char info[32]; } ITEM;
+/* An entry of a list, a tab (with its page), a tool bar button (its tool tip and info struct), a
+   list view item (its text, state and subitems) or column (its header and format). */
+typedef struct { STR s; intptr_t page; char info[32]; STR *sub; int nsub; } ITEM;
 
 enum { OK = 0, NOPROC = 0x1001, E_HANDLE = (int)0x80000003, E_PARAM = (int)0x80000006, E_NONE = (int)0x80001000 };
 enum { WM_DESTROY = 2, WM_SIZE = 5, WM_ACTIVATE = 6, WM_FOCUS = 7, WM_CLOSE = 0x10, WM_KEYCHAR = 0x102,
@@ -24,7 +25,7 @@ enum { WM_DESTROY = 2, WM_SIZE = 5, WM_ACTIVATE = 6, WM_FOCUS = 7, WM_CLOSE = 0x
        WM_EXECPENDINGTASK = 0x9000, WM_HANDLEDESTROYED = 0x9111 };
 enum { WNT_FORM = 0, WNT_LISTBOX = 3, WNT_HSCROLLBAR = 4, WNT_VSCROLLBAR = 5, WNT_COMBOBOX = 6, WNT_CHECKBOX = 7,
        WNT_RADIOBUTTON = 8, WNT_TEXTBOX = 9, WNT_LABEL = 10, WNT_PROGRESSBAR = 11, WNT_TAB = 14, WNT_NUMERICUPDOWN = 16,
-       WNT_DOMAINUPDOWN = 17, WNT_TRACKBAR = 18, WNT_TOOLBAR = 20, WNT_SPLITTER = 25, WNT_LINKLABEL = 26 };
+       WNT_DOMAINUPDOWN = 17, WNT_TRACKBAR = 18, WNT_TOOLBAR = 20, WNT_LISTVIEW = 21, WNT_TREEVIEW = 22, WNT_SPLITTER = 25, WNT_LINKLABEL = 26 };
 enum { DOCK = 1, ANCHOR = 2, TOP = 0x10, BOTTOM = 0x20, LEFT = 0x40, RIGHT = 0x80, SIDES = 0xF0 };
 enum { KC_CONTROL = 5, KC_CONTROLTEXT = 10, KC_WINDOW = 24, KC_WINDOWTEXT = 26 };
 
@@ -49,6 +50,7 @@ static const RANGE ranges[] = {
 	{WNT_DOMAINUPDOWN, 5, 16, 8, 12, 0x8003, {1, 0, 100, 0}},
 	{0} };
 enum { TI_MULTILINE = 4, TI_READONLY = 8, TI_DIRTY = 28, TI_CANUNDO = 32, TI_SELFIRST = 40, TI_SELLAST = 44, TI_LIMIT = 48, TI_BORDER = 60 };
+enum { TV_INDENT = 12, TV_LINES = 16, TV_PLUSMINUS = 20, TV_ROOTLINES = 24, TV_SELNODE = 40 };
 /* The window behind a handle, or the call fails when it is gone or not of the kind it needs. */
 #define TAKE(w, h, ok) WIN *w = W(h); if (!(ok)) return E_HANDLE
 #define INFO(w, off) (*(int *)((w)->info + (off)))
@@ -63,8 +65,8 @@ typedef struct {
 	intptr_t font, icon;
 	STR text;
 	int value, sel, top, cbstyle;
-	ITEM *items;	/* list entries, tabs */
-	int nitems;
+	ITEM *items, *cols;	/* list entries, tabs, buttons, list view items; list view columns */
+	int nitems, ncols;
 	char info[128];
 } WIN;
 
@@ -412,6 +414,10 @@ int WL_Create(int wnt, unsigned style, WNPROC proc, int gch, intptr_t *hwn)
 			memcpy(w->info + 4, r->init, sizeof(r->init));
 	if (wnt == WNT_SPLITTER)
 		INFO(w, 0) = INFO(w, 4) = 25;	/* MinExtra, MinSize */
+	if (wnt == WNT_TREEVIEW) {
+		INFO(w, TV_INDENT) = 19;
+		INFO(w, TV_LINES) = INFO(w, TV_PLUSMINUS) = INFO(w, TV_ROOTLINES) = 1;
+	}
 	wins = realloc(wins, (nwins + 1) * sizeof(WIN *));
 	wins[nwins++] = w;
 	*hwn = nwins;
@@ -909,6 +915,9 @@ static ITEM *item_insert(ITEM **v, int *n, int i)
 static void item_delete(ITEM *v, int *n, int i)
 {
 	free(v[i].s.s);
+	for (int j = 0; j < v[i].nsub; j++)
+		free(v[i].sub[j].s);
+	free(v[i].sub);
 	memmove(v + i, v + i + 1, (--*n - i) * sizeof(ITEM));
 }
 
@@ -1164,6 +1173,440 @@ int CTL_TabSetSelIndex(intptr_t h, int i)
 		return E_PARAM;
 	tab_show(h, i);
 	return OK;
+}
+
+/* ---- Tree views: nodes under the tree or under each other, one of them selected -------------- */
+
+/* The tree's info: mask, redraw, check boxes, indent, lines, plus/minus, root lines, image list,
+   selected node. A node's: mask, checked, expanded, selected, image, selected image, colours. */
+enum { TN_CHECKED = 4, TN_EXPANDED = 8, TN_SELECTED = 12 };
+enum { WM_TV_SELCHANGED = 0x8200, WM_TV_CHECKCHANGED = 0x8201, WM_TV_EXPANDING = 0x8202, WM_TV_EXPANDED = 0x8203 };
+static const FLD tvinfo[] = { {1, 4, 4}, {2, 8, 4}, {4, 12, 4}, {8, 16, 4}, {0x10, 20, 4}, {0x20, 24, 4},
+	{0x40, 32, 8}, {0x80, 40, 8}, {0} };
+static const FLD tninfo[] = { {1, 4, 4}, {2, 8, 4}, {4, 12, 4}, {8, 16, 4}, {0x10, 20, 4}, {0x20, 24, 8},
+	{0x40, 32, 8}, {0} };
+
+typedef struct { int live; intptr_t tree, parent; STR text; char info[40]; } NODE;
+static NODE *nodes;
+static int nnodes;
+
+static NODE *N(intptr_t h)
+{
+	return h > 0 && h <= nnodes && nodes[h - 1].live && W(nodes[h - 1].tree) ? &nodes[h - 1] : NULL;
+}
+
+#define NINFO(n, off) (*(int *)((n)->info + (off)))
+
+/* A new selection is told with how it came about (1 mouse, 2 keyboard, 0 the program). */
+static void tree_select(intptr_t tree, intptr_t node, int action)
+{
+	WIN *w = W(tree);
+	if (*(intptr_t *)(w->info + TV_SELNODE) == node)
+		return;
+	*(intptr_t *)(w->info + TV_SELNODE) = node;
+	send(tree, WM_TV_SELCHANGED, action, node);
+}
+
+/* Expanding (2) or collapsing (1) a node asks the tree first, which may refuse. */
+static void node_expand(intptr_t node, int dir)
+{
+	NODE *n = N(node);
+	if (!n || NINFO(n, TN_EXPANDED) == (dir == 2))
+		return;
+	if (send(n->tree, WM_TV_EXPANDING, dir, node) != OK || !N(node))
+		return;
+	NINFO(N(node), TN_EXPANDED) = dir == 2;
+	send(N(node)->tree, WM_TV_EXPANDED, dir, node);
+}
+
+static void node_check(intptr_t node, int on, int action)
+{
+	NODE *n = N(node);
+	if (n && NINFO(n, TN_CHECKED) != on) {
+		NINFO(n, TN_CHECKED) = on;
+		send(n->tree, WM_TV_CHECKCHANGED, action, node);
+	}
+}
+
+int CTL_TreeViewGet(intptr_t h, char *info)
+{
+	TAKE(w, h, w->wnt == WNT_TREEVIEW);
+	info_copy(info, w->info, *(unsigned *)info, tvinfo);
+	return OK;
+}
+
+int CTL_TreeViewSet(intptr_t h, const char *info)
+{
+	TAKE(w, h, w->wnt == WNT_TREEVIEW);
+	unsigned mask = *(const unsigned *)info;
+	intptr_t sel = *(const intptr_t *)(info + TV_SELNODE);
+	if ((mask & 0x80) && sel && (!N(sel) || N(sel)->tree != h))
+		return E_PARAM;
+	info_copy(w->info, info, mask & ~0x80u, tvinfo);
+	if (mask & 0x80)
+		tree_select(h, sel, 0);
+	return OK;
+}
+
+/* A node goes after prev among its parent's children; the order is the managed side's. */
+int CTL_TreeNodeInsert(intptr_t h, intptr_t parent, intptr_t prev, const char *info, const uint16_t *s,
+		       int cch, const char *fore, const char *back, intptr_t *node)
+{
+	TAKE(w, h, w->wnt == WNT_TREEVIEW && (!parent || N(parent)));
+	nodes = realloc(nodes, ++nnodes * sizeof(NODE));
+	NODE *n = &nodes[nnodes - 1];
+	*n = (NODE){1, h, parent};
+	memcpy(n->info, info, sizeof(n->info));
+	NINFO(n, TN_EXPANDED) = NINFO(n, TN_SELECTED) = 0;
+	str_set(&n->text, s, cch);
+	*node = nnodes;
+	return OK;
+}
+
+int CTL_TreeNodeRemove(intptr_t node)
+{
+	NODE *n = N(node);
+	if (!n)
+		return E_HANDLE;
+	WIN *w = W(n->tree);
+	if (*(intptr_t *)(w->info + TV_SELNODE) == node)
+		*(intptr_t *)(w->info + TV_SELNODE) = 0;
+	free(n->text.s);
+	n->live = 0;
+	return OK;
+}
+
+int CTL_TreeNodeGet(intptr_t node, char *info)
+{
+	NODE *n = N(node);
+	if (!n)
+		return E_HANDLE;
+	NINFO(n, TN_SELECTED) = *(intptr_t *)(W(n->tree)->info + TV_SELNODE) == node;
+	info_copy(info, n->info, *(unsigned *)info, tninfo);
+	return OK;
+}
+
+/* Checking and expanding go the way the user's would, and are told; collapsing is not. */
+int CTL_TreeNodeSet(intptr_t node, const char *info)
+{
+	NODE *n = N(node);
+	if (!n)
+		return E_HANDLE;
+	unsigned mask = *(const unsigned *)info;
+	info_copy(n->info, info, mask & ~7u, tninfo);
+	if (mask & 1)
+		node_check(node, *(const int *)(info + TN_CHECKED) != 0, 0);
+	if ((mask & 2) && *(const int *)(info + TN_EXPANDED))
+		node_expand(node, 2);
+	else if ((mask & 2) && N(node))
+		NINFO(N(node), TN_EXPANDED) = 0;
+	if ((mask & 4) && *(const int *)(info + TN_SELECTED) && N(node))
+		tree_select(N(node)->tree, node, 0);
+	return OK;
+}
+
+int CTL_TreeNodeSetText(intptr_t node, const uint16_t *s, int cch)
+{
+	if (!N(node))
+		return E_HANDLE;
+	str_set(&N(node)->text, s, cch);
+	return OK;
+}
+
+int CTL_TreeNodeGetHandle(intptr_t node, intptr_t *handle)
+{
+	if (!N(node))
+		return E_HANDLE;
+	*handle = node;
+	return OK;
+}
+
+/* The nodes above it are expanded, from the top down. */
+static void expand_above(intptr_t node)
+{
+	if (N(node) && N(N(node)->parent)) {
+		expand_above(N(node)->parent);
+		node_expand(N(node)->parent, 2);
+	}
+}
+
+int CTL_TreeNodeEnsureVisible(intptr_t node)
+{
+	if (!N(node))
+		return E_HANDLE;
+	expand_above(node);
+	return OK;
+}
+
+/* ---- List views: items with subitems, an image, a state and a check; columns ------------------ */
+
+/* An item's state: 1 focused, 2 selected. The view's info: mask, view, header style, activation,
+   redraw, grid lines, full row, check boxes. */
+enum { LI_IMAGE = 0, LI_STATE = 4, LI_CHECKED = 8, LC_FMT = 0, LC_WIDTH = 4 };
+enum { LV_ACTIVATION = 12, LV_CHECKBOXES = 28, WM_LV_CLICK = 0x8100, WM_LV_COLUMN_CLICK = 0x8101, WM_LV_CHECK_CHANGED = 0x8103,
+       WM_LV_DOUBLE_CLICK = 0x8104, WM_LV_ACTIVATE = 0x8105, WM_LV_CHANGING = 0x8107 };
+typedef struct { int mask, item, sub, state, statemask, image; } LVITEM;
+typedef struct { int mask, fmt, cx, sub, order; } LVCOLUMN;
+#define IINFO(it, off) (*(int *)((it)->info + (off)))
+
+static ITEM *lv_item(WIN *w, int i)
+{
+	return w && w->wnt == WNT_LISTVIEW && i >= 0 && i < w->nitems ? &w->items[i] : NULL;
+}
+
+static STR *lv_text(WIN *w, int fitem, int i, int sub)
+{
+	if (!fitem)
+		return w->wnt == WNT_LISTVIEW && i >= 0 && i < w->ncols ? &w->cols[i].s : NULL;
+	ITEM *it = lv_item(w, i);
+	if (!it || sub < 0)
+		return NULL;
+	if (sub == 0)
+		return &it->s;
+	if (sub > it->nsub) {
+		it->sub = realloc(it->sub, sub * sizeof(STR));
+		memset(it->sub + it->nsub, 0, (sub - it->nsub) * sizeof(STR));
+		it->nsub = sub;
+	}
+	return &it->sub[sub - 1];
+}
+
+/* An item goes in at its index; one with a subitem index sets that subitem's text. */
+int CTL_ListViewInsertItem(intptr_t h, const LVITEM *lvi, const uint16_t *s, int cch)
+{
+	TAKE(w, h, w->wnt == WNT_LISTVIEW);
+	if (lvi->sub > 0) {
+		STR *t = lv_text(w, 1, lvi->item, lvi->sub);
+		if (!t)
+			return E_PARAM;
+		str_set(t, s, cch);
+		return OK;
+	}
+	int i = lvi->item < 0 || lvi->item > w->nitems ? w->nitems : lvi->item;
+	ITEM *it = item_insert(&w->items, &w->nitems, i);
+	str_set(&it->s, s, cch);
+	IINFO(it, LI_IMAGE) = lvi->mask & 2 ? lvi->image : -1;
+	IINFO(it, LI_STATE) = lvi->mask & 4 ? lvi->state & lvi->statemask : 0;
+	return OK;
+}
+
+int CTL_ListViewDeleteItem(intptr_t h, int all, int i)
+{
+	TAKE(w, h, w->wnt == WNT_LISTVIEW);
+	if (!all && !lv_item(w, i))
+		return E_PARAM;
+	if (!all)
+		item_delete(w->items, &w->nitems, i);
+	while (all && w->nitems > 0)
+		item_delete(w->items, &w->nitems, 0);
+	return OK;
+}
+
+int CTL_ListViewGetItem(intptr_t h, LVITEM *lvi)
+{
+	TAKE(w, h, w->wnt == WNT_LISTVIEW);
+	ITEM *it = lv_item(w, lvi->item);
+	if (!it)
+		return E_PARAM;
+	if (lvi->mask & 2)
+		lvi->image = IINFO(it, LI_IMAGE);
+	if (lvi->mask & 4)
+		lvi->state = IINFO(it, LI_STATE) & lvi->statemask;
+	return OK;
+}
+
+/* One item at most holds the focus. */
+int CTL_ListViewSetItem(intptr_t h, const LVITEM *lvi)
+{
+	TAKE(w, h, w->wnt == WNT_LISTVIEW);
+	ITEM *it = lv_item(w, lvi->item);
+	if (!it)
+		return E_PARAM;
+	if (lvi->mask & 2)
+		IINFO(it, LI_IMAGE) = lvi->image;
+	if (lvi->mask & 4) {
+		if (lvi->statemask & lvi->state & 1)
+			for (int i = 0; i < w->nitems; i++)
+				IINFO(&w->items[i], LI_STATE) &= ~1;
+		IINFO(it, LI_STATE) = (IINFO(it, LI_STATE) & ~lvi->statemask) | (lvi->state & lvi->statemask);
+	}
+	return OK;
+}
+
+int CTL_ListViewGetText(intptr_t h, int fitem, int i, int sub, uint16_t *buf, int *cch)
+{
+	TAKE(w, h, w);
+	STR *t = lv_text(w, fitem, i, sub);
+	return t ? str_get(t, buf, cch) : E_PARAM;
+}
+
+int CTL_ListViewSetText(intptr_t h, int fitem, int i, int sub, const uint16_t *s, int cch)
+{
+	TAKE(w, h, w);
+	STR *t = lv_text(w, fitem, i, sub);
+	if (!t)
+		return E_PARAM;
+	str_set(t, s, cch);
+	return OK;
+}
+
+int CTL_ListViewGetCheckState(intptr_t h, int i, int *on)
+{
+	TAKE(w, h, w);
+	if (!lv_item(w, i))
+		return E_PARAM;
+	*on = IINFO(lv_item(w, i), LI_CHECKED);
+	return OK;
+}
+
+/* A change of check is asked first (wParam the new state), which may refuse it, then told. */
+int CTL_ListViewSetCheckState(intptr_t h, int i, int on)
+{
+	TAKE(w, h, w);
+	if (!lv_item(w, i))
+		return E_PARAM;
+	on = on != 0;
+	if (IINFO(lv_item(w, i), LI_CHECKED) == on || send(h, WM_LV_CHANGING, on, i) != OK || !lv_item(W(h), i))
+		return OK;
+	IINFO(lv_item(W(h), i), LI_CHECKED) = on;
+	send(h, WM_LV_CHECK_CHANGED, on, i);
+	return OK;
+}
+
+int CTL_ListViewGetSelectedCount(intptr_t h, int *n)
+{
+	TAKE(w, h, w->wnt == WNT_LISTVIEW);
+	*n = 0;
+	for (int i = 0; i < w->nitems; i++)
+		*n += (IINFO(&w->items[i], LI_STATE) & 2) != 0;
+	return OK;
+}
+
+int CTL_ListViewGetSelectedIndicies(intptr_t h, int *rg, int n)
+{
+	TAKE(w, h, w->wnt == WNT_LISTVIEW);
+	for (int i = 0, j = 0; i < w->nitems && j < n; i++)
+		if (IINFO(&w->items[i], LI_STATE) & 2)
+			rg[j++] = i;
+	return OK;
+}
+
+int CTL_ListViewGetFocusedItemIndex(intptr_t h, int *i)
+{
+	TAKE(w, h, w->wnt == WNT_LISTVIEW);
+	for (*i = w->nitems - 1; *i >= 0 && !(IINFO(&w->items[*i], LI_STATE) & 1); --*i)
+		;
+	return OK;
+}
+
+int CTL_ListViewGetItemCount(intptr_t h, int *n)
+{
+	TAKE(w, h, w->wnt == WNT_LISTVIEW);
+	*n = w->nitems;
+	return OK;
+}
+
+int CTL_ListViewGetColumnCount(intptr_t h, int *n)
+{
+	TAKE(w, h, w->wnt == WNT_LISTVIEW);
+	*n = w->ncols;
+	return OK;
+}
+
+/* Text is taken as 8 pixels a character, with 12 for the margins. */
+int CTL_ListViewGetStringWidth(intptr_t h, const uint16_t *s, int cch, int *cx)
+{
+	*cx = 8 * cch + 12;
+	return OK;
+}
+
+static void column_set(ITEM *c, const LVCOLUMN *col)
+{
+	if (col->mask & 1)
+		IINFO(c, LC_FMT) = col->fmt;
+	if (col->mask & 2)
+		IINFO(c, LC_WIDTH) = col->cx;
+}
+
+int CTL_ListViewInsertColumn(intptr_t h, int i, const LVCOLUMN *col, const uint16_t *s, int cch)
+{
+	TAKE(w, h, w->wnt == WNT_LISTVIEW);
+	if (i < 0 || i > w->ncols)
+		return E_PARAM;
+	ITEM *c = item_insert(&w->cols, &w->ncols, i);
+	str_set(&c->s, s, cch);
+	column_set(c, col);
+	return OK;
+}
+
+int CTL_ListViewDeleteColumn(intptr_t h, int i)
+{
+	TAKE(w, h, w->wnt == WNT_LISTVIEW);
+	if (i < 0 || i >= w->ncols)
+		return E_PARAM;
+	item_delete(w->cols, &w->ncols, i);
+	return OK;
+}
+
+int CTL_ListViewGetColumn(intptr_t h, int i, LVCOLUMN *col)
+{
+	TAKE(w, h, w->wnt == WNT_LISTVIEW);
+	if (i < 0 || i >= w->ncols)
+		return E_PARAM;
+	col->fmt = IINFO(&w->cols[i], LC_FMT);
+	col->cx = IINFO(&w->cols[i], LC_WIDTH);
+	return OK;
+}
+
+int CTL_ListViewSetColumn(intptr_t h, int i, const LVCOLUMN *col)
+{
+	TAKE(w, h, w->wnt == WNT_LISTVIEW);
+	if (i < 0 || i >= w->ncols)
+		return E_PARAM;
+	column_set(&w->cols[i], col);
+	return OK;
+}
+
+/* -1 fits the widest text of the column, -2 its header. */
+int CTL_ListViewAutosizeColumn(intptr_t h, int i, int how)
+{
+	TAKE(w, h, w->wnt == WNT_LISTVIEW);
+	if (i < 0 || i >= w->ncols)
+		return E_PARAM;
+	int n = how == -1 ? 0 : w->cols[i].s.n;
+	for (int j = 0; how == -1 && j < w->nitems; j++)
+		if (lv_text(w, 1, j, i)->n > n)
+			n = lv_text(w, 1, j, i)->n;
+	IINFO(&w->cols[i], LC_WIDTH) = 8 * n + 12;
+	return OK;
+}
+
+int CTL_ListViewSetStyleEx(intptr_t h, const char *style)
+{
+	TAKE(w, h, w->wnt == WNT_LISTVIEW);
+	memcpy(w->info + 4, style + 4, 28);
+	return OK;
+}
+
+/* A tap selects the item alone and gives it the focus; a tap activates it where activation is one
+   click, a double tap where it is not. A tap on a check box changes the check. */
+static void listview_input(intptr_t h, unsigned wm, int i)
+{
+	WIN *w = W(h);
+	if (wm == WM_LV_CHECK_CHANGED) {
+		if (lv_item(w, i) && INFO(w, LV_CHECKBOXES))
+			CTL_ListViewSetCheckState(h, i, !IINFO(lv_item(w, i), LI_CHECKED));
+		return;
+	}
+	if ((wm == WM_LV_CLICK || wm == WM_LV_DOUBLE_CLICK) && lv_item(w, i)) {
+		for (int j = 0; j < w->nitems; j++)
+			IINFO(&w->items[j], LI_STATE) = j == i ? 3 : 0;
+	} else if (wm != WM_LV_COLUMN_CLICK && wm != WM_LV_ACTIVATE)
+		return;
+	int one = INFO(w, LV_ACTIVATION) == 1;
+	send(h, wm, 0, i);
+	if ((wm == WM_LV_CLICK && one) || (wm == WM_LV_DOUBLE_CLICK && !one))
+		send(h, WM_LV_ACTIVATE, 0, i);
 }
 
 /* ---- Tool bars: buttons with their info struct; image lists ---------------------------------- */
@@ -1517,6 +1960,24 @@ static void user_input(MSG *m)
 	case 0x8007:
 	case 0x8008:
 		menu_input(m->h, m->wm, m->wp);
+		break;
+	case WM_LV_CLICK:
+	case WM_LV_COLUMN_CLICK:
+	case WM_LV_CHECK_CHANGED:
+	case WM_LV_DOUBLE_CLICK:
+	case WM_LV_ACTIVATE:
+		listview_input(m->h, m->wm, m->lp);
+		break;
+	case WM_TV_SELCHANGED:
+		if (N(m->lp) && N(m->lp)->tree == m->h)
+			tree_select(m->h, m->lp, m->wp);
+		break;
+	case WM_TV_EXPANDING:
+		node_expand(m->lp, m->wp);
+		break;
+	case WM_TV_CHECKCHANGED:
+		if (N(m->lp))
+			node_check(m->lp, !NINFO(N(m->lp), TN_CHECKED), 1);
 		break;
 	case 0x8001:
 	case 0x8003:

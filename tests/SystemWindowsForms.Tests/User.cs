@@ -14,7 +14,8 @@ namespace SystemWindowsForms.Tests
     {
         public const int WM_CLOSE = 0x10, WM_KEYDOWN = 0x100, WM_KEYCHAR = 0x102, WM_MOUSEMOVE = 0x200,
             WM_LMOUSEDOWN = 0x201, WM_LMOUSEUP = 0x202, WM_BUTTON_NOTIFYCLICKED = 0x8000,
-            WM_LIST_NOTIFYSELCHANGED = 0x8002, WM_MENU_NOTIFYCLICKED = 0x8007, WM_MENU_NOTIFYPOPUP = 0x8008;
+            WM_LIST_NOTIFYSELCHANGED = 0x8002, WM_MENU_NOTIFYCLICKED = 0x8007, WM_MENU_NOTIFYPOPUP = 0x8008,
+            WM_TREEVIEW_SELCHANGED = 0x8200, WM_TREEVIEW_CHECKCHANGED = 0x8201, WM_TREEVIEW_ITEMEXPANDING = 0x8202;
 
         [DllImport("AGL", EntryPoint = "AGL_Input")]
         static extern int Input(IntPtr hwn, int wm, int wParam, int lParam);
