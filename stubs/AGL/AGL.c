@@ -25,7 +25,8 @@ enum { WM_DESTROY = 2, WM_SIZE = 5, WM_ACTIVATE = 6, WM_FOCUS = 7, WM_CLOSE = 0x
        WM_EXECPENDINGTASK = 0x9000, WM_HANDLEDESTROYED = 0x9111 };
 enum { WNT_FORM = 0, WNT_LISTBOX = 3, WNT_HSCROLLBAR = 4, WNT_VSCROLLBAR = 5, WNT_COMBOBOX = 6, WNT_CHECKBOX = 7,
        WNT_RADIOBUTTON = 8, WNT_TEXTBOX = 9, WNT_LABEL = 10, WNT_PROGRESSBAR = 11, WNT_TAB = 14, WNT_NUMERICUPDOWN = 16,
-       WNT_DOMAINUPDOWN = 17, WNT_TRACKBAR = 18, WNT_TOOLBAR = 20, WNT_LISTVIEW = 21, WNT_TREEVIEW = 22, WNT_SPLITTER = 25, WNT_LINKLABEL = 26 };
+       WNT_DOMAINUPDOWN = 17, WNT_TRACKBAR = 18, WNT_TOOLBAR = 20, WNT_LISTVIEW = 21, WNT_TREEVIEW = 22, WNT_DATETIMEPICKER = 23, WNT_MONTHCALENDAR = 24,
+       WNT_SPLITTER = 25, WNT_LINKLABEL = 26, WNT_WEBBROWSER = 29 };
 enum { DOCK = 1, ANCHOR = 2, TOP = 0x10, BOTTOM = 0x20, LEFT = 0x40, RIGHT = 0x80, SIDES = 0xF0 };
 enum { KC_CONTROL = 5, KC_CONTROLTEXT = 10, KC_WINDOW = 24, KC_WINDOWTEXT = 26 };
 
@@ -370,6 +371,7 @@ static void layout(intptr_t p, int dx, int dy)
 }
 
 int WL_SetFocus(intptr_t h);
+static void dates_init(WIN *w);
 
 /* An activated form takes the focus unless it already holds it. */
 static void set_active(intptr_t h)
@@ -414,6 +416,8 @@ int WL_Create(int wnt, unsigned style, WNPROC proc, int gch, intptr_t *hwn)
 			memcpy(w->info + 4, r->init, sizeof(r->init));
 	if (wnt == WNT_SPLITTER)
 		INFO(w, 0) = INFO(w, 4) = 25;	/* MinExtra, MinSize */
+	if (wnt == WNT_DATETIMEPICKER || wnt == WNT_MONTHCALENDAR)
+		dates_init(w);
 	if (wnt == WNT_TREEVIEW) {
 		INFO(w, TV_INDENT) = 19;
 		INFO(w, TV_LINES) = INFO(w, TV_PLUSMINUS) = INFO(w, TV_ROOTLINES) = 1;
@@ -1175,6 +1179,184 @@ int CTL_TabSetSelIndex(intptr_t h, int i)
 	return OK;
 }
 
+/* ---- Dates: the date-time picker's value and the month calendar's selection, within limits ---- */
+
+/* Dates are the local clock's time as 100-nanosecond ticks since 1601 (FILETIME). The window keeps
+   the value or selection start and end, the limits, today, the picker's style, calendar font and
+   custom format, and the calendar's first day, today flags, largest selection and bolded dates. */
+#define DAY 864000000000LL
+typedef struct { int64_t value, end, min, max, today; int style, first, showtoday, circle, maxsel, nbold;
+		 intptr_t font; int64_t *bold; STR format; } DATES;
+enum { WM_DTP_CHANGED = 0x800B, WM_MC_CHANGED = 0x800C };
+#define D(w) ((DATES *)(w)->info)
+
+/* The days from 1601-01-01 to the first of the month y-m (m may run past 12). */
+static int64_t month_start(int64_t y, int64_t m)
+{
+	y += (m - 1) / 12;
+	m = (m - 1) % 12 + 1;
+	y -= m <= 2;
+	int64_t era = y / 400, yoe = y - era * 400, doy = (153 * (m + (m > 2 ? -3 : 9)) + 2) / 5;
+	return era * 146097 + yoe * 365 + yoe / 4 - yoe / 100 + doy - 584694;
+}
+
+static void dates_init(WIN *w)
+{
+	time_t t = time(NULL);
+	struct tm tm;
+	localtime_r(&t, &tm);
+	int64_t now = ((int64_t)t + tm.tm_gmtoff) * 10000000 + 116444736000000000LL;
+	DATES *d = D(w);
+	d->today = now - now % DAY;
+	d->value = d->end = w->wnt == WNT_MONTHCALENDAR ? d->today : now;
+	d->min = month_start(1753, 1) * DAY;
+	d->max = month_start(9999, 1) * DAY - 1;
+	d->first = 7;			/* Day.Default */
+	d->showtoday = d->circle = 1;
+	d->maxsel = 7;
+}
+
+/* A picker's value or a calendar's selection moves only within the limits; a change is told. */
+static int dates_set(intptr_t h, int64_t start, int64_t end)
+{
+	DATES *d = D(W(h));
+	if (start < d->min || end > d->max || start > end)
+		return E_PARAM;
+	if (start == d->value && end == d->end)
+		return OK;
+	d->value = start;
+	d->end = end;
+	send(h, W(h)->wnt == WNT_MONTHCALENDAR ? WM_MC_CHANGED : WM_DTP_CHANGED, 0, 0);
+	return OK;
+}
+
+/* New limits that cross are refused; the value is moved inside them. */
+static int dates_limit(intptr_t h, int64_t min, int64_t max)
+{
+	DATES *d = D(W(h));
+	if (min > max)
+		return E_PARAM;
+	d->min = min;
+	d->max = max;
+	int64_t start = d->value < min ? min : d->value > max ? max : d->value;
+	int64_t end = d->end < start ? start : d->end > max ? max : d->end;
+	return dates_set(h, start, end);
+}
+
+/* The picker's info: filetime, operation, calendar font, style, colour, custom format length. */
+typedef struct { int64_t ft; int op; intptr_t font; int style, clr[2], cch; } DTPINFO;
+
+int CTL_DateTimePickerGetInfo(intptr_t h, DTPINFO *info, uint16_t *format)
+{
+	TAKE(w, h, w->wnt == WNT_DATETIMEPICKER);
+	DATES *d = D(w);
+	int64_t ft[] = {d->value, d->min, d->max};
+	if (info->op <= 2)
+		info->ft = ft[info->op];
+	else if (info->op == 3)
+		info->style = d->style;
+	else if (info->op == 4)
+		info->font = d->font;
+	else if (info->op == 6)
+		info->cch = d->format.s ? d->format.n : -1;
+	else if (info->op == 5 && format && d->format.s)
+		str_get(&d->format, format, &info->cch);
+	return OK;
+}
+
+int CTL_DateTimePickerSetInfo(intptr_t h, const DTPINFO *info, const uint16_t *format)
+{
+	TAKE(w, h, w->wnt == WNT_DATETIMEPICKER);
+	DATES *d = D(w);
+	switch (info->op) {
+	case 0:
+		return dates_set(h, info->ft, info->ft);
+	case 1:
+	case 2:
+		return dates_limit(h, info->op == 1 ? info->ft : d->min, info->op == 2 ? info->ft : d->max);
+	case 3:
+		d->style = info->style;
+		break;
+	case 4:
+		d->font = info->font;
+		break;
+	case 5:
+		free(d->format.s);
+		d->format = (STR){0};
+		if (info->cch >= 0)
+			str_set(&d->format, format, info->cch);
+	}
+	return OK;
+}
+
+/* The calendar's info: filetime, operation, today, today circle, visible, parameter. */
+typedef struct { int64_t ft; int op, today, circle, visible, param; } MCINFO;
+
+int CTL_MonthCalendarGetInfo(intptr_t h, MCINFO *info, int64_t *fts)
+{
+	TAKE(w, h, w->wnt == WNT_MONTHCALENDAR);
+	DATES *d = D(w);
+	int64_t ft[] = {d->value, d->end, d->min, d->max, d->today};
+	int param[] = {d->first, 0, 0, d->maxsel, d->nbold};
+	if (info->op <= 4)
+		info->ft = ft[info->op];
+	else if (info->op == 5 || (info->op >= 8 && info->op <= 9))
+		info->param = param[info->op - 5];
+	info->today = d->showtoday;
+	info->circle = d->circle;
+	if (info->op == 10 && fts)
+		memcpy(fts, d->bold, (info->param < d->nbold ? info->param : d->nbold) * sizeof(int64_t));
+	if (info->op == 11 && fts) {
+		/* The month of the selection's start. */
+		int64_t day = d->value / DAY, y = 1601 + day / 366, m = 1;
+		while (month_start(y + 1, 1) <= day)
+			y++;
+		while (month_start(y, m + 1) <= day)
+			m++;
+		fts[0] = month_start(y, m) * DAY;
+		fts[1] = month_start(y, m + 1) * DAY - DAY;
+	}
+	return OK;
+}
+
+int CTL_MonthCalendarSetInfo(intptr_t h, const MCINFO *info, const int64_t *fts)
+{
+	TAKE(w, h, w->wnt == WNT_MONTHCALENDAR);
+	DATES *d = D(w);
+	int64_t day = info->ft - info->ft % DAY;
+	switch (info->op) {
+	case 0:
+		return dates_set(h, day, d->end < day ? day : d->end);
+	case 1:
+		return dates_set(h, d->value > day ? day : d->value, day);
+	case 2:
+	case 3:
+		return dates_limit(h, info->op == 2 ? day : d->min, info->op == 3 ? day : d->max);
+	case 4:
+		d->today = day;
+		break;
+	case 5:
+		d->first = info->param;
+		break;
+	case 6:
+		d->showtoday = info->today;
+		break;
+	case 7:
+		d->circle = info->circle;
+		break;
+	case 8:
+		if (info->param < 1)
+			return E_PARAM;
+		d->maxsel = info->param;
+		break;
+	case 10:
+		d->nbold = info->param > 0 ? info->param : 0;
+		d->bold = realloc(d->bold, (d->nbold + 1) * sizeof(int64_t));
+		memcpy(d->bold, fts, d->nbold * sizeof(int64_t));
+	}
+	return OK;
+}
+
 /* ---- Tree views: nodes under the tree or under each other, one of them selected -------------- */
 
 /* The tree's info: mask, redraw, check boxes, indent, lines, plus/minus, root lines, image list,
@@ -1929,6 +2111,172 @@ int CLIP_SetData(int fmt, int cb, const char *data)
 	return OK;
 }
 
+/* ---- Web browser: nothing is fetched or shown; it keeps its history and tells of each step ---- */
+
+/* The info: mask, action, offline, script errors suppressed, busy, ready state, can go back, can
+   go forward, document loaded. The history's entries are items, the current one sel; the URL of
+   the step being told is the window's text, its frame a static. */
+enum { WB_STATE = 20, WB_BACK = 24, WB_FORWARD = 28, WB_LOADED = 32, WB_ABORT = 0x1001 };
+enum { WM_WB_COMPLETED = 0x8030, WM_WB_NAVIGATING = 0x8031, WM_WB_NAVIGATED = 0x8032, WM_WB_BACK = 0x8033,
+       WM_WB_FORWARD = 0x8034 };
+static STR evframe;
+
+/* Going to entry i of the history, or to a new URL that replaces what lay ahead (i -1). */
+static int browse(intptr_t h, int i, const uint16_t *url, int cch, const uint16_t *frame, int cchframe)
+{
+	WIN *w = W(h);
+	if (i >= 0)
+		url = w->items[i].s.s, cch = w->items[i].s.n;
+	str_set(&w->text, url, cch);
+	str_set(&evframe, frame, cchframe);
+	if (send(h, WM_WB_NAVIGATING, 0, 0) == WB_ABORT || !(w = W(h)))
+		return WB_ABORT;
+	int back = w->sel > 0, forward = w->sel < w->nitems - 1;
+	if (i < 0) {
+		while (w->nitems > w->sel + 1)
+			item_delete(w->items, &w->nitems, w->nitems - 1);
+		str_set(&item_insert(&w->items, &w->nitems, w->nitems)->s, w->text.s, w->text.n);
+		i = w->nitems - 1;
+	}
+	w->sel = i;
+	INFO(w, WB_STATE) = 4;	/* Complete */
+	INFO(w, WB_LOADED) = 1;
+	INFO(w, WB_BACK) = w->sel > 0;
+	INFO(w, WB_FORWARD) = w->sel < w->nitems - 1;
+	if (INFO(w, WB_BACK) != back)
+		send(h, WM_WB_BACK, 0, 0);
+	if (W(h) && INFO(W(h), WB_FORWARD) != forward)
+		send(h, WM_WB_FORWARD, 0, 0);
+	send(h, WM_WB_NAVIGATED, 0, 0);
+	send(h, WM_WB_COMPLETED, 0, 0);
+	return OK;
+}
+
+int CTL_WebBrowserSetUrl(intptr_t h, const uint16_t *url, int cch, const uint16_t *frame, int cchframe)
+{
+	TAKE(w, h, w->wnt == WNT_WEBBROWSER);
+	return browse(h, -1, url, cch, frame, cchframe);
+}
+
+int CTL_WebBrowserGetInfo(intptr_t h, char *info)
+{
+	TAKE(w, h, w->wnt == WNT_WEBBROWSER);
+	for (int i = 0; i < 8; i++)
+		if (*(unsigned *)info & 1u << i)
+			memcpy(info + 4 + 4 * i, w->info + 4 + 4 * i, 4);
+	return OK;
+}
+
+/* Back and forward move in the history, or are refused (WB_ABORT) at its ends; refresh tells of
+   the document again. */
+int CTL_WebBrowserSetInfo(intptr_t h, const int *info)
+{
+	TAKE(w, h, w->wnt == WNT_WEBBROWSER);
+	if (info[0] & 4)
+		INFO(w, 12) = info[3];
+	if (!(info[0] & 1) || info[1] == 4)
+		return OK;
+	int i = w->sel + (info[1] == 1 ? -1 : info[1] == 2 ? 1 : 0);
+	if (i < 0 || i >= w->nitems)
+		return WB_ABORT;
+	if (info[1] == 3) {
+		str_set(&w->text, w->items[i].s.s, w->items[i].s.n);
+		send(h, WM_WB_COMPLETED, 0, 0);
+		return OK;
+	}
+	return browse(h, i, NULL, 0, NULL, 0);
+}
+
+int CTL_WebBrowserGetUrl(intptr_t h, uint16_t *buf, int *cch)
+{
+	TAKE(w, h, w->wnt == WNT_WEBBROWSER);
+	static const STR none;
+	return str_get(w->sel < 0 ? &none : &w->items[w->sel].s, buf, cch);
+}
+
+int CTL_WebBrowserGetEventFrame(intptr_t h, uint16_t *buf, int *cch)
+{
+	TAKE(w, h, w->wnt == WNT_WEBBROWSER);
+	return str_get(&evframe, buf, cch);
+}
+
+/* ---- Open and save file dialogs: the file name, filter, folder and filter index they show ----- */
+
+typedef struct { int live, type, index; STR text[3]; } FILEDLG;	/* file name, filter, folder */
+static FILEDLG *dlgs;
+static int ndlgs;
+
+static FILEDLG *FD(intptr_t h)
+{
+	return h > 0 && h <= ndlgs && dlgs[h - 1].live ? &dlgs[h - 1] : NULL;
+}
+
+int DLG_OpenSaveCreate(int type, intptr_t *h)
+{
+	dlgs = realloc(dlgs, ++ndlgs * sizeof(FILEDLG));
+	dlgs[ndlgs - 1] = (FILEDLG){1, type, 1};
+	*h = ndlgs;
+	return OK;
+}
+
+int DLG_OpenSaveDestroy(intptr_t h)
+{
+	if (!FD(h))
+		return E_HANDLE;
+	for (int i = 0; i < 3; i++)
+		free(FD(h)->text[i].s);
+	FD(h)->live = 0;
+	return OK;
+}
+
+/* The info's mask (1 file name, 2 filter, 4 folder) names the string. */
+int DLG_OpenSaveGetInfo(intptr_t h, uint16_t *buf, int *cch, const int *info)
+{
+	if (!FD(h))
+		return E_HANDLE;
+	return str_get(&FD(h)->text[*info / 2], buf, cch);
+}
+
+int DLG_OpenSaveSetInfo(intptr_t h, const uint16_t *s, int cch, const int *info)
+{
+	if (!FD(h))
+		return E_HANDLE;
+	str_set(&FD(h)->text[*info / 2], s, cch);
+	return OK;
+}
+
+int DLG_OpenSaveGetFilterIndex(intptr_t h, int *i)
+{
+	if (!FD(h))
+		return E_HANDLE;
+	*i = FD(h)->index;
+	return OK;
+}
+
+/* The index counts from 1 among the filter's name and pattern pairs. */
+int DLG_OpenSaveSetFilterIndex(intptr_t h, int i)
+{
+	FILEDLG *d = FD(h);
+	if (!d)
+		return E_HANDLE;
+	int bars = 0;
+	for (int j = 0; j < d->text[1].n; j++)
+		bars += d->text[1].s[j] == '|';
+	if (i < 1 || (d->text[1].n && i > (bars + 1) / 2))
+		return E_PARAM;
+	d->index = i;
+	return OK;
+}
+
+/* The stand-in's user takes the file name the dialog shows: OK with one, Cancel without. */
+int DLG_OpenSaveShow(intptr_t h, int *ok)
+{
+	if (!FD(h))
+		return E_HANDLE;
+	*ok = FD(h)->text[0].n > 0;
+	return OK;
+}
+
 /* ---- What the user does -------------------------------------------------------------------- */
 
 /* A click on a check box steps its check state when it checks itself (style 1), through the
@@ -1967,6 +2315,14 @@ static void user_input(MSG *m)
 	case WM_LV_DOUBLE_CLICK:
 	case WM_LV_ACTIVATE:
 		listview_input(m->h, m->wm, m->lp);
+		break;
+	case WM_DTP_CHANGED:
+	case WM_MC_CHANGED:
+		/* The user picks the day wParam (days since 1601); the picker keeps its time of day. */
+		if (w->wnt == WNT_DATETIMEPICKER || w->wnt == WNT_MONTHCALENDAR) {
+			int64_t day = (int64_t)m->wp * DAY, time = w->wnt == WNT_DATETIMEPICKER ? D(w)->value % DAY : 0;
+			dates_set(m->h, day + time, day + time);
+		}
 		break;
 	case WM_TV_SELCHANGED:
 		if (N(m->lp) && N(m->lp)->tree == m->h)

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -25,6 +26,22 @@ namespace SystemWindowsForms.Tests
             Assert.Equal(Color.Red.ToArgb(), ((Bitmap)back.GetData(typeof(Bitmap))).GetPixel(1, 0).ToArgb());
             Assert.Null(back.GetData(DataFormats.Text));
             Assert.Equal(new[] { "Bitmap", "System.Drawing.Bitmap" }, back.GetFormats());
+        }
+
+        [Fact]
+        public void FileDialogsKeepWhatTheyShowAndAnswerWithIt()
+        {
+            var open = new OpenFileDialog { Filter = "Text|*.txt|All|*.*", InitialDirectory = "/tmp" };
+            Assert.Equal(DialogResult.Cancel, open.ShowDialog());
+            open.FileName = "notes.txt";
+            open.FilterIndex = 2;
+            Assert.Throws<ArgumentException>(() => open.FilterIndex = 3);
+            Assert.Equal(DialogResult.OK, open.ShowDialog());
+            Assert.Equal(new object[] { "notes.txt", "Text|*.txt|All|*.*", "/tmp", 2 }, new object[] { open.FileName, open.Filter, open.InitialDirectory, open.FilterIndex });
+            var save = new SaveFileDialog { FileName = "out.txt" };
+            Assert.Equal(DialogResult.OK, save.ShowDialog());
+            save.Dispose();
+            open.Dispose();
         }
 
         [Fact]
