@@ -1,7 +1,8 @@
 /* Stand-in for the device's native GUI layer "AGL" under the Windows Forms part (014): the windows
    are kept in memory with their tree, bounds, text, style, colours, focus and the values the
-   controls set and read back; messages go to each control's WnProc; timers and the event loops
-   run here. Nothing is drawn. stubs/dllmap.config maps the "@N" entry names to these functions.
+   controls set and read back, and so are menus, tree nodes, image lists, dialogs and the
+   clipboard; messages go to each control's WnProc; timers and the event loops run here. Nothing is
+   drawn or fetched. stubs/dllmap.config maps the "@N" entry names to these functions.
    AGL_Input is this stand-in's own: what a user would do on the device, queued for the loop. */
 #include <stdint.h>
 #include <stdlib.h>
@@ -21,11 +22,12 @@ typedef struct { STR s; intptr_t page; char info[32]; STR *sub; int nsub; } ITEM
 enum { OK = 0, NOPROC = 0x1001, E_HANDLE = (int)0x80000003, E_PARAM = (int)0x80000006, E_NONE = (int)0x80001000 };
 enum { WM_DESTROY = 2, WM_SIZE = 5, WM_ACTIVATE = 6, WM_FOCUS = 7, WM_CLOSE = 0x10, WM_KEYCHAR = 0x102,
        WM_TIMER = 0x113, WM_BUTTON_CLICKED = 0x8000, WM_LIST_SELCHANGED = 0x8002, WM_TEXTCHANGED = 0x8004,
-       WM_RADIO_CHANGED = 0x8005, WM_CHECK_CHANGED = 0x8006, WM_COMBO_TEXTCHANGED = 0x8020,
+       WM_RADIO_CHANGED = 0x8005, WM_CHECK_CHANGED = 0x8006,
        WM_EXECPENDINGTASK = 0x9000, WM_HANDLEDESTROYED = 0x9111 };
 enum { WNT_FORM = 0, WNT_LISTBOX = 3, WNT_HSCROLLBAR = 4, WNT_VSCROLLBAR = 5, WNT_COMBOBOX = 6, WNT_CHECKBOX = 7,
        WNT_RADIOBUTTON = 8, WNT_TEXTBOX = 9, WNT_LABEL = 10, WNT_PROGRESSBAR = 11, WNT_TAB = 14, WNT_NUMERICUPDOWN = 16,
-       WNT_DOMAINUPDOWN = 17, WNT_TRACKBAR = 18, WNT_TOOLBAR = 20, WNT_LISTVIEW = 21, WNT_TREEVIEW = 22, WNT_DATETIMEPICKER = 23, WNT_MONTHCALENDAR = 24,
+       WNT_DOMAINUPDOWN = 17, WNT_TRACKBAR = 18, WNT_TOOLBAR = 20, WNT_LISTVIEW = 21, WNT_TREEVIEW = 22,
+       WNT_DATETIMEPICKER = 23, WNT_MONTHCALENDAR = 24,
        WNT_SPLITTER = 25, WNT_LINKLABEL = 26, WNT_WEBBROWSER = 29 };
 enum { DOCK = 1, ANCHOR = 2, TOP = 0x10, BOTTOM = 0x20, LEFT = 0x40, RIGHT = 0x80, SIDES = 0xF0 };
 enum { KC_CONTROL = 5, KC_CONTROLTEXT = 10, KC_WINDOW = 24, KC_WINDOWTEXT = 26 };
@@ -54,6 +56,8 @@ enum { TI_MULTILINE = 4, TI_READONLY = 8, TI_DIRTY = 28, TI_CANUNDO = 32, TI_SEL
 enum { TV_INDENT = 12, TV_LINES = 16, TV_PLUSMINUS = 20, TV_ROOTLINES = 24, TV_SELNODE = 40 };
 /* The window behind a handle, or the call fails when it is gone or not of the kind it needs. */
 #define TAKE(w, h, ok) WIN *w = W(h); if (!(ok)) return E_HANDLE
+/* An index must fall among the n there are. */
+#define AT(i, n) if ((i) < 0 || (i) >= (n)) return E_PARAM
 #define INFO(w, off) (*(int *)((w)->info + (off)))
 
 typedef struct {
@@ -939,8 +943,7 @@ int CTL_ListBoxInsertEntry(intptr_t h, int i, const uint16_t *s, int cch)
 int CTL_ListBoxSetEntry(intptr_t h, int i, const uint16_t *s, int cch)
 {
 	TAKE(w, h, is_list(w));
-	if (i < 0 || i >= w->nitems)
-		return E_PARAM;
+	AT(i, w->nitems);
 	str_set(&w->items[i].s, s, cch);
 	if (w->wnt == WNT_COMBOBOX && i == w->sel)
 		str_set(&w->text, s, cch);
@@ -950,8 +953,7 @@ int CTL_ListBoxSetEntry(intptr_t h, int i, const uint16_t *s, int cch)
 int CTL_ListBoxDeleteEntry(intptr_t h, int i)
 {
 	TAKE(w, h, is_list(w));
-	if (i < 0 || i >= w->nitems)
-		return E_PARAM;
+	AT(i, w->nitems);
 	item_delete(w->items, &w->nitems, i);
 	if (w->sel == i)
 		w->sel = -1;
@@ -1122,8 +1124,7 @@ int CTL_TabInsert(intptr_t h, int i)
 int CTL_TabDelete(intptr_t h, int i)
 {
 	TAKE(w, h, w->wnt == WNT_TAB);
-	if (i < 0 || i >= w->nitems)
-		return E_PARAM;
+	AT(i, w->nitems);
 	item_delete(w->items, &w->nitems, i);
 	if (i < w->sel)
 		w->sel--;
@@ -1138,8 +1139,7 @@ int CTL_TabDelete(intptr_t h, int i)
 int CTL_TabSetPage(intptr_t h, int i, intptr_t page)
 {
 	TAKE(w, h, w->wnt == WNT_TAB && W(page));
-	if (i < 0 || i >= w->nitems)
-		return E_PARAM;
+	AT(i, w->nitems);
 	w->items[i].page = page;
 	W(page)->dock = DOCK | SIDES;
 	tab_show(h, w->sel);
@@ -1149,8 +1149,7 @@ int CTL_TabSetPage(intptr_t h, int i, intptr_t page)
 int CTL_TabGetPage(intptr_t h, int i, int *gch)
 {
 	TAKE(w, h, w->wnt == WNT_TAB);
-	if (i < 0 || i >= w->nitems)
-		return E_PARAM;
+	AT(i, w->nitems);
 	*gch = W(w->items[i].page) ? W(w->items[i].page)->gch : 0;
 	return OK;
 }
@@ -1164,8 +1163,7 @@ int CTL_TabGetCaption(intptr_t h, int i, uint16_t *buf, int *cch)
 int CTL_TabSetCaption(intptr_t h, int i, const uint16_t *s, int cch)
 {
 	TAKE(w, h, w->wnt == WNT_TAB);
-	if (i < 0 || i >= w->nitems)
-		return E_PARAM;
+	AT(i, w->nitems);
 	str_set(&w->items[i].s, s, cch);
 	return OK;
 }
@@ -1173,8 +1171,7 @@ int CTL_TabSetCaption(intptr_t h, int i, const uint16_t *s, int cch)
 int CTL_TabSetSelIndex(intptr_t h, int i)
 {
 	TAKE(w, h, w->wnt == WNT_TAB);
-	if (i < 0 || i >= w->nitems)
-		return E_PARAM;
+	AT(i, w->nitems);
 	tab_show(h, i);
 	return OK;
 }
@@ -1724,8 +1721,7 @@ int CTL_ListViewInsertColumn(intptr_t h, int i, const LVCOLUMN *col, const uint1
 int CTL_ListViewDeleteColumn(intptr_t h, int i)
 {
 	TAKE(w, h, w->wnt == WNT_LISTVIEW);
-	if (i < 0 || i >= w->ncols)
-		return E_PARAM;
+	AT(i, w->ncols);
 	item_delete(w->cols, &w->ncols, i);
 	return OK;
 }
@@ -1733,8 +1729,7 @@ int CTL_ListViewDeleteColumn(intptr_t h, int i)
 int CTL_ListViewGetColumn(intptr_t h, int i, LVCOLUMN *col)
 {
 	TAKE(w, h, w->wnt == WNT_LISTVIEW);
-	if (i < 0 || i >= w->ncols)
-		return E_PARAM;
+	AT(i, w->ncols);
 	col->fmt = IINFO(&w->cols[i], LC_FMT);
 	col->cx = IINFO(&w->cols[i], LC_WIDTH);
 	return OK;
@@ -1743,8 +1738,7 @@ int CTL_ListViewGetColumn(intptr_t h, int i, LVCOLUMN *col)
 int CTL_ListViewSetColumn(intptr_t h, int i, const LVCOLUMN *col)
 {
 	TAKE(w, h, w->wnt == WNT_LISTVIEW);
-	if (i < 0 || i >= w->ncols)
-		return E_PARAM;
+	AT(i, w->ncols);
 	column_set(&w->cols[i], col);
 	return OK;
 }
@@ -1753,8 +1747,7 @@ int CTL_ListViewSetColumn(intptr_t h, int i, const LVCOLUMN *col)
 int CTL_ListViewAutosizeColumn(intptr_t h, int i, int how)
 {
 	TAKE(w, h, w->wnt == WNT_LISTVIEW);
-	if (i < 0 || i >= w->ncols)
-		return E_PARAM;
+	AT(i, w->ncols);
 	int n = how == -1 ? 0 : w->cols[i].s.n;
 	for (int j = 0; how == -1 && j < w->nitems; j++)
 		if (lv_text(w, 1, j, i)->n > n)
@@ -1812,8 +1805,7 @@ int CTL_ToolBarInsertButton(intptr_t h, int i)
 int CTL_ToolBarDeleteButton(intptr_t h, int i)
 {
 	TAKE(w, h, w->wnt == WNT_TOOLBAR);
-	if (i < 0 || i >= w->nitems)
-		return E_PARAM;
+	AT(i, w->nitems);
 	item_delete(w->items, &w->nitems, i);
 	return OK;
 }
@@ -1821,8 +1813,7 @@ int CTL_ToolBarDeleteButton(intptr_t h, int i)
 int CTL_ToolBarGetButtonInfo(intptr_t h, int i, char *info)
 {
 	TAKE(w, h, w->wnt == WNT_TOOLBAR);
-	if (i < 0 || i >= w->nitems)
-		return E_PARAM;
+	AT(i, w->nitems);
 	info_copy(info, w->items[i].info, *(unsigned *)info, tbinfo);
 	return OK;
 }
@@ -1830,8 +1821,7 @@ int CTL_ToolBarGetButtonInfo(intptr_t h, int i, char *info)
 int CTL_ToolBarSetButtonInfo(intptr_t h, int i, const char *info)
 {
 	TAKE(w, h, w->wnt == WNT_TOOLBAR);
-	if (i < 0 || i >= w->nitems)
-		return E_PARAM;
+	AT(i, w->nitems);
 	info_copy(w->items[i].info, info, *(const unsigned *)info, tbinfo);
 	return OK;
 }
@@ -1839,8 +1829,7 @@ int CTL_ToolBarSetButtonInfo(intptr_t h, int i, const char *info)
 int CTL_ToolBarSetButtonToolTip(intptr_t h, int i, const uint16_t *s, int cch)
 {
 	TAKE(w, h, w->wnt == WNT_TOOLBAR);
-	if (i < 0 || i >= w->nitems)
-		return E_PARAM;
+	AT(i, w->nitems);
 	str_set(&w->items[i].s, s, cch);
 	return OK;
 }
@@ -2279,9 +2268,11 @@ int DLG_OpenSaveShow(intptr_t h, int *ok)
 
 /* ---- What the user does -------------------------------------------------------------------- */
 
-/* A click on a check box steps its check state when it checks itself (style 1), through the
-   third state when it has one (style 2); a click on a radio button checks it. A key typed
-   reaches the text box unless handled; a close that is not refused destroys the form. */
+/* What the user does, handled as the device would: a click on a check box steps its check state
+   when it checks itself (style 1), through the third state with style 2, and checks a radio
+   button; a pick in a list, tab, menu, list view, tree, date or range control changes it the way
+   its calls do; a key typed reaches the text box unless handled; a close that is not refused
+   destroys the form. Anything else goes to the window as it is. */
 static void user_input(MSG *m)
 {
 	WIN *w = W(m->h);
@@ -2352,11 +2343,10 @@ static void user_input(MSG *m)
 	}
 }
 
-/* Queues a message as the user's doing, to be handled by the loop; safe from any thread. */
+/* Queues a message as the user's doing, to be handled by the loop; safe from any thread. The loop
+   drops what comes for a window that is gone. */
 int AGL_Input(intptr_t h, unsigned wm, int wp, int lp)
 {
-	if (!W(h))
-		return E_HANDLE;
 	post(h, wm, wp, lp, 1);
 	return OK;
 }

@@ -19,11 +19,11 @@ namespace SystemWindowsForms.Tests
             panel.Controls.Add(b);
             Assert.Same(panel, a.Parent);
             Assert.Same(form, b.TopLevelControl);
-            Assert.Equal(new Control[] { a, b }, Children(panel));
+            Assert.Equal(new Control[] { a, b }, User.All<Control>(panel.Controls));
             b.BringToFront();
-            Assert.Equal(new Control[] { b, a }, Children(panel));
+            Assert.Equal(new Control[] { b, a }, User.All<Control>(panel.Controls));
             b.SendToBack();
-            Assert.Equal(new Control[] { a, b }, Children(panel));
+            Assert.Equal(new Control[] { a, b }, User.All<Control>(panel.Controls));
 
             a.Bounds = new Rectangle(10, 20, 30, 40);
             a.Width = 50;
@@ -40,7 +40,7 @@ namespace SystemWindowsForms.Tests
 
             panel.Controls.Remove(a);
             Assert.Null(a.Parent);
-            Assert.Equal(new Control[] { b }, Children(panel));
+            Assert.Equal(new Control[] { b }, User.All<Control>(panel.Controls));
             form.Dispose();
             Assert.True(b.IsDisposed);
         }
@@ -100,14 +100,6 @@ namespace SystemWindowsForms.Tests
             Application.DoEvents();
             Assert.Equal(new[] { "down Left 5,6", "click", "up", "down Left 5,6", "up", "key Return" }, seen);
             form.Dispose();
-        }
-
-        static List<Control> Children(Control parent)
-        {
-            var children = new List<Control>();
-            foreach (Control c in parent.Controls)
-                children.Add(c);
-            return children;
         }
     }
 }

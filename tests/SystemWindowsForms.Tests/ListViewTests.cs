@@ -21,7 +21,7 @@ namespace SystemWindowsForms.Tests
             var pear = list.Items.Add(new ListViewItem(new[] { "Pear", "5" }));
             list.Items.Insert(0, new ListViewItem("Fig"));
             var seen = new List<string>();
-            list.SelectedIndexChanged += (s, e) => seen.Add("selected " + string.Join(",", Indices(list)));
+            list.SelectedIndexChanged += (s, e) => seen.Add("selected " + string.Join(",", User.All<int>(list.SelectedIndices)));
             list.ItemActivate += (s, e) => seen.Add("activate " + list.FocusedItem.Text);
             list.ColumnClick += (s, e) => seen.Add("column " + e.Column);
             list.ItemCheck += (s, e) =>
@@ -49,14 +49,6 @@ namespace SystemWindowsForms.Tests
 
             Assert.Equal(new[] { "selected 1", "selected 2", "activate Pear", "column 1", "check 0 Checked", "check 1 Checked" }, seen);
             form.Dispose();
-        }
-
-        static List<int> Indices(ListView list)
-        {
-            var indices = new List<int>();
-            foreach (int i in list.SelectedIndices)
-                indices.Add(i);
-            return indices;
         }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -36,6 +38,14 @@ namespace SystemWindowsForms.Tests
         {
             foreach (char c in text)
                 Do(control, WM_KEYCHAR, c);
+        }
+
+        public static List<T> All<T>(IEnumerable items)
+        {
+            var all = new List<T>();
+            foreach (T item in items)
+                all.Add(item);
+            return all;
         }
 
         // Runs the form's loop until the user's last action closes it.
