@@ -87,6 +87,12 @@ namespace kernel
 			}
 		}
 
+		private void Beam1_Paint(object sender, PaintEventArgs e)
+		{
+			e.Graphics.DrawImage(this.Image1, this.Width - this.Image1.Width - 3, this.myTitleBar.Height + 10);
+			e.Graphics.DrawRectangle(new Pen(Color.Blue), 0, 0, this.Width - 1, this.Height - 1);
+		}
+
 		private void InitializeComponent()
 		{
 			this.label_main = new Label();

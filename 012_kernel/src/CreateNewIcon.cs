@@ -134,6 +134,27 @@ namespace kernel
 
         }
 
+        private void G7K6_MDown(object sender, MouseEventArgs e)
+        {
+            BringToFront();
+        }
+
+        private void Me_Paint(object sender, PaintEventArgs e)
+        {
+            e.Graphics.DrawImage(Image[0], 0, myTitleBar.Height);
+        }
+
+        /// <summary>
+        /// The icon box opens the icon picker over the desktop.
+        /// </summary>
+        private void Icn_Click(object sender, EventArgs e)
+        {
+            GetIcon1 picker = new GetIcon1(Width);
+            Parent.Controls.Add(picker);
+            picker.Location = Location;
+            picker.BringToFront();
+        }
+
         private void Icn_Paint(object sender, PaintEventArgs e)
         {
             // ico\1.png is stretched to the box size and drawn with the shared colour key

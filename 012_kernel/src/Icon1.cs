@@ -103,6 +103,41 @@ namespace kernel
 		}
 		
 		/// <summary>
+		/// Marks the icon as chosen or not: the caption's colour (the skin's colour 1 when chosen,
+		/// else 0) and the caption cut to what fits under the icon.
+		/// </summary>
+		public void SelectObject(bool sel)
+		{
+			if (sel) {
+				this.drawBrush = new SolidBrush(API.TColor[1]);
+			} else {
+				this.drawBrush = new SolidBrush(API.TColor[0]);
+			}
+			int fits = (int) (Math.Round((this.Width / 6.0)));
+			if ((this._FullText.Length > fits)) {
+				this._Text = (this._FullText.Substring(0, Math.Max(1, (fits - 2))) + "..");
+			} else {
+				this._Text = this._FullText;
+			}
+			this.Invalidate();
+		}
+		
+		/// <summary>
+		/// Draws the image centred at the top and the caption under it. An icon with _Back set
+		/// (the desktop's) first draws the part of the wallpaper it covers.
+		/// </summary>
+		private void DesktopIcon_Paint(object sender, PaintEventArgs e)
+		{
+			if (this._Back) {
+				e.Graphics.DrawImage(API.backgroundImage, (0 - this.Left), (0 - this.Top));
+			}
+			e.Graphics.DrawImage(this.j, new Rectangle((int) (Math.Round(((this.Width - this.j.Width) / 2.0))), 0, this.j.Width, this.j.Height), 0, 0, this.j.Width, this.j.Height, GraphicsUnit.Pixel, API.m_mattr);
+			StringFormat format = new StringFormat();
+			format.Alignment = StringAlignment.Center;
+			e.Graphics.DrawString(this._Text, API.FontSize2, this.drawBrush, new RectangleF(0f, (float) this.j.Height, (float) this.Width, (float) (this.Height - this.j.Height)), format);
+		}
+		
+		/// <summary>
 		/// Records the pressed icon in the owner's static fields. Desktop takes only the index.
 		/// </summary>
 		private void Icon1_MouseDown(object sender, MouseEventArgs e)

@@ -139,6 +139,72 @@ namespace kernel
 			this.BK.Invalidate();
 		}
 		
+		/// <summary>
+		/// Takes id out of the tray; the others close up in their order.
+		/// </summary>
+		public void delTray(string id)
+		{
+			z = 0;
+			for (i = 1; (i <= tra); i++) {
+				if ((Operators.CompareString(tmpcall[i], id, false) != 0)) {
+					z++;
+					tray[z] = tmpimg[i];
+					traycall[z] = tmpcall[i];
+				}
+			}
+			for (i = (z + 1); (i <= tra); i++) {
+				tray[i] = null;
+				traycall[i] = null;
+			}
+			tra = z;
+			for (i = 1; (i <= tra); i++) {
+				tmpimg[i] = tray[i];
+				tmpcall[i] = traycall[i];
+			}
+			this.BK.Invalidate();
+		}
+		
+		/// <summary>
+		/// A tap on a tray picture makes its id the active tray, which its window's title bar
+		/// waits for to show the window again.
+		/// </summary>
+		private void BK_MouseDown(object sender, MouseEventArgs e)
+		{
+			if ((e.X >= Xd)) {
+				i = (((e.X - Xd) / Wd) + 1);
+				if ((i <= tra)) {
+					API.ActiveTray = traycall[i];
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Left to right: img[4], then the tray pictures from Xd, each Wd wide; at the right end
+		/// img[3], the battery (bt[0] full to bt[4] empty) and the clock over img[1].
+		/// </summary>
+		private void I1N7_Paint(object sender, PaintEventArgs e)
+		{
+			e.Graphics.DrawImage(this.img[4], new Rectangle(2, ((this.Height - this.img[4].Height) / 2), this.img[4].Width, this.img[4].Height), 0, 0, this.img[4].Width, this.img[4].Height, GraphicsUnit.Pixel, API.m_mattr);
+			Xd = (this.img[4].Width + 6);
+			for (i = 1; (i <= tra); i++) {
+				e.Graphics.DrawImage(tray[i], new Rectangle((Xd + ((i - 1) * Wd)), ((this.Height - tray[i].Height) / 2), tray[i].Width, tray[i].Height), 0, 0, tray[i].Width, tray[i].Height, GraphicsUnit.Pixel, API.m_mattr);
+			}
+			int right = (this.BK.Width - this.img[1].Width - 2);
+			e.Graphics.DrawImage(this.img[1], new Rectangle(right, ((this.Height - this.img[1].Height) / 2), this.img[1].Width, this.img[1].Height), 0, 0, this.img[1].Width, this.img[1].Height, GraphicsUnit.Pixel, API.m_mattr);
+			string time = DateTime.Now.ToString("HH:mm");
+			SizeF size = e.Graphics.MeasureString(time, API.FontSize2);
+			e.Graphics.DrawString(time, API.FontSize2, new SolidBrush(API.TColor[3]), (float) (right + ((this.img[1].Width - size.Width) / 2.0)), (float) ((this.Height - size.Height) / 2.0));
+			Power1.GetSystemPowerStatusEx(this.Battery, true);
+			z = 4;
+			if ((this.Battery.BatteryLifePercent <= 100)) {
+				z = (int) (Math.Round(((100 - this.Battery.BatteryLifePercent) / 25.0)));
+			}
+			right = (right - this.bt[z].Width - 4);
+			e.Graphics.DrawImage(this.bt[z], new Rectangle(right, ((this.Height - this.bt[z].Height) / 2), this.bt[z].Width, this.bt[z].Height), 0, 0, this.bt[z].Width, this.bt[z].Height, GraphicsUnit.Pixel, API.m_mattr);
+			right = (right - this.img[3].Width - 4);
+			e.Graphics.DrawImage(this.img[3], new Rectangle(right, ((this.Height - this.img[3].Height) / 2), this.img[3].Width, this.img[3].Height), 0, 0, this.img[3].Width, this.img[3].Height, GraphicsUnit.Pixel, API.m_mattr);
+		}
+		
 		private void Timer1_Tick(object sender, EventArgs e)
 		{
 			this.BK.Invalidate();

@@ -46,6 +46,7 @@ namespace kernel
 		/// Passed as a class, so the native call fills it through a reference. Field order and
 		/// types must match the native layout.
 		/// </summary>
+		[StructLayout(LayoutKind.Sequential)]
 		public class SYSTEM_POWER_STATUS_EX
 		{
 			public byte ACLineStatus;
@@ -67,6 +68,7 @@ namespace kernel
         /// Its marshalled size is the success test in BatteryCalculator, so adding, removing or
         /// reordering fields changes what counts as success.
         /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
         public class SYSTEM_POWER_STATUS_EX2
 		{
 			public byte ACLineStatus;

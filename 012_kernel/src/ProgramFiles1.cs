@@ -272,6 +272,33 @@ namespace kernel
 		}
 		
 		/// <summary>
+		/// Rows are 25 px, in the order they are drawn (the entries' order); _Y is the last row + 1.
+		/// Moving onto a folder's row lists it beside this one; pressed on a shortcut's row, its target starts.
+		/// </summary>
+		private void Picture1_MouseMove(object sender, MouseEventArgs e)
+		{
+			int row = (e.Y / 25);
+			if (((row >= this.a) | ((row + 1) == this._Y)) | (e.Y < 0)) {
+				return;
+			}
+			this._Y = (row + 1);
+			if ((this.openDIR != null)) {
+				this.Parent.Controls.Remove(this.openDIR);
+				this.openDIR = null;
+			}
+			if ((this.dirRAM[row] != null)) {
+				this.openDIR = new ProgramFiles1(this.stPath + "\\" + this.dirRAM[row]);
+				this.Parent.Controls.Add(this.openDIR);
+				this.openDIR.Location = new Point(this.Right, (this.Top + this.Picture1.Top + (row * 25)));
+				this.openDIR.BringToFront();
+			} else if ((e.Button == MouseButtons.Left)) {
+				string link = (this.stPath + "\\" + this.fileRAM[row] + ".lnk");
+				Wireless.CreateProc(this.GetShortcut(ref link), "", null);
+				global::kernel.My.MyProject.Forms.kernel.CloseINIObj();
+			}
+		}
+		
+		/// <summary>
 		/// Shifts the list up one 25 px row per tap, only while this expression exceeds 1.
 		/// </summary>
 		private void m2_Click(object sender, EventArgs e)

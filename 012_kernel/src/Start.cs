@@ -28,5 +28,10 @@ namespace kernel
             this.Width = this.Image1.Width;
             this.Height = this.Image1.Height;
         }
+
+        private void Start_Paint(object sender, PaintEventArgs e)
+        {
+            e.Graphics.DrawImage(this.Image1, 0, 0);
+        }
     }
 }

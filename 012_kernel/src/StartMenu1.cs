@@ -18,5 +18,14 @@ namespace kernel
             // Image1 is stacked on Image2, and the width comes from Image2 alone.
             this.Height = this.Image1.Height + this.Image2.Height;
         }
+
+        /// <summary>
+        /// Image1 is the menu's head, Image2 its rows.
+        /// </summary>
+        private void StartMenu1_Paint(object sender, PaintEventArgs e)
+        {
+            e.Graphics.DrawImage(this.Image1, 0, 0);
+            e.Graphics.DrawImage(this.Image2, 0, this.Image1.Height);
+        }
     }
 }

@@ -168,6 +168,70 @@ namespace kernel
 		}
 		
 		/// <summary>
+		/// Lists the running programs' windows and draws a button for each, with its icon
+		/// (app\1\, named in task.conf) and its title.
+		/// </summary>
+		private void Picture1_Paint(object sender, PaintEventArgs e)
+		{
+			this.windows = TaskManager.WindowHelper.EnumerateTopWindows();
+			int x = 0;
+			foreach (TaskManager.Window win in windows) {
+				string title = win.ToString();
+				if ((((Operators.CompareString(title, "SimpleOS", false) != 0) 
+							& (Operators.CompareString(title, "Desktop", false) != 0)) 
+							& (Operators.CompareString(title, "Programs", false) != 0))) {
+					e.Graphics.DrawImage(this.Image1, x, 0);
+					try {
+						Image icon = new Bitmap(API.ARTPath + "app\\1\\" + global::kernel.My.MyProject.Forms.kernel.GetModIcon(title) + ".gif");
+						e.Graphics.DrawImage(icon, new Rectangle((x + 2), ((this.Height - icon.Height) / 2), icon.Width, icon.Height), 0, 0, icon.Width, icon.Height, GraphicsUnit.Pixel, API.m_mattr);
+						x = x + icon.Width;
+					} catch (Exception ex) {
+					}
+					e.Graphics.DrawString(title, API.FontSize2, new SolidBrush(API.TColor[3]), new RectangleF((x + 4), 0, (this.Image1.Width - 4), this.Height));
+					x = ((x - (x % this.Image1.Width)) + this.Image1.Width);
+				}
+			}
+		}
+		
+		/// <summary>
+		/// A tap opens the window under it; after a long press the menu has already been shown.
+		/// </summary>
+		private void Picture1_MouseUp(object sender, MouseEventArgs e)
+		{
+			this.Timer1.Enabled = false;
+			this._X = e.X;
+			if ((global::kernel.My.MyProject.Forms.kernel.MouseState == 0)) {
+				this.Task_Open("");
+			}
+			global::kernel.My.MyProject.Forms.kernel.MouseState = 0;
+		}
+		
+		/// <summary>
+		/// A press held for a second pops the window menu.
+		/// </summary>
+		private void Timer1_Tick(object sender, EventArgs e)
+		{
+			global::kernel.My.MyProject.Forms.kernel.MouseState++;
+			if ((global::kernel.My.MyProject.Forms.kernel.MouseState >= 10)) {
+				this.Timer1.Enabled = false;
+				this.icon_menu_popup(this, e);
+				this.m_menu.Show(this, new Point(this._X, 0));
+			}
+		}
+		
+		private void menuIcon_Click(object sender, EventArgs e)
+		{
+			string item = ((MenuItem) sender).Text;
+			if ((Operators.CompareString(item, "Open", false) == 0)) {
+				this.Task_Open("");
+			} else if ((Operators.CompareString(item, "Kill Task", false) == 0)) {
+				this.Task_Open("1");
+			} else if ((Operators.CompareString(item, "Kill All", false) == 0)) {
+				this.Task_Open("2");
+			}
+		}
+		
+		/// <summary>
 		/// Rebuilds the menu on every popup so items do not pile up. "-" is a separator with no
 		/// handler, and the other three items share menuIcon_Click.
 		/// </summary>

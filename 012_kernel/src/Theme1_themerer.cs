@@ -115,6 +115,40 @@ namespace kernel
 		}
 
 		/// <summary>
+		/// Tab 1 (Image0) chooses the skin, tab 2 (Image1) its wallpaper, shown in region 6's size
+		/// below the menu. TMP_img_load follows the chosen skin.
+		/// </summary>
+		private void Theme1_Paint(object sender, PaintEventArgs e)
+		{
+			this.TMP_img_load = this.myDropMenu.Textout();
+			if (this.TAB == 1)
+			{
+				e.Graphics.DrawImage(this.Image0, 0, this.myTitleBar.Height);
+				if (!base.Controls.Contains(this.myDropMenu))
+				{
+					base.Controls.Add(this.myDropMenu);
+				}
+				return;
+			}
+			e.Graphics.DrawImage(this.Image1, 0, this.myTitleBar.Height);
+			if (!base.Controls.Contains(this.myDropMenu2))
+			{
+				this.LoadWallaper(this.TMP_img_load, 0);
+				base.Controls.Add(this.myDropMenu2);
+			}
+			try
+			{
+				this.wallpaper = new Bitmap(API.AppPath + "Art\\" + this.TMP_img_load + "\\bg\\" + this.myDropMenu2.Textout());
+				e.Graphics.DrawImage(this.wallpaper, new Rectangle(API.x[10], checked(API.xx[10] + API.yy[10] + 4), API.y[6], API.yy[6]), 0, 0, this.wallpaper.Width, this.wallpaper.Height, GraphicsUnit.Pixel);
+			}
+			catch (Exception ex)
+			{
+				ProjectData.SetProjectError(ex);
+				ProjectData.ClearProjectError();
+			}
+		}
+
+		/// <summary>
 		/// Refills the wallpaper menu from Art\&lt;tm&gt;\bg\.
 		/// </summary>
 		private void LoadWallaper(string tm, int b)

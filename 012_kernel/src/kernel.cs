@@ -440,7 +440,8 @@ namespace kernel
 
         private void iconMove(object sender, MouseEventArgs e)
         {
-            if (API.ico_lock == 0)
+            // A stylus moves only while it touches; a mouse also moves unpressed.
+            if (API.ico_lock == 0 & e.Button == MouseButtons.Left)
             {
                 // While icons are unlocked, the icon is centred on the pointer: a 32-pixel-wide
                 // icon under X = 100 moves to X = 84.
@@ -663,6 +664,243 @@ namespace kernel
             }
             catch (Exception ex)
             {
+            }
+        }
+
+            /// <summary>
+        /// Reads bin\kernel.conf and the skin, finds the plugins, then runs the default instance,
+        /// through which TaskBar1, Icon1, FileMan1, TitleBar1 and ProgramFiles1 reach the form.
+        /// </summary>
+        [STAThread]
+        public static void Main()
+        {
+            API.AppPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+            // Drops "bin" and keeps the separator.
+            API.AppPath = API.AppPath.Substring(0, API.AppPath.Length - 3);
+            API.LoadSettings();
+            Plugins = PluginServices.FindPlugins(API.AppPath + "bin\\");
+            var form = My.MyProject.Forms.kernel;
+            form.BackgroundImage = API.backgroundImage;
+            form.StartPosition = FormStartPosition.Manual;
+            // Under X with no window manager, Maximized leaves the form's size and borders.
+            form.FormBorderStyle = FormBorderStyle.None;
+            form.Bounds = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
+            Application.Run(form);
+        }
+
+        /// <summary>
+        /// Opens the start menu above the start button, or closes it with the programs list.
+        /// </summary>
+        private void MyStart_Click(object sender, EventArgs e)
+        {
+            if (myStartMenu != null)
+            {
+                this.CloseINIObj();
+                return;
+            }
+
+            myStartMenu = new StartMenu1();
+            this.Controls.Add(myStartMenu);
+            this.kernel_Resize(this, e);
+            myStartMenu.BringToFront();
+        }
+
+        /// <summary>
+        /// The start menu's rows are the skin's regions 0 (Programs), 1 (Run) and 2 (Home).
+        /// </summary>
+        private void myStartMenu_MouseMove(object sender, MouseEventArgs e)
+        {
+            int X = e.X;
+            int Y = e.Y;
+            int n = 0;
+            if (API.XYTopology(ref X, ref Y, ref n))
+            {
+                if (myProgramFiles == null)
+                {
+                    myProgramFiles = new ProgramFiles1("\\Windows\\Start Menu\\Programs");
+                    this.Controls.Add(myProgramFiles);
+                    myProgramFiles.Location = new Point(myStartMenu.Right, Math.Max(0, myStartMenu.Top + API.y[0]));
+                    myProgramFiles.BringToFront();
+                }
+
+                return;
+            }
+
+            n = 1;
+            if (API.XYTopology(ref X, ref Y, ref n))
+            {
+                this.CloseINIObj();
+                var myRun = new Run1();
+                this.Controls.Add(myRun);
+                myRun.Location = new Point((int)Math.Round((API.ScreenX - myRun.Width) / 2d), (int)Math.Round((API.ScreenY - myRun.Height) / 2d));
+                myRun.BringToFront();
+                return;
+            }
+
+            n = 2;
+            if (API.XYTopology(ref X, ref Y, ref n))
+            {
+                this.CloseINIObj();
+                this.RunMyPDA();
+            }
+        }
+
+        /// <summary>
+        /// Counts the 100 ms ticks of a press; held for a second it pops the icon menu over an icon,
+        /// else the desktop menu.
+        /// </summary>
+        private void Timer1_Tick(object sender, EventArgs e)
+        {
+            MouseState = MouseState + 1;
+            if (MouseState < 10)
+            {
+                return;
+            }
+
+            Timer1.Enabled = false;
+            Point p = this.PointToClient(Control.MousePosition);
+            if (this.GetChildAtPoint(p) is Icon1)
+            {
+                this.icon_menu_popup(this, e);
+            }
+            else
+            {
+                this.m_menu_popup(this, e);
+            }
+
+            this.m_menu.Show(this, p);
+            MouseState = 0;
+        }
+
+        private void kernel_MouseUp(object sender, MouseEventArgs e)
+        {
+            Timer1.Enabled = false;
+            MouseState = 0;
+        }
+
+        /// <summary>
+        /// Keeps the icon's place in its .ico file.
+        /// </summary>
+        private void iconMouseUp(object sender, MouseEventArgs e)
+        {
+            Timer1.Enabled = false;
+            MouseState = 0;
+            if (API.ico_lock == 0)
+            {
+                string file = API.AppPath + "Desktop\\" + Desktop.IconText[Desktop.IconArray] + ".ico";
+                API.SaveToINI(file, "X=" + Conversions.ToString(ico[Desktop.IconArray].Left));
+                API.SaveToINI(file, "Y=" + Conversions.ToString(ico[Desktop.IconArray].Top));
+            }
+        }
+
+        private void menuItem_Click(object sender, EventArgs e)
+        {
+            string item = ((MenuItem)sender).Text;
+            Control window = null;
+            if (Operators.CompareString(item, "New Icon", false) == 0)
+            {
+                window = new CreateNewIcon();
+            }
+            else if (Operators.CompareString(item, "Lock Icons", false) == 0)
+            {
+                API.ico_lock = API.ico_lock == 0 ? 1 : 0;
+            }
+            else if (Operators.CompareString(item, "Boot SimpleOS", false) == 0)
+            {
+                string imageName = API.AppPath + "bin\\reboot.exe";
+                string cmdLine = "";
+                API.CreateProcess(ref imageName, ref cmdLine, IntPtr.Zero, IntPtr.Zero, 0, 0, IntPtr.Zero, IntPtr.Zero, new byte[129], new ProcessInfo());
+                Application.Exit();
+            }
+            else if (Operators.CompareString(item, "Plugin Manager", false) == 0)
+            {
+                window = new Plugin_Manager();
+            }
+            else if (Operators.CompareString(item, "About SimpleOS", false) == 0)
+            {
+                window = new AboutForm();
+            }
+
+            if (window != null)
+            {
+                this.Controls.Add(window);
+                window.Location = new Point((int)Math.Round(API.ScreenX / 2d - window.Width / 2d), (int)Math.Round(API.ScreenY / 2d - window.Height / 2d));
+                window.BringToFront();
+            }
+        }
+
+        private void menuIcon_Click(object sender, EventArgs e)
+        {
+            string item = ((MenuItem)sender).Text;
+            string file = API.AppPath + "Desktop\\" + Desktop.IconText[Desktop.IconArray] + ".ico";
+            if (Operators.CompareString(item, "Open", false) == 0)
+            {
+                this.DesktopIconLibrary();
+            }
+            else if (Operators.CompareString(item, "Delete", false) == 0)
+            {
+                File.Delete(file);
+                this.Controls.Remove(ico[Desktop.IconArray]);
+            }
+            else if (Operators.CompareString(item, "Rename", false) == 0)
+            {
+                ico[Desktop.IconArray].Rename();
+            }
+            else if (Operators.CompareString(item, "Properties", false) == 0)
+            {
+                MessageBox.Show(File.ReadAllText(file), Desktop.IconText[Desktop.IconArray]);
+            }
+        }
+
+        /// <summary>
+        /// A tap on the desktop ends what is open: an icon's rename box renames its .ico file, and
+        /// the start menu closes with the programs list.
+        /// </summary>
+        public void CloseINIObj()
+        {
+            for (int n = 0; n < this.i; n++)
+            {
+                if (ico[n] == null)
+                {
+                    continue;
+                }
+
+                foreach (Control c in ico[n].Controls)
+                {
+                    var box = c as global::kernel.VBLibrary.TextBox;
+                    if (box == null)
+                    {
+                        continue;
+                    }
+
+                    string name = box.myText();
+                    this.Controls.Remove(ico[n]);
+                    if (Operators.CompareString(name, "", false) != 0 && Operators.CompareString(name, Desktop.IconText[n], false) != 0)
+                    {
+                        File.Move(API.AppPath + "Desktop\\" + Desktop.IconText[n] + ".ico", API.AppPath + "Desktop\\" + name + ".ico");
+                    }
+                    else
+                    {
+                        name = Desktop.IconText[n];
+                    }
+
+                    string file = API.AppPath + "Desktop\\" + name + ".ico";
+                    AddIcon(n, name, API.ReadFromINI(file, "Icon"), API.ReadFromINI(file, "Key"), ico[n].Left, ico[n].Top);
+                    InputPanel1.Enabled = false;
+                    break;
+                }
+            }
+
+            if (myProgramFiles != null)
+            {
+                this.Controls.Remove(myProgramFiles);
+                myProgramFiles = null;
+            }
+
+            if (myStartMenu != null)
+            {
+                this.Controls.Remove(myStartMenu);
+                myStartMenu = null;
             }
         }
 

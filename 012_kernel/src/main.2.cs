@@ -147,6 +147,97 @@ namespace kernel
 			}
 		}
 		
+		/// <summary>
+		/// A window of w x h: the title bar, the tool bar (Picture1: Image[0] to Image[4], the
+		/// skin's frm4, frm6, frm10, frm13, frm14) and under them the Home icons (kind 0) or the
+		/// folder dir (kind 1, at DirObject). Its icons post to myMessageWindow, which switches the
+		/// content through UpdateMouse.
+		/// </summary>
+		public Window1(int w, int h, string dir, int kind)
+		{
+			this.Paint += this.Start_Paint;
+			this._w1 = w;
+			this._h1 = h;
+			this.Width = w;
+			this.Height = h;
+			this.Image = new System.Drawing.Image[5];
+			this.Image[0] = new Bitmap(API.img_frm[4]);
+			this.Image[1] = new Bitmap(API.img_frm[6]);
+			this.Image[2] = new Bitmap(API.img_frm[10]);
+			this.Image[3] = new Bitmap(API.img_frm[13]);
+			this.Image[4] = new Bitmap(API.img_frm[14]);
+			string title = API.MIME(dir, "\\");
+			string trayId = dir;
+			string trayPic = "1.gif";
+			this.myTitleBar = new TitleBar1(1, 1, 1, 0, w, h, 1, ref title, ref trayId, ref trayPic);
+			this.Controls.Add(this.myTitleBar);
+			this.Picture1 = new PictureBox();
+			this.Picture1.Location = new Point(1, this.myTitleBar.Height);
+			this.Picture1.Size = new Size(checked(w - 2), checked(this.Image[0].Height + this.Image[1].Height + this.Image[2].Height + this.Image[4].Height));
+			this.Controls.Add(this.Picture1);
+			this.myMessageWindow = new myMessageWindowClass2(this);
+			if (kind == 0) {
+				this.myHome = new Home1(this.myMessageWindow.Hwnd, checked(w - 2), checked(h - this.Picture1.Bottom - 1), this.Picture1.Bottom);
+				this.myHome.Location = new Point(1, this.Picture1.Bottom);
+				this.Controls.Add(this.myHome);
+			} else {
+				API.DirObject += "\\";
+				this.UpdateMouse("", "Fileman");
+			}
+		}
+
+		private void Window1_MouseMove(object sender, MouseEventArgs e)
+		{
+			this.myTitleBar.ReFresh1();
+		}
+
+		/// <summary>
+		/// Switches the content. Fileman lists DirObject, entering folder index of the list shown
+		/// (from Home, the device root); Fileman:File starts file index; CPanel lists the settings;
+		/// CPanel:Options opens setting index (Power: the battery view); SDCard lists the card.
+		/// </summary>
+		public void UpdateMouse(string index, string mode)
+		{
+			int top = this.Picture1.Bottom;
+			System.Windows.Forms.Control view = null;
+			if (Operators.CompareString(mode, "Fileman:File", false) == 0) {
+				Wireless.CreateProc(API.DirObject + FileMan.IconText[Conversions.ToInteger(index)], "", null);
+				return;
+			}
+			if (Operators.CompareString(mode, "SDCard", false) == 0) {
+				API.DirObject = "\\Storage Card\\";
+				mode = "Fileman";
+			} else if (Operators.CompareString(mode, "Fileman", false) == 0 & Operators.CompareString(index, "", false) != 0) {
+				if (this.Controls.Contains(this.myFileman)) {
+					API.DirObject += FileMan.IconText[Conversions.ToInteger(index)] + "\\";
+				} else {
+					API.DirObject = "\\";
+				}
+				API.ForwardObject = "";
+			}
+			if (Operators.CompareString(mode, "Fileman", false) == 0) {
+				this.myFileman = new FileMan1(this.myMessageWindow.Hwnd, checked(this._w1 - 2), checked(this._h1 - top - 1), API.DirObject, top);
+				view = this.myFileman;
+			} else if (Operators.CompareString(mode, "CPanel", false) == 0) {
+				this.mySettings = new Settings1(this.myMessageWindow.Hwnd, checked(this._w1 - 2), checked(this._h1 - top - 1), top);
+				view = this.mySettings;
+			} else if (Operators.CompareString(mode, "CPanel:Options", false) == 0 & Operators.CompareString(Home.IconKey, "Power", false) == 0) {
+				view = new Power1(checked(this._w1 - 2), checked(this._h1 - top - 1));
+			}
+			if (view == null) {
+				return;
+			}
+			// Only the title bar and the tool bar stay.
+			for (int n = checked(this.Controls.Count - 1); n >= 0; n += -1) {
+				if (this.Controls[n] != this.myTitleBar & this.Controls[n] != this.Picture1) {
+					this.Controls.RemoveAt(n);
+				}
+			}
+			view.Location = new Point(1, top);
+			this.Controls.Add(view);
+			this.Picture1.Invalidate();
+		}
+
 		private void Start_Paint(object sender, PaintEventArgs e)
 		{
 			// Picture1 is resized on every paint so it tracks this control's width, less the 2 px
@@ -272,6 +363,24 @@ namespace kernel
 			}
 			this.Width = _w1;
 			this.Height = _h1;
+		}
+		
+		/// <summary>
+		/// Posts the pressed icon to the window: its key Fileman, CPanel or SDCard shows that view,
+		/// any other key opens it as an option (Power).
+		/// </summary>
+		public void IconLibrary()
+		{
+			int msg = myMessageWindowClass2.WM_OPT4;
+			if (Operators.CompareString(Home.IconKey, "Fileman", false) == 0) {
+				msg = myMessageWindowClass2.WM_OPT1;
+			} else if (Operators.CompareString(Home.IconKey, "CPanel", false) == 0) {
+				msg = myMessageWindowClass2.WM_OPT3;
+			} else if (Operators.CompareString(Home.IconKey, "SDCard", false) == 0) {
+				msg = myMessageWindowClass2.WM_OPT5;
+			}
+			Microsoft.WindowsCE.Forms.Message m = Microsoft.WindowsCE.Forms.Message.Create(this.hwndMsgWindow, msg, new IntPtr(Home.IconArray), IntPtr.Zero);
+			Microsoft.WindowsCE.Forms.MessageWindow.PostMessage(ref m);
 		}
 		
 		public void Resize1(int _w, int _h)
@@ -562,6 +671,73 @@ namespace kernel
 			this.ico[FileMan.IconArray].SelectObject(true);
 		}
 		
+		/// <summary>
+		/// Posts the pressed icon: a folder is entered, a file started.
+		/// </summary>
+		public void IconLibrary()
+		{
+			int msg = myMessageWindowClass2.WM_OPT2;
+			if (Operators.CompareString(FileMan.IconKey, "Folder", false) == 0) {
+				msg = myMessageWindowClass2.WM_OPT1;
+			}
+			Microsoft.WindowsCE.Forms.Message m = Microsoft.WindowsCE.Forms.Message.Create(this.hwndMsgWindow, msg, new IntPtr(FileMan.IconArray), IntPtr.Zero);
+			Microsoft.WindowsCE.Forms.MessageWindow.PostMessage(ref m);
+		}
+
+		private void FileMan1_Click(object sender, EventArgs e)
+		{
+			this.Parent.BringToFront();
+		}
+
+		private void iconMove(object sender, MouseEventArgs e)
+		{
+			if (e.Button == MouseButtons.Left) {
+				this.ico[FileMan.IconArray].Location = new Point(checked((int)Math.Round(Control.MousePosition.X - API.LocationX - this.ico[FileMan.IconArray].Width / 2.0)), checked((int)Math.Round(Control.MousePosition.Y - API.LocationY - this.Location.Y - this.ico[FileMan.IconArray].Height / 2.0)));
+			}
+		}
+
+		private void iconMouseUp(object sender, MouseEventArgs e)
+		{
+			this.Timer1.Enabled = false;
+			My.MyProject.Forms.kernel.MouseState = 0;
+			this.ico[FileMan.IconArray].SelectObject(false);
+		}
+
+		/// <summary>
+		/// A press held for a second pops the file menu.
+		/// </summary>
+		private void Timer1_Tick(object sender, EventArgs e)
+		{
+			My.MyProject.Forms.kernel.MouseState = checked(My.MyProject.Forms.kernel.MouseState + 1);
+			if (My.MyProject.Forms.kernel.MouseState >= 10) {
+				this.Timer1.Enabled = false;
+				this.icon_menu_popup(this, e);
+				this.m_menu.Show(this, this.PointToClient(Control.MousePosition));
+				My.MyProject.Forms.kernel.MouseState = 0;
+			}
+		}
+
+		private void menuIcon_Click(object sender, EventArgs e)
+		{
+			string item = ((System.Windows.Forms.MenuItem)sender).Text;
+			string path = API.DirObject + FileMan.IconText[FileMan.IconArray];
+			if (Operators.CompareString(item, "Open", false) == 0) {
+				this.IconLibrary();
+			} else if (Operators.CompareString(item, "Delete", false) == 0) {
+				if (Operators.CompareString(FileMan.IconKey, "Folder", false) == 0) {
+					System.IO.Directory.Delete(path, true);
+				} else {
+					System.IO.File.Delete(path);
+				}
+				((Window1)this.Parent).UpdateMouse("", "Fileman");
+			} else if (Operators.CompareString(item, "Rename", false) == 0) {
+				this.ico[FileMan.IconArray].Rename();
+			} else if (Operators.CompareString(item, "Properties", false) == 0) {
+				System.IO.FileInfo info = new System.IO.FileInfo(path);
+				MessageBox.Show(path + "\r\n" + info.LastWriteTime.ToString(), FileMan.IconText[FileMan.IconArray]);
+			}
+		}
+		
 		private void FileMan1_Paint(object sender, PaintEventArgs e)
 		{
 			e.Graphics.DrawRectangle(new Pen(API.TColor[2]), 0, 0, this.Width, this.Height);
@@ -652,6 +828,15 @@ namespace kernel
 			this.ico[Settings.IconArray].Location = new Point(checked((int)Math.Round(Control.MousePosition.X - API.LocationX - this.ico[Settings.IconArray].Width / 2.0)), checked((int)Math.Round(Control.MousePosition.Y - API.LocationY - this.TopCutOff - this.ico[Settings.IconArray].Height / 2.0)));
 			this.ico[Settings.IconArray].BringToFront();
 		}
+		/// <summary>
+		/// Posts the pressed setting to the window.
+		/// </summary>
+		public void IconLibrary()
+		{
+			Microsoft.WindowsCE.Forms.Message m = Microsoft.WindowsCE.Forms.Message.Create(this.hwndMsgWindow, myMessageWindowClass2.WM_OPT4, new IntPtr(Settings.IconArray), IntPtr.Zero);
+			Microsoft.WindowsCE.Forms.MessageWindow.PostMessage(ref m);
+		}
+
 		private void Settings1_Paint(object sender, PaintEventArgs e)
 		{
 			e.Graphics.DrawRectangle(new Pen(API.TColor[2]), 0, 0, this.Width, this.Height);
@@ -696,6 +881,33 @@ namespace kernel
 			this.Controls.Add(this.myTitleBar);
 			// Lists every *.install entry under the bin folder.
 			this.box = System.IO.Directory.GetFileSystemEntries(API.AppPath + "bin\\", "*.install");
+		}
+			/// <summary>
+		/// Lists the installed packages (bin\*.install), one 20 px row each, under the title bar.
+		/// </summary>
+		private void MyBasePaint(object sender, PaintEventArgs e)
+		{
+			this.CTop = this.myTitleBar.Height;
+			e.Graphics.DrawImage(this.Image1, 0, this.CTop);
+			this.Height = checked(this.CTop + Math.Max(this.Image1.Height, this.box.Length * 20 + 10));
+			for (this.i = 0; this.i < this.box.Length; this.i++) {
+				e.Graphics.DrawString(System.IO.Path.GetFileNameWithoutExtension(this.box[this.i]), API.FontSize2, new SolidBrush(Color.Black), 10f, (float)checked(this.CTop + 5 + this.i * 20));
+			}
+		}
+
+		/// <summary>
+		/// Pressed on a package's row, it is marked for removal: its list becomes a .uninstall,
+		/// whose files the next boot deletes.
+		/// </summary>
+		private void MyBaseMove(object sender, MouseEventArgs e)
+		{
+			int row = (e.Y - this.CTop - 5) / 20;
+			if (e.Button != MouseButtons.Left | e.Y < this.CTop + 5 | row >= this.box.Length) {
+				return;
+			}
+			System.IO.File.Move(this.box[row], System.IO.Path.ChangeExtension(this.box[row], ".uninstall"));
+			this.box = System.IO.Directory.GetFileSystemEntries(API.AppPath + "bin\\", "*.install");
+			this.Invalidate();
 		}
 	}
 }

@@ -89,6 +89,106 @@ namespace kernel
             return;
         }
         public static void DebugOS(string t) => System.Windows.Forms.MessageBox.Show(t);
+        /// <summary>
+        /// The value after "key=" on the file's first line for that key, "" when the file or the
+        /// key is missing.
+        /// </summary>
+        public static string ReadFromINI(string file, string key)
+        {
+            try
+            {
+                foreach (string line in System.IO.File.ReadAllLines(file))
+                {
+                    if (line.StartsWith(key + "=", System.StringComparison.Ordinal))
+                    {
+                        return line.Substring(key.Length + 1);
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
+                Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
+            }
+            return "";
+        }
+        /// <summary>
+        /// Writes "Key=Value" over that key's line, or appends it when the file has none.
+        /// </summary>
+        public static void SaveToINI(string file, string entry)
+        {
+            string key = entry.Substring(0, entry.IndexOf("=") + 1);
+            var lines = new System.Collections.Generic.List<string>();
+            if (System.IO.File.Exists(file))
+            {
+                lines.AddRange(System.IO.File.ReadAllLines(file));
+            }
+            int n = lines.FindIndex(line => line.StartsWith(key, System.StringComparison.Ordinal));
+            if (n < 0)
+            {
+                lines.Add(entry);
+            }
+            else
+            {
+                lines[n] = entry;
+            }
+            System.IO.File.WriteAllLines(file, lines.ToArray());
+        }
+        /// <summary>
+        /// Sets what the shell reads before the desktop is built: the screen, bin\kernel.conf
+        /// (Skin, Welcome) and the skin's Art\&lt;skin&gt;.conf, whose images (sttN, frmN,
+        /// desktop) lie under ARTPath, regions posN are "x,y,xx,yy" and colours colorN "r,g,b".
+        /// </summary>
+        public static void LoadSettings()
+        {
+            ScreenX = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
+            ScreenY = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
+            // Screens 480 or more wide take the "64" art, smaller ones the "32" (QVGA) art.
+            img_res = ScreenX > 479 ? "64" : "32";
+            QVGA = Microsoft.VisualBasic.CompilerServices.Operators.CompareString(img_res, "32", false) == 0;
+            MaxFormW = ScreenX - 20;
+            MaxFormH = (int)System.Math.Round(ScreenY / 1.6);
+            img_load = ReadFromINI(AppPath + "bin\\kernel.conf", "Skin");
+            welcome1 = (int)Microsoft.VisualBasic.Conversion.Val(ReadFromINI(AppPath + "bin\\kernel.conf", "Welcome"));
+            ARTPath = AppPath + "Art\\" + img_load.Replace(".conf", "") + "\\";
+            ico_load = ARTPath + "ico\\";
+            string conf = AppPath + "Art\\" + img_load;
+            img_stt = new string[14];
+            img_frm = new string[16];
+            for (int n = 0; n < img_stt.Length; n++)
+            {
+                img_stt[n] = ARTPath + ReadFromINI(conf, "stt" + n);
+            }
+            for (int n = 0; n < img_frm.Length; n++)
+            {
+                img_frm[n] = ARTPath + ReadFromINI(conf, "frm" + n);
+            }
+            x = new int[31];
+            y = new int[31];
+            xx = new int[31];
+            yy = new int[31];
+            for (int n = 0; n < x.Length; n++)
+            {
+                string[] pos = r.Split(ReadFromINI(conf, "pos" + n));
+                if (pos.Length == 4)
+                {
+                    x[n] = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(pos[0]);
+                    y[n] = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(pos[1]);
+                    xx[n] = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(pos[2]);
+                    yy[n] = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(pos[3]);
+                }
+            }
+            for (int n = 0; n < TColor.Length; n++)
+            {
+                string[] rgb = r.Split(ReadFromINI(conf, "color" + n));
+                if (rgb.Length == 3)
+                {
+                    TColor[n] = System.Drawing.Color.FromArgb(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(rgb[0]), Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(rgb[1]), Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(rgb[2]));
+                }
+            }
+            DesktopBitmap = ARTPath + ReadFromINI(conf, "desktop");
+            backgroundImage = new System.Drawing.Bitmap(DesktopBitmap);
+        }
         public static string OpenForm = "";
         public static string AppPath = "";
         public static string ARTPath = "";

@@ -33,6 +33,17 @@ namespace kernel.VBLibrary
             API.m_mattr.SetColorKey(Color.FromArgb(255, 0, 206), Color.FromArgb(255, 0, 206));
         }
 
+        /// <summary>
+        /// Touched, the balloon goes away.
+        /// </summary>
+        private void Baloon1_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                Parent.Controls.Remove(this);
+            }
+        }
+
         private void Baloon1_Paint(object sender, PaintEventArgs e)
         {
             // The shared background is drawn shifted by this control's location. Keyed-out pixels

@@ -46,6 +46,17 @@ namespace kernel.VBLibrary
         }
 
         /// <summary>
+        /// The frames are the skin's ico\cursor2.0.gif to cursor2.7.gif.
+        /// </summary>
+        public void LoadImg()
+        {
+            for (int n = 0; n <= 7; n++)
+            {
+                Image[n] = new Bitmap(API.ico_load + "cursor2." + Conversions.ToString(n) + ".gif");
+            }
+        }
+
+        /// <summary>
         /// Each call shows frame i and then advances i. i is reset to 0 once it reaches 7.
         /// </summary>
         public void RotateImg()

@@ -114,6 +114,16 @@ namespace kernel.VBLibrary
             ZText = s;
         }
 
+        /// <summary>
+        /// Adds a line; the open list is as tall as its lines.
+        /// </summary>
+        public void AddItem(ref string s)
+        {
+            ListBox1.Items.Add(s);
+            CTop = (ListBox1.Items.Count + 1) * ListBox1.ItemHeight;
+            ListBox1.Height = CTop;
+        }
+
         public void Clear()
         {
             ListBox1.Items.Clear();

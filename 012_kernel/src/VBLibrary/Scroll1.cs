@@ -162,6 +162,21 @@ namespace kernel.VBLibrary
             Invalidate();
         }
 
+        /// <summary>
+        /// The top cap pans up, the bottom cap down.
+        /// </summary>
+        private void Scroll1_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Y <= Image[2].Height + 1)
+            {
+                ParentMove(1);
+            }
+            else if (e.Y >= Scroll01.Height + Image[2].Height + 1)
+            {
+                ParentMove(2);
+            }
+        }
+
         private void Scroll1_Paint(object sender, PaintEventArgs e)
         {
             e.Graphics.DrawImage(Image[2], 1, 1);

@@ -1,0 +1,84 @@
+/* Stand-in for the coredll.dll entries the desktop shell (012) calls: power status, the HAL's
+   device-id control code and the window calls, on a Linux machine that has no such device. */
+#include <errno.h>
+#include <stdio.h>
+#include <string.h>
+
+/* Windows CE's SYSTEM_POWER_STATUS_EX2; SYSTEM_POWER_STATUS_EX is its first part. */
+struct power_status {
+	unsigned char ACLineStatus, BatteryFlag, BatteryLifePercent, Reserved1;
+	unsigned int BatteryLifeTime, BatteryFullLifeTime;
+	unsigned char Reserved2, BackupBatteryFlag, BackupBatteryLifePercent, Reserved3;
+	unsigned int BackupBatteryLifeTime, BackupBatteryFullLifeTime;
+	unsigned int BatteryVoltage, BatteryCurrent, BatteryAverageCurrent, BatteryAverageInterval;
+	unsigned int BatterymAHourConsumed, BatteryTemperature, BackupBatteryVoltage;
+	unsigned char BatteryChemistry;
+};
+
+static int read_number(const char *path)
+{
+	int n = -1;
+	FILE *f = fopen(path, "r");
+	if (f) {
+		if (fscanf(f, "%d", &n) != 1)
+			n = -1;
+		fclose(f);
+	}
+	return n;
+}
+
+/* The machine's battery from /sys, or no battery (flag 128, percent unknown) where it has none.
+   There is no backup battery. */
+static void fill_status(struct power_status *s, size_t size)
+{
+	struct power_status p;
+	memset(&p, 0, sizeof p);
+	int percent = read_number("/sys/class/power_supply/BAT0/capacity");
+	int ac = read_number("/sys/class/power_supply/AC/online");
+	p.ACLineStatus = ac < 0 ? 255 : ac;
+	p.BatteryFlag = percent < 0 ? 128 : percent > 66 ? 1 : percent > 33 ? 0 : 2;
+	p.BatteryLifePercent = percent < 0 ? 255 : percent;
+	p.BatteryLifeTime = p.BatteryFullLifeTime = 0xFFFFFFFF;
+	p.BackupBatteryFlag = 128;
+	p.BackupBatteryLifePercent = 255;
+	p.BackupBatteryLifeTime = p.BackupBatteryFullLifeTime = 0xFFFFFFFF;
+	memcpy(s, &p, size < sizeof p ? size : sizeof p);
+}
+
+int GetSystemPowerStatusEx(struct power_status *status, int update)
+{
+	fill_status(status, 24);
+	return 1;
+}
+
+/* Returns the number of bytes filled. */
+int GetSystemPowerStatusEx2(struct power_status *status, unsigned int len, int update)
+{
+	if (len > sizeof(struct power_status))
+		len = sizeof(struct power_status);
+	fill_status(status, len);
+	return len;
+}
+
+/* No HAL here: every control code is unsupported (ERROR_NOT_SUPPORTED). */
+int KernelIoControl(int code, void *in, int in_size, void *out, int out_size, int *returned)
+{
+	errno = 50;
+	return 0;
+}
+
+/* The device's own windows (its task bar) don't exist on this display. */
+void *FindWindow(const void *class_name, const void *window_name)
+{
+	return 0;
+}
+
+void *GetForegroundWindow(void)
+{
+	return 0;
+}
+
+int EnableWindow(void *hwnd, int enable)
+{
+	return 0;
+}
