@@ -44,9 +44,8 @@ namespace Boot.Tests
 			File.Copy(Path.Combine(Built, built), this[path], true);
 			if (File.Exists(Path.Combine(Built, built + ".config")))
 				File.Copy(Path.Combine(Built, built + ".config"), this[path + ".config"], true);
-			string lib = Path.Combine(Path.GetDirectoryName(Path.Combine(Built, built)), "libcoredll.so");
-			if (File.Exists(lib))
-				File.Copy(lib, Path.Combine(Path.GetDirectoryName(this[path]), "libcoredll.so"), true);
+			foreach (string lib in Directory.GetFiles(Path.GetDirectoryName(Path.Combine(Built, built)), "lib*.so"))
+				File.Copy(lib, Path.Combine(Path.GetDirectoryName(this[path]), Path.GetFileName(lib)), true);
 		}
 
 		// Starts a program of the device under Mono, on the tests' display or on a screen of its own
@@ -58,6 +57,8 @@ namespace Boot.Tests
 				: new ProcessStartInfo("xvfb-run", "-a -s \"-ac -screen 0 " + screen + "x24\" sh -c 'echo $DISPLAY > \"" + this["display"] + "\"; exec mono " + image + "'");
 			info.UseShellExecute = false;
 			info.EnvironmentVariables["MONO_IOMAP"] = "all";
+			if (File.Exists(this["bin/libfopen.so"]))
+				info.EnvironmentVariables["LD_PRELOAD"] = this["bin/libfopen.so"];
 			return Process.Start(info);
 		}
 
