@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
 using System.Runtime.CompilerServices;
 
 namespace kernel
@@ -131,17 +132,72 @@ namespace kernel
                 Icn.Size = new Size(22, 22);
             }
 
-
+            // The first page: the icon and what it starts.
+            STR = "1.png";
+            Controls.Add(Icn);
+            Controls.Add(ComboBox1);
         }
 
+        /// <summary>
+        /// A press under the fields turns to the second page (name, target); there it writes
+        /// Desktop\&lt;name&gt;.ico and puts the icon on the desktop where the wizard stands. A
+        /// SimpleOS icon opens the key or plugin its target names, a Windows Mobile one starts it.
+        /// </summary>
         private void G7K6_MDown(object sender, MouseEventArgs e)
         {
             BringToFront();
+            if (e.Y < API.y[18] * 6)
+            {
+                return;
+            }
+
+            if (CTAB == 1)
+            {
+                CTAB = 2;
+                Controls.Remove(ComboBox1);
+                Controls.Add(TBox[0]);
+                Controls.Add(TBox[1]);
+                Invalidate();
+                return;
+            }
+
+            string file = API.AppPath + "Desktop\\" + TBox[0].Text + ".ico";
+            API.SaveToINI(file, "Icon=" + STR);
+            API.SaveToINI(file, "Key=" + TBox[1].Text);
+            API.SaveToINI(file, "X=" + Left);
+            API.SaveToINI(file, "Y=" + Top);
+            if (ComboBox1.SelectedIndex == 0)
+            {
+                API.SaveToINI(file, "Shell=Plugin");
+            }
+            else
+            {
+                API.SaveToINI(file, "URL=" + TBox[1].Text);
+            }
+
+            My.MyProject.Forms.kernel.AddNewIcon(TBox[0].Text, STR, TBox[1].Text, Left, Top);
+            Parent.Controls.Remove(this);
         }
 
+        /// <summary>
+        /// Draws the page's labels in the column of the skin's region 18, and takes the icon last
+        /// chosen in the picker (API.SelectedIcons).
+        /// </summary>
         private void Me_Paint(object sender, PaintEventArgs e)
         {
             e.Graphics.DrawImage(Image[0], 0, myTitleBar.Height);
+            if (API.SelectedIcons != null && Operators.CompareString(API.SelectedIcons, STR, false) != 0)
+            {
+                STR = API.SelectedIcons;
+                Image[1] = new Bitmap(API.ico_load + STR);
+                Icn.Invalidate();
+            }
+
+            string[] labels = CTAB == 1 ? new string[] { "Icon", "Type", "", "Next" } : new string[] { "Icon", "Name", "Target", "OK" };
+            for (int n = 0; n < labels.Length; n++)
+            {
+                e.Graphics.DrawString(labels[n], API.FontSize2, dBrush, API.x[18], (float)(API.y[18] * (2 + n * 1.5)));
+            }
         }
 
         /// <summary>

@@ -91,9 +91,14 @@ namespace kernel
             myScroll.BringToFront();
         }
 
+        /// <summary>
+        /// Hands the pressed icon's file (ico\ lists in the same order) to the wizard through
+        /// API.SelectedIcons and closes the picker.
+        /// </summary>
         void iconMouseDown(object sender, MouseEventArgs e)
         {
-
+            API.SelectedIcons = new DirectoryInfo(API.ARTPath + "ico\\").GetFiles()[Array.IndexOf(ico, sender)].Name;
+            Parent.Parent.Controls.Remove(Parent);
         }
 
     }

@@ -34,9 +34,7 @@ namespace kernel
         private ProgramFiles1 myProgramFiles;
         public int MouseState;
         /// <summary>
-        /// Serves as the next free slot in ico and also as the loop counter in AddGadgets and
-        /// RunPlugin. After either loop runs, i holds that loop's end value rather than the icon
-        /// count.
+        /// The next free slot in ico: the count of icons added.
         /// </summary>
         public int i;
         [System.Runtime.CompilerServices.AccessedThroughProperty("myWindow1")]
@@ -233,7 +231,7 @@ namespace kernel
             try
             {
                 int limit = Plugins.Length - 1;
-                for (i = 0; i <= limit; i++)
+                for (int i = 0; i <= limit; i++)
                 {
                     // Only the first plugin whose class name contains "Plugin.Desktop"
                     // (case-sensitive) is loaded; the return stops after one gadget.
@@ -313,6 +311,8 @@ namespace kernel
             MessageBox.Show("new icon");
             AddIcon(this.i, iconame, Icon, Key, cx, cy);
             this.i = this.i + 1;
+            // As after each icon read: a spare slot for the next.
+            this.ico = (Icon1[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray((Array)this.ico, new Icon1[this.i + 1]);
         }
 
         public void AddIcon(int i, string filename, string Icon, string Key, int cx, int cy)
@@ -491,7 +491,7 @@ namespace kernel
             try
             {
                 int limit = Plugins.Length - 1;
-                for (i = 0; i <= limit; i++)
+                for (int i = 0; i <= limit; i++)
                 {
                     // Exact, case-sensitive class name match. The first match opens, and any
                     // failure is swallowed, so nothing opens.

@@ -1,0 +1,65 @@
+using System;
+using System.Drawing;
+using System.IO;
+using Boot.Tests;
+using Xunit;
+
+namespace Kernel.Tests
+{
+	// A double-click opens a desktop icon by its Key, Shell or URL.
+	public class DoubleClickTests
+	{
+		// The Home window and a folder's window are the screen's width less 20 and its height / 1.6.
+		private static bool Window(Rectangle r) => r.Width == Display.Screen.Width - 20 && r.Height == (int)Math.Round(Display.Screen.Height / 1.6);
+
+		// Above the task bar.
+		[Fact]
+		public void HomeOpensTheHomeWindow()
+		{
+			using (var shell = Desk.Start())
+			{
+				Display.DoubleClick(Desk.Icon(20, 50));
+				Assert.NotEqual(10, Display.WaitFor(r => Window(r) && r.X == 10).Y);
+			}
+		}
+
+		// Desktop\<name>, listed: its file shows as an icon.
+		[Fact]
+		public void FolderOpensItsFolder()
+		{
+			using (var shell = Desk.Start(prepare: device => { Directory.CreateDirectory(device["Desktop/New Folder"]); File.WriteAllText(device["Desktop/New Folder/a.txt"], ""); }))
+			{
+				Display.DoubleClick(Desk.Icon(20, 130));
+				Rectangle folder = Display.WaitFor(r => Window(r) && r.Location == new Point(10, 10));
+				Assert.NotEqual(Rectangle.Empty, Display.WaitFor(r => r.Size == new Size(77, 67) && folder.Contains(r)));
+			}
+		}
+
+		// The theme chooser (1050.1.png, 440x380).
+		[Fact]
+		public void DisplayOpensTheThemeChooser()
+		{
+			using (var shell = Desk.Start())
+			{
+				Display.DoubleClick(Desk.Icon(20, 210));
+				Assert.NotEqual(Rectangle.Empty, Display.WaitFor(r => r.Width == 440 && r.Height > 380));
+			}
+		}
+
+		// Any other icon starts its URL, "%" standing for the device's folder.
+		[Fact]
+		public void OtherIconsStartTheirURL()
+		{
+			using (var shell = Desk.Start(prepare: device =>
+			{
+				File.WriteAllText(device["Desktop/Web.ico"], "Icon=8\nKey=Web\nX=300\nY=300\nURL=%bin/web.sh\n");
+				File.WriteAllText(device["bin/web.sh"], "#!/bin/sh\ntouch \"$(dirname \"$0\")/ran\"\n");
+				System.Diagnostics.Process.Start("chmod", "+x " + device["bin/web.sh"]).WaitForExit();
+			}))
+			{
+				Display.DoubleClick(Desk.Icon(300, 300));
+				Assert.True(Device.WaitFor(() => File.Exists(shell.Device["bin/ran"])));
+			}
+		}
+	}
+}

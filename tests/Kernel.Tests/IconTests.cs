@@ -1,0 +1,80 @@
+using System.IO;
+using Xunit;
+
+namespace Kernel.Tests
+{
+	// The desktop icons: dragged, locked, and their long-press menu.
+	public class IconTests
+	{
+		// Centred on where it is let go, and its .ico file keeps the place for the next start.
+		[Fact]
+		public void DraggedIconKeepsItsPlace()
+		{
+			using (var shell = Desk.Start())
+			{
+				Desk.Drag(58, 83, 300, 200);
+				Assert.Equal(Desk.Icon(262, 166), Display.WaitFor(r => r == Desk.Icon(262, 166)));
+				Assert.True(Boot.Tests.Device.WaitFor(() => Desk.Ini(shell.Device, "Desktop/Home.ico").Contains("X=262;Y=166")));
+			}
+		}
+
+		[Fact]
+		public void LockedIconsStayPut()
+		{
+			using (var shell = Desk.Start())
+			{
+				Display.Menu(300, 100, Desk.LockIcons);
+				Desk.Drag(58, 83, 300, 200);
+				System.Threading.Thread.Sleep(1000);
+				Assert.True(Desk.Shown(Desk.Icon(20, 50)));
+				Assert.Contains("X=20;Y=50", Desk.Ini(shell.Device, "Desktop/Home.ico"));
+			}
+		}
+
+		[Fact]
+		public void DeleteTakesTheIconAndItsFile()
+		{
+			using (var shell = Desk.Start())
+			{
+				Display.Menu(58, 323, Desk.Delete);
+				Assert.True(Boot.Tests.Device.WaitFor(() => !File.Exists(shell.Device["Desktop/Recycle Bin.ico"]) && !Desk.Shown(Desk.Icon(20, 290))));
+			}
+		}
+
+		// The name typed into the icon's box becomes its file's name once the desktop is tapped.
+		[Fact]
+		public void RenameRenamesTheFile()
+		{
+			using (var shell = Desk.Start())
+			{
+				Display.Menu(58, 243, Desk.Rename);
+				Display.Click(58, 265);
+				Boot.Tests.X.Run("key ctrl+a type Looks");
+				Display.Click(400, 300);
+				Assert.True(Boot.Tests.Device.WaitFor(() => File.Exists(shell.Device["Desktop/Looks.ico"]) && !File.Exists(shell.Device["Desktop/OS Theme.ico"])));
+			}
+		}
+
+		// A message box titled with the icon's name.
+		[Fact]
+		public void PropertiesShowsTheIconFile()
+		{
+			using (var shell = Desk.Start())
+			{
+				Display.Menu(58, 163, Desk.Properties);
+				Assert.True(Boot.Tests.X.WaitForWindow("New Folder"));
+			}
+		}
+
+		// Open does what a double-click does: OS Theme opens the theme chooser (1050.1.png, 440x380).
+		[Fact]
+		public void OpenOpensTheIcon()
+		{
+			using (var shell = Desk.Start())
+			{
+				Display.Menu(58, 243, Desk.Open);
+				Assert.NotEqual(System.Drawing.Rectangle.Empty, Display.WaitFor(r => r.Width == 440 && r.Height > 380));
+			}
+		}
+	}
+}
