@@ -83,7 +83,7 @@ namespace kernel
 				this.Timer1.Interval = 10000;
 				this.Timer1.Enabled = false;
 				Wireless.CreateProc("\\Windows\\Beam.exe", filename, null);
-				base.Parent.Controls.Remove(this);
+				base.Parent?.Controls.Remove(this);
 			}
 		}
 

@@ -193,15 +193,22 @@ namespace kernel
 
 		/// <summary>
 		/// Switches the content. Fileman lists DirObject, entering folder index of the list shown
-		/// (from Home, the device root); Fileman:File starts file index; CPanel lists the settings;
-		/// CPanel:Options opens setting index (Power: the battery view); SDCard lists the card.
+		/// (from Home, the device root); Fileman:File opens file index; CPanel lists the settings;
+		/// CPanel:Options opens the Home or settings icon pressed (Power: the battery view); SDCard
+		/// lists the card.
 		/// </summary>
 		public void UpdateMouse(string index, string mode)
 		{
 			int top = this.Picture1.Bottom;
 			System.Windows.Forms.Control view = null;
 			if (Operators.CompareString(mode, "Fileman:File", false) == 0) {
-				Wireless.CreateProc(API.DirObject + FileMan.IconText[Conversions.ToInteger(index)], "", null);
+				// As the desktop opens its targets: a program runs, a document opens in its own.
+				try {
+					System.Diagnostics.Process.Start(API.DirObject + FileMan.IconText[Conversions.ToInteger(index)], "");
+				} catch (Exception ex) {
+					ProjectData.SetProjectError(ex);
+					ProjectData.ClearProjectError();
+				}
 				return;
 			}
 			if (Operators.CompareString(mode, "SDCard", false) == 0) {
@@ -221,7 +228,7 @@ namespace kernel
 			} else if (Operators.CompareString(mode, "CPanel", false) == 0) {
 				this.mySettings = new Settings1(this.myMessageWindow.Hwnd, checked(this._w1 - 2), checked(this._h1 - top - 1), top);
 				view = this.mySettings;
-			} else if (Operators.CompareString(mode, "CPanel:Options", false) == 0 & Operators.CompareString(Home.IconKey, "Power", false) == 0) {
+			} else if (Operators.CompareString(mode, "CPanel:Options", false) == 0 & Operators.CompareString(this.Controls.Contains(this.mySettings) ? Settings.IconKey : Home.IconKey, "Power", false) == 0) {
 				view = new Power1(checked(this._w1 - 2), checked(this._h1 - top - 1));
 			}
 			if (view == null) {
@@ -398,7 +405,11 @@ namespace kernel
 		{
 			// The icon moved is chosen by Home.IconArray, not by sender. It is centred on the
 			// cursor relative to the parent. For example, MousePosition.X 400, LocationX 100 and
-			// width 32 give 400 - 100 - 16 = 284.
+			// width 32 give 400 - 100 - 16 = 284. A stylus moves only while it touches; a mouse
+			// also moves unpressed.
+			if (e.Button != MouseButtons.Left) {
+				return;
+			}
 			this.ico[Home.IconArray].Location = new Point(checked((int)Math.Round(Control.MousePosition.X - API.LocationX - this.ico[Home.IconArray].Width / 2.0)), checked((int)Math.Round(Control.MousePosition.Y - API.LocationY - this.Location.Y - this.ico[Home.IconArray].Height / 2.0)));
 		}
 		
@@ -684,9 +695,35 @@ namespace kernel
 			Microsoft.WindowsCE.Forms.MessageWindow.PostMessage(ref m);
 		}
 
+		/// <summary>
+		/// A tap beside the icons raises the window and ends a rename: the file or folder takes
+		/// the name typed in its icon's box, and the folder is listed again.
+		/// </summary>
 		private void FileMan1_Click(object sender, EventArgs e)
 		{
 			this.Parent.BringToFront();
+			for (int n = 0; n < this.ico.Length; n++) {
+				if (this.ico[n] == null) {
+					continue;
+				}
+				foreach (System.Windows.Forms.Control c in this.ico[n].Controls) {
+					global::kernel.VBLibrary.TextBox box = c as global::kernel.VBLibrary.TextBox;
+					if (box == null) {
+						continue;
+					}
+					string name = box.myText();
+					if (Operators.CompareString(name, "", false) != 0 && Operators.CompareString(name, FileMan.IconText[n], false) != 0) {
+						if (Operators.CompareString(FileMan.IconKey, "Folder", false) == 0) {
+							System.IO.Directory.Move(API.DirObject + FileMan.IconText[n], API.DirObject + name);
+						} else {
+							System.IO.File.Move(API.DirObject + FileMan.IconText[n], API.DirObject + name);
+						}
+					}
+					My.MyProject.Forms.kernel.InputPanel1.Enabled = false;
+					((Window1)this.Parent).UpdateMouse("", "Fileman");
+					return;
+				}
+			}
 		}
 
 		private void iconMove(object sender, MouseEventArgs e)
@@ -723,6 +760,8 @@ namespace kernel
 			string path = API.DirObject + FileMan.IconText[FileMan.IconArray];
 			if (Operators.CompareString(item, "Open", false) == 0) {
 				this.IconLibrary();
+			} else if (Operators.CompareString(item, "Beam File", false) == 0) {
+				new Beam1(this.Width, this.Height, path);
 			} else if (Operators.CompareString(item, "Delete", false) == 0) {
 				if (Operators.CompareString(FileMan.IconKey, "Folder", false) == 0) {
 					System.IO.Directory.Delete(path, true);
@@ -824,7 +863,10 @@ namespace kernel
 		{
 			// Unlike Home1, the vertical offset subtracts TopCutOff rather than this.Location.Y.
 			// No MouseDown handler is wired here, so API.LocationX and LocationY hold whatever
-			// value was last stored.
+			// value was last stored. A mouse, unlike a stylus, also moves unpressed.
+			if (e.Button != MouseButtons.Left) {
+				return;
+			}
 			this.ico[Settings.IconArray].Location = new Point(checked((int)Math.Round(Control.MousePosition.X - API.LocationX - this.ico[Settings.IconArray].Width / 2.0)), checked((int)Math.Round(Control.MousePosition.Y - API.LocationY - this.TopCutOff - this.ico[Settings.IconArray].Height / 2.0)));
 			this.ico[Settings.IconArray].BringToFront();
 		}

@@ -2,6 +2,7 @@
    device-id control code and the window calls, on a Linux machine that has no such device. */
 #include <errno.h>
 #include <stdio.h>
+#include <stdlib.h>
 #include <string.h>
 
 /* Windows CE's SYSTEM_POWER_STATUS_EX2; SYSTEM_POWER_STATUS_EX is its first part. */
@@ -15,8 +16,12 @@ struct power_status {
 	unsigned char BatteryChemistry;
 };
 
-static int read_number(const char *path)
+/* The machine's power supplies: /sys/class/power_supply, or the folder POWER_SUPPLY names. */
+static int read_number(const char *name)
 {
+	char path[4096];
+	const char *root = getenv("POWER_SUPPLY");
+	snprintf(path, sizeof path, "%s/%s", root ? root : "/sys/class/power_supply", name);
 	int n = -1;
 	FILE *f = fopen(path, "r");
 	if (f) {
@@ -27,20 +32,27 @@ static int read_number(const char *path)
 	return n;
 }
 
-/* The machine's battery from /sys, or no battery (flag 128, percent unknown) where it has none.
-   There is no backup battery. */
+/* Charge flag: high, low, critical, or no battery (128). */
+static unsigned char battery_flag(int percent)
+{
+	return percent < 0 ? 128 : percent > 66 ? 1 : percent > 33 ? 0 : 2;
+}
+
+/* The machine's battery (BAT0) and a second one (BAT1) as the backup battery; where one is
+   missing, no battery (flag 128, percent unknown). */
 static void fill_status(struct power_status *s, size_t size)
 {
 	struct power_status p;
 	memset(&p, 0, sizeof p);
-	int percent = read_number("/sys/class/power_supply/BAT0/capacity");
-	int ac = read_number("/sys/class/power_supply/AC/online");
+	int percent = read_number("BAT0/capacity");
+	int backup = read_number("BAT1/capacity");
+	int ac = read_number("AC/online");
 	p.ACLineStatus = ac < 0 ? 255 : ac;
-	p.BatteryFlag = percent < 0 ? 128 : percent > 66 ? 1 : percent > 33 ? 0 : 2;
+	p.BatteryFlag = battery_flag(percent);
 	p.BatteryLifePercent = percent < 0 ? 255 : percent;
 	p.BatteryLifeTime = p.BatteryFullLifeTime = 0xFFFFFFFF;
-	p.BackupBatteryFlag = 128;
-	p.BackupBatteryLifePercent = 255;
+	p.BackupBatteryFlag = battery_flag(backup);
+	p.BackupBatteryLifePercent = backup < 0 ? 255 : backup;
 	p.BackupBatteryLifeTime = p.BackupBatteryFullLifeTime = 0xFFFFFFFF;
 	memcpy(s, &p, size < sizeof p ? size : sizeof p);
 }

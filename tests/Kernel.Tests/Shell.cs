@@ -36,6 +36,8 @@ namespace Kernel.Tests
 			}
 		}
 
+		public static void Image(string path, int width, int height) => Blank(path, width, height);
+
 		private static void Blank(string path, int width, int height)
 		{
 			Directory.CreateDirectory(Path.GetDirectoryName(path));
