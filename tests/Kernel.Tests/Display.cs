@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -8,18 +9,41 @@ using Boot.Tests;
 
 namespace Kernel.Tests
 {
+	// An X server of the tests' own, 1280x1024, so that no other test's program takes their clicks.
+	public sealed class OwnDisplay : IDisposable
+	{
+		private readonly Process server = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 1280x1024x24") { UseShellExecute = false, RedirectStandardOutput = true });
+		private readonly string previous = Environment.GetEnvironmentVariable("DISPLAY");
+
+		public OwnDisplay()
+		{
+			Environment.SetEnvironmentVariable("DISPLAY", ":" + server.StandardOutput.ReadLine());
+		}
+
+		public void Dispose()
+		{
+			Environment.SetEnvironmentVariable("DISPLAY", previous);
+			Process.Start("kill", server.Id.ToString()).WaitForExit();
+			server.WaitForExit();
+		}
+	}
+
 	// The shown windows of the test display where they stand on the screen (xdotool's own
 	// positions of child windows are off by their offset in the parent), and the stylus.
 	public static class Display
 	{
 		private const string X11 = "libX11.so.6";
-		[DllImport(X11)] private static extern IntPtr XOpenDisplay(IntPtr name);
+		[DllImport(X11)] private static extern IntPtr XOpenDisplay(string name);
 		[DllImport(X11)] private static extern int XCloseDisplay(IntPtr display);
 		[DllImport(X11)] private static extern IntPtr XDefaultRootWindow(IntPtr display);
 		[DllImport(X11)] private static extern int XGetGeometry(IntPtr display, IntPtr w, out IntPtr root, out int x, out int y, out uint width, out uint height, out uint border, out uint depth);
+		[DllImport(X11)] private static extern IntPtr XSetErrorHandler(ErrorHandler handler);
+		private delegate int ErrorHandler(IntPtr display, IntPtr error);
+		// A window gone since xdotool listed it is left out, where Xlib would end the process.
+		private static readonly ErrorHandler ignore = (display, error) => 0;
 		[DllImport(X11)] private static extern bool XTranslateCoordinates(IntPtr display, IntPtr from, IntPtr to, int x, int y, out int toX, out int toY, out IntPtr child);
 
-		public static Size Screen
+		public static Size Size
 		{
 			get
 			{
@@ -31,8 +55,9 @@ namespace Kernel.Tests
 		public static List<Rectangle> Windows()
 		{
 			var list = new List<Rectangle>();
-			IntPtr display = XOpenDisplay(IntPtr.Zero);
+			IntPtr display = XOpenDisplay(Environment.GetEnvironmentVariable("DISPLAY"));
 			IntPtr root = XDefaultRootWindow(display);
+			XSetErrorHandler(ignore);
 			foreach (string id in X.Run("search --onlyvisible --name \"\"").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
 			{
 				var w = new IntPtr(long.Parse(id));

@@ -12,7 +12,7 @@ namespace Kernel.Tests
 	// The Home window and what opens in it: file manager, control panel, power, beam; and the
 	// plugin manager. An icon is 1.6 by 1.4 times its image: the folder image is 20 px, txt.gif 30
 	// and the others (unknown.gif among them) 40, so a listed icon's size tells its image.
-	public class HomeWindowTests
+	public class HomeWindowTests : IClassFixture<OwnDisplay>
 	{
 		// Items of the file menu, this far below where the icon is held.
 		private const int Beam = 36, Delete = 56, Rename = 75, Properties = 101;
@@ -53,7 +53,7 @@ namespace Kernel.Tests
 		// A window of the Home window's size (the screen less 20 wide, the screen / 1.6 high).
 		private static Rectangle Window()
 		{
-			Size screen = Display.Screen;
+			Size screen = Display.Size;
 			return Display.WaitFor(r => r.Width == screen.Width - 20 && r.Height == (int)Math.Round(screen.Height / 1.6));
 		}
 
