@@ -181,7 +181,9 @@ namespace kernel
 				this.myHome.Location = new Point(1, this.Picture1.Bottom);
 				this.Controls.Add(this.myHome);
 			} else {
+				// A desktop folder icon is installed without its folder: opening it makes the folder.
 				API.DirObject += "\\";
+				System.IO.Directory.CreateDirectory(API.DirObject);
 				this.UpdateMouse("", "Fileman");
 			}
 		}

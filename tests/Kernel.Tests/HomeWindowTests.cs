@@ -27,7 +27,7 @@ namespace Kernel.Tests
 			foreach (string file in Directory.GetFiles(Path.Combine(Device.Built, "bin/Settings")))
 				File.Copy(file, shell.Device["bin/Settings/" + Path.GetFileName(file)]);
 			string ico = shell.Device["Art/default.64/ico/"];
-			foreach (string name in new[] { "12", "13", "14", "15", "unknown" })
+			foreach (string name in new[] { "10", "12", "13", "14", "15", "unknown" })
 				Shell.Image(ico + name + ".gif", 40, 40);
 			Shell.Image(ico + "19.gif", 20, 20);
 			Shell.Image(ico + "txt.gif", 30, 30);
@@ -144,6 +144,20 @@ namespace Kernel.Tests
 				Assert.True(Device.WaitFor(() => Listed(window, 1, 1, 1)));
 				Display.DoubleClick(Icons(window, 40)[0]);
 				Assert.True(Device.WaitFor(() => File.Exists(folder + "opened")));
+			}
+		}
+
+		[Fact]
+		public void FolderIconMakesItsFolderWhereMissing()
+		{
+			using (var shell = HomeShell())
+			{
+				File.Copy(Device.Source("008_ipkg/payload/64/Recycle Bin.ico"), shell.Device["Desktop/Recycle Bin.ico"]);
+				shell.Start();
+				Rectangle icon = Display.WaitFor(r => r == new Rectangle(20, 290, 64, 56));
+				Display.DoubleClick(icon);
+				Assert.NotEqual(Rectangle.Empty, Window());
+				Assert.True(Directory.Exists(shell.Device["Desktop/Recycle Bin"]));
 			}
 		}
 
