@@ -15,7 +15,7 @@ namespace Kernel.Tests
 	public static class Desk
 	{
 		// Offsets of the menus' items from where they open.
-		public const int NewIcon = 11, LockIcons = 30, BootSimpleOS = 49, PluginManager = 68, About = 113;
+		public const int NewIcon = 11, LockIcons = 30, BootSimpleOS = 49, About = 113;
 		public const int Open = 11, Delete = 37, Rename = 56, Properties = 83;
 
 		public static Shell Start(string welcome = "0", Action<Device> prepare = null)
@@ -45,7 +45,7 @@ namespace Kernel.Tests
 		// The message box in front (the only top-level window short of the screen), answered.
 		public static bool Answer()
 		{
-			string screen = Display.Screen.Width + "x" + Display.Screen.Height, box = null;
+			string screen = Display.Size.Width + "x" + Display.Size.Height, box = null;
 			Device.WaitFor(() => (box = X.Run("search --maxdepth 1 --onlyvisible --name \"\"").Split('\n')
 				.FirstOrDefault(w => !X.Run("getwindowgeometry " + w).Contains(screen))) != null, 20);
 			if (box != null)

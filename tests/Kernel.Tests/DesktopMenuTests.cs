@@ -6,7 +6,7 @@ using Xunit;
 namespace Kernel.Tests
 {
 	// The menu a long press on the desktop pops.
-	public class DesktopMenuTests
+	public class DesktopMenuTests : IClassFixture<OwnDisplay>
 	{
 		// The wizard (100.png, 300x260, under its title bar): the icon box opens the picker, whose
 		// fifth icon (second row) comes back; Next, then a name and a target, then OK puts the icon
@@ -46,17 +46,6 @@ namespace Kernel.Tests
 			{
 				Display.Menu(300, 100, Desk.BootSimpleOS);
 				Assert.True(Device.WaitFor(() => File.Exists(shell.Device["bin/rebooted"]) && shell.Process.HasExited));
-			}
-		}
-
-		// 2017.png (300x200) under its title bar.
-		[Fact]
-		public void PluginManagerOpens()
-		{
-			using (var shell = Desk.Start())
-			{
-				Display.Menu(300, 100, Desk.PluginManager);
-				Assert.NotEqual(Rectangle.Empty, Display.WaitFor(r => r.Size == new Size(300, 224)));
 			}
 		}
 

@@ -4,7 +4,7 @@ using Xunit;
 namespace Kernel.Tests
 {
 	// The desktop icons: dragged, locked, and their long-press menu.
-	public class IconTests
+	public class IconTests : IClassFixture<OwnDisplay>
 	{
 		// Centred on where it is let go, and its .ico file keeps the place for the next start.
 		[Fact]
@@ -66,14 +66,15 @@ namespace Kernel.Tests
 			}
 		}
 
-		// Open does what a double-click does: OS Theme opens the theme chooser (1050.1.png, 440x380).
+		// Open does what a double-click does: Home opens the Home window (the screen less 20 wide,
+		// the screen / 1.6 high).
 		[Fact]
 		public void OpenOpensTheIcon()
 		{
 			using (var shell = Desk.Start())
 			{
-				Display.Menu(58, 243, Desk.Open);
-				Assert.NotEqual(System.Drawing.Rectangle.Empty, Display.WaitFor(r => r.Width == 440 && r.Height > 380));
+				Display.Menu(58, 83, Desk.Open);
+				Assert.NotEqual(System.Drawing.Rectangle.Empty, Display.WaitFor(r => r.Width == Display.Size.Width - 20 && r.Height == (int)System.Math.Round(Display.Size.Height / 1.6)));
 			}
 		}
 	}

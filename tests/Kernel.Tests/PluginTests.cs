@@ -8,7 +8,7 @@ namespace Kernel.Tests
 	// "width,height,x,y") and an application (width, height, x, y with "-" centred, the title bar's
 	// close, maximise, minimise and keyboard flags, move, tray id and tray picture) that the icon
 	// Notes (Shell=Plugin, Key=Notes) opens.
-	public class PluginTests
+	public class PluginTests : IClassFixture<OwnDisplay>
 	{
 		private static Shell Start()
 		{
@@ -40,7 +40,7 @@ namespace Kernel.Tests
 		private static Rectangle OpenNotes()
 		{
 			Display.DoubleClick(Desk.Icon(300, 300));
-			var window = new Rectangle((Display.Screen.Width - 200) / 2, (Display.Screen.Height - 100) / 2, 200, 124);
+			var window = new Rectangle((Display.Size.Width - 200) / 2, (Display.Size.Height - 100) / 2, 200, 124);
 			Assert.Equal(window, Display.WaitFor(r => r == window));
 			return window;
 		}

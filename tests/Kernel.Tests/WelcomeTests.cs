@@ -5,7 +5,7 @@ using Xunit;
 namespace Kernel.Tests
 {
 	// Welcome=1 in bin\kernel.conf.
-	public class WelcomeTests
+	public class WelcomeTests : IClassFixture<OwnDisplay>
 	{
 		// The welcome screen (cat2.jpg, 230x318, with a 60 px margin, under its title bar) and the
 		// balloon (2014.png, 240x80) at the left over the start button, which a touch takes away.
