@@ -121,6 +121,7 @@ namespace kernel
 		public ProgramFiles1(string st) : base()
 		{
 			base.Paint += new PaintEventHandler(this.Me_Paint);
+			base.ParentChanged += new EventHandler(this.Me_ParentChanged);
 			
 			// SR starts one character long so that any longer name replaces it. It ends as the
 			// longest name, which sets the width.
@@ -168,9 +169,8 @@ namespace kernel
 				if (!API.QVGA) {
 					this.Width = 25 + SR.Length * 5;
 				}
-				// Each row is 25 px, and the height uses one row fewer than the entry count. For
-				// example, 8 entries give 7 * 25 = 175 px.
-				this.Height = (this.a - 1) * 25;
+				// Each row is 25 px: 8 entries give 8 * 25 = 200 px.
+				this.Height = this.a * 25;
 				// A list taller than the screen minus 50 is capped at half the screen plus 50, for
 				// example 320 gives 210. The m1 and m2 arrow images are then shown at the top and
 				// bottom for scrolling.
@@ -200,7 +200,7 @@ namespace kernel
 			// Picture1 keeps the full list height. Scrolling moves its Y position and never
 			// resizes it.
 			this.Picture1.Location = new Point(1, m1.Height);
-			this.Picture1.Size = new Size(Width - 2, (this.a - 1) * 25);
+			this.Picture1.Size = new Size(Width - 2, this.a * 25);
 			if (m_bitmap.Width < 20) {
 				Picture1.SizeMode = PictureBoxSizeMode.StretchImage;
 			}
@@ -272,38 +272,58 @@ namespace kernel
 		}
 		
 		/// <summary>
-		/// Rows are 25 px, in the order they are drawn (the entries' order); _Y is the last row + 1.
-		/// Moving onto a folder's row lists it beside this one; pressed on a shortcut's row, its target starts.
+		/// Rows are as tall as Sf63_Paint draws them (icon + 3 px), in the entries' order; _Y is
+		/// the last folder row + 1. Moving onto a folder's row lists it beside this one; a pressed
+		/// move on a shortcut's row starts its target.
 		/// </summary>
 		private void Picture1_MouseMove(object sender, MouseEventArgs e)
 		{
-			int row = (e.Y / 25);
-			if (((row >= this.a) | ((row + 1) == this._Y)) | (e.Y < 0)) {
+			if ((this.Image2 == null) | (e.Y < 0)) {
+				return;
+			}
+			int row = (e.Y / (this.Image2.Height + 3));
+			if ((row >= this.a)) {
+				return;
+			}
+			if ((this.dirRAM[row] == null)) {
+				if ((e.Button == MouseButtons.Left)) {
+					string link = (this.stPath + "\\" + this.fileRAM[row] + ".lnk");
+					Wireless.CreateProc(this.GetShortcut(ref link), "", null);
+					global::kernel.My.MyProject.Forms.kernel.CloseINIObj();
+				}
+				return;
+			}
+			if (((row + 1) == this._Y)) {
 				return;
 			}
 			this._Y = (row + 1);
 			if ((this.openDIR != null)) {
 				this.Parent.Controls.Remove(this.openDIR);
-				this.openDIR = null;
 			}
-			if ((this.dirRAM[row] != null)) {
-				this.openDIR = new ProgramFiles1(this.stPath + "\\" + this.dirRAM[row]);
-				this.Parent.Controls.Add(this.openDIR);
-				this.openDIR.Location = new Point(this.Right, (this.Top + this.Picture1.Top + (row * 25)));
-				this.openDIR.BringToFront();
-			} else if ((e.Button == MouseButtons.Left)) {
-				string link = (this.stPath + "\\" + this.fileRAM[row] + ".lnk");
-				Wireless.CreateProc(this.GetShortcut(ref link), "", null);
-				global::kernel.My.MyProject.Forms.kernel.CloseINIObj();
+			this.openDIR = new ProgramFiles1(this.stPath + "\\" + this.dirRAM[row]);
+			this.Parent.Controls.Add(this.openDIR);
+			// Beside its row, lifted as far as it must be to end above the start button.
+			this.openDIR.Location = new Point(this.Right, Math.Max(0, Math.Min((this.Top + this.Picture1.Top + (row * (this.Image2.Height + 3))), (API.ScreenY - API.SY - this.openDIR.Height))));
+			this.openDIR.BringToFront();
+		}
+
+		/// <summary>
+		/// A list taken off the desktop takes the folder list it opened with it.
+		/// </summary>
+		private void Me_ParentChanged(object sender, EventArgs e)
+		{
+			if ((this.Parent == null) & (this.openDIR != null)) {
+				this.openDIR.Parent.Controls.Remove(this.openDIR);
 			}
 		}
 		
 		/// <summary>
-		/// Shifts the list up one 25 px row per tap, only while this expression exceeds 1.
+		/// Shifts the list up one 25 px row per tap, only while more than 1 px of it is hidden
+		/// under m2.
 		/// </summary>
 		private void m2_Click(object sender, EventArgs e)
 		{
-			if ((Height - (this.Picture1.Height + this.m2.Height - this.Picture1.Location.Y)) > 1) {
+			if (((this.Picture1.Height + this.m2.Height + this.Picture1.Location.Y) - Height) > 1) {
 				this.Picture1.Location = new Point(1, (this.Picture1.Location.Y - 25));
 			}
 		}

@@ -79,6 +79,7 @@ namespace kernel
 			// The position is fixed in pixels and does not follow the image size.
 			this.myTextBox.Location = new Point(65, 92);
 			this.Controls.Add(this.myTextBox);
+			this.myTextBox.TextBox1.KeyPress += new KeyPressEventHandler(this.myTextBox_KeyPress);
 		}
 		
 		private void Run1_Paint(object sender, PaintEventArgs e)
@@ -92,6 +93,16 @@ namespace kernel
 		private void myTextBox_Click(object sender, EventArgs e)
 		{
 			this.InputPanel1.Enabled = true;
+		}
+		
+		/// <summary>
+		/// Enter starts the typed program and, once it has started, closes the box.
+		/// </summary>
+		private void myTextBox_KeyPress(object sender, KeyPressEventArgs e)
+		{
+			if ((e.KeyChar == (char) Keys.Return) && Wireless.CreateProc(this.myTextBox.myText(), "", null)) {
+				this.Parent.Controls.Remove(this);
+			}
 		}
 	}
 	

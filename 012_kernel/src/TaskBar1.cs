@@ -85,6 +85,16 @@ namespace kernel
 			this.Timer1 = new System.Windows.Forms.Timer();
 			this.Timer1.Interval = 100;
 			this.Timer1.Enabled = false;
+			// Programs start and end on their own: the buttons are drawn anew every 2 s.
+			System.Windows.Forms.Timer repaint = new System.Windows.Forms.Timer();
+			repaint.Interval = 2000;
+			repaint.Tick += new EventHandler(this.Repaint_Tick);
+			repaint.Enabled = true;
+		}
+
+		private void Repaint_Tick(object sender, EventArgs e)
+		{
+			this.Picture1.Invalidate();
 		}
 		
 		/// <summary>

@@ -171,15 +171,15 @@ namespace kernel
 					string wallpaperName = fileInfo.Name;
 					wallpaperMenu.AddItem(ref wallpaperName);
 					// When b is 1, every file is selected in turn, so the last one listed ends up
-					// selected. Otherwise the INI "desktop" value, with "bg\" removed, is selected
-					// only while nothing is selected yet.
+					// selected. Otherwise the skin's own "desktop" value (Art\<tm>.conf), with "bg\"
+					// removed, is selected only while nothing is selected yet.
 					if (b == 1)
 					{
 						this.myDropMenu2.Selectit(fileInfo.Name);
 					}
 					else if (Operators.CompareString(this.myDropMenu2.Textout(), "", false) == 0)
 					{
-						this.myDropMenu2.Selectit(API.ReadFromINI(API.ARTPath, "desktop").Replace("bg\\", ""));
+						this.myDropMenu2.Selectit(API.ReadFromINI(API.AppPath + "Art\\" + tm + ".conf", "desktop").Replace("bg\\", ""));
 					}
 				}
 			}

@@ -706,7 +706,9 @@ namespace kernel
         }
 
         /// <summary>
-        /// The start menu's rows are the skin's regions 0 (Programs), 1 (Run) and 2 (Home).
+        /// The start menu's rows are the skin's regions 0 (Programs), 1 (Run) and 2 (Home). Moving
+        /// onto Programs lists them; Run and Home open on a pressed move (a stylus moves only while
+        /// it touches, a mouse also unpressed).
         /// </summary>
         private void myStartMenu_MouseMove(object sender, MouseEventArgs e)
         {
@@ -719,10 +721,16 @@ namespace kernel
                 {
                     myProgramFiles = new ProgramFiles1("\\Windows\\Start Menu\\Programs");
                     this.Controls.Add(myProgramFiles);
-                    myProgramFiles.Location = new Point(myStartMenu.Right, Math.Max(0, myStartMenu.Top + API.y[0]));
+                    // Beside the Programs row, lifted as far as it must be to end above the start button.
+                    myProgramFiles.Location = new Point(myStartMenu.Right, Math.Max(0, Math.Min(myStartMenu.Top + API.y[0], myStartMenu.Bottom - myProgramFiles.Height)));
                     myProgramFiles.BringToFront();
                 }
 
+                return;
+            }
+
+            if (e.Button != MouseButtons.Left)
+            {
                 return;
             }
 

@@ -6,10 +6,27 @@ using System.Threading;
 
 namespace Microsoft.WindowsCE.Forms
 {
-	// The device's soft keyboard. This machine has none: Enabled is the panel's shown state.
+	// The device's soft keyboard, one for all its users: Enabled shows it as a blank, untitled
+	// panel across the bottom of the screen, a third of the screen's width high.
 	public class InputPanel
 	{
-		public bool Enabled { get; set; }
+		private static System.Windows.Forms.Form panel;
+
+		public bool Enabled
+		{
+			get { return panel != null && panel.Visible; }
+			set
+			{
+				if (panel == null)
+				{
+					var screen = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
+					// Disabled, it takes no keys: they go on to the box being typed in.
+					panel = new System.Windows.Forms.Form { FormBorderStyle = System.Windows.Forms.FormBorderStyle.None, StartPosition = System.Windows.Forms.FormStartPosition.Manual, ShowInTaskbar = false, Enabled = false };
+					panel.Bounds = new System.Drawing.Rectangle(0, screen.Height - screen.Width / 3, screen.Width, screen.Width / 3);
+				}
+				panel.Visible = value;
+			}
+		}
 	}
 
 	public struct Message

@@ -37,6 +37,13 @@ namespace kernel.VBLibrary
             TextBox1.Text = _txt;
             TextBox1.TabIndex = 0;
             Controls.Add(TextBox1);
+            // A tap on the box is a tap on this control.
+            TextBox1.Click += TextBox1_Click;
+        }
+
+        private void TextBox1_Click(object sender, System.EventArgs e)
+        {
+            OnClick(e);
         }
 
         public string myText()
