@@ -7,7 +7,7 @@ using System.Threading;
 namespace Microsoft.WindowsCE.Forms
 {
 	// The device's soft keyboard, one for all its users: Enabled shows it as a blank, untitled
-	// panel across the bottom of the screen, a third of the screen's width high.
+	// panel across the bottom quarter of the screen.
 	public class InputPanel
 	{
 		private static System.Windows.Forms.Form panel;
@@ -22,7 +22,7 @@ namespace Microsoft.WindowsCE.Forms
 					var screen = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
 					// Disabled, it takes no keys: they go on to the box being typed in.
 					panel = new System.Windows.Forms.Form { FormBorderStyle = System.Windows.Forms.FormBorderStyle.None, StartPosition = System.Windows.Forms.FormStartPosition.Manual, ShowInTaskbar = false, Enabled = false };
-					panel.Bounds = new System.Drawing.Rectangle(0, screen.Height - screen.Width / 3, screen.Width, screen.Width / 3);
+					panel.Bounds = new System.Drawing.Rectangle(0, screen.Height * 3 / 4, screen.Width, screen.Height / 4);
 				}
 				panel.Visible = value;
 			}

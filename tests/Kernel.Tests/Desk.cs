@@ -3,26 +3,25 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using Boot.Tests;
 
 namespace Kernel.Tests
 {
 	// A device as the boot leaves it (the default skin and the base system installed from their
 	// packages, bin\kernel.conf as the bios writes it, the boot program at its root) with the shell
-	// on a screen of its own of the device's size, "480x640" or "240x320", used through xdotool.
+	// on an X server of its own of the device's size, "480x640" or "240x320", used through xdotool.
 	public sealed class Desk : IDisposable
 	{
 		public readonly Device Device = new Device();
-		private readonly Process screen;
-		public readonly string Display;
-		private readonly string tray;
+		private readonly OwnDisplay screen;
+		private readonly Size tray;
 		public Process Shell;
 
 		public Desk(string size = "480x640")
 		{
-			screen = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 " + size + "x24") { UseShellExecute = false, RedirectStandardOutput = true });
-			Display = ":" + screen.StandardOutput.ReadLine();
-			tray = size == "480x640" ? "480x30" : "240x15";
+			screen = new OwnDisplay(size);
+			tray = size == "480x640" ? new Size(480, 30) : new Size(240, 15);
 			foreach (string file in Directory.GetFiles(Path.Combine(Device.Built, "bin")))
 				File.Copy(file, Device["bin/" + Path.GetFileName(file)]);
 			Device.Copy("SimpleOS.exe", "SimpleOS.exe");
@@ -34,11 +33,10 @@ namespace Kernel.Tests
 			File.WriteAllLines(Device["bin/kernel.conf"], new[] { "Welcome=0", "Skin=default." + (size == "480x640" ? "64" : "32") + ".conf" });
 		}
 
-		// A program of the device under Mono on this screen, as the shell's CreateProcess starts one.
+		// A program of the device under Mono, as the shell's CreateProcess starts one.
 		public Process Run(string path)
 		{
 			var info = new ProcessStartInfo("mono", "\"" + Device[path] + "\"") { UseShellExecute = false };
-			info.EnvironmentVariables["DISPLAY"] = Display;
 			info.EnvironmentVariables["MONO_IOMAP"] = "all";
 			info.EnvironmentVariables["LD_PRELOAD"] = Device["bin/libfopen.so"];
 			return Process.Start(info);
@@ -48,7 +46,7 @@ namespace Kernel.Tests
 		public void Start()
 		{
 			Shell = Run("bin/kernel.exe");
-			Device.WaitFor(() => Shown(tray));
+			Device.WaitFor(() => Shown(tray.Width, tray.Height));
 		}
 
 		// A program that shows a window titled by its file name, built by Mono's compiler into
@@ -76,7 +74,7 @@ namespace Kernel.Tests
 				return new Bitmap(file);
 		}
 
-		public string X(string args) => Boot.Tests.X.Run(args, Display);
+		public string X(string args) => Boot.Tests.X.Run(args);
 
 		// A tap, after a pause that keeps two taps from making a double click.
 		public void Click(int x, int y) => X("sleep 0.6 mousemove " + x + " " + y + " click 1");
@@ -87,17 +85,10 @@ namespace Kernel.Tests
 		// A mouse moved there unpressed.
 		public void Hover(int x, int y) => X("mousemove " + x + " " + y + " mousemove " + (x + 1) + " " + (y + 1));
 
-		// The places ("x,y") of the shown windows of that size, controls included.
-		public string Places(string size)
-		{
-			string places = "";
-			foreach (string window in X("search --onlyvisible --name \"\" getwindowgeometry %@").Split(new[] { "Window " }, StringSplitOptions.RemoveEmptyEntries))
-				if (window.Contains("Geometry: " + size))
-					places += window.Substring(window.IndexOf("Position: ") + 10).Split(' ')[0] + ";";
-			return places;
-		}
+		// A shown window (controls included) of that size, or of that place and size.
+		public bool Shown(int width, int height) => Display.Windows().Any(r => r.Size == new Size(width, height));
 
-		public bool Shown(string size) => Places(size) != "";
+		public bool Shown(int x, int y, int width, int height) => Display.Windows().Contains(new Rectangle(x, y, width, height));
 
 		// Where the window with that title is.
 		public Point Place(string title)
@@ -120,12 +111,12 @@ namespace Kernel.Tests
 			return found;
 		}
 
-		// Ends every program of the device, then its screen.
+		// Ends every program of the device, then its X server.
 		public void Dispose()
 		{
 			foreach (Process program in Running(""))
 				try { program.Kill(); } catch (InvalidOperationException) { }
-			screen.Kill();
+			screen.Dispose();
 			Device.Dispose();
 		}
 	}

@@ -9,14 +9,20 @@ using Boot.Tests;
 
 namespace Kernel.Tests
 {
-	// An X server of the tests' own, 1280x1024, so that no other test's program takes their clicks.
+	// An X server of the tests' own, 1280x1024 or of the size given, so that no other test's
+	// program takes their clicks.
 	public sealed class OwnDisplay : IDisposable
 	{
-		private readonly Process server = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 1280x1024x24") { UseShellExecute = false, RedirectStandardOutput = true });
+		private readonly Process server;
 		private readonly string previous = Environment.GetEnvironmentVariable("DISPLAY");
 
-		public OwnDisplay()
+		public OwnDisplay() : this("1280x1024")
 		{
+		}
+
+		internal OwnDisplay(string size)
+		{
+			server = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 " + size + "x24") { UseShellExecute = false, RedirectStandardOutput = true });
 			Environment.SetEnvironmentVariable("DISPLAY", ":" + server.StandardOutput.ReadLine());
 		}
 

@@ -23,15 +23,16 @@ namespace Kernel.Tests
 			{
 				desk.Start();
 				desk.Click(40, 622);
-				Assert.True(Device.WaitFor(() => desk.Shown("200x190")));
+				Assert.True(Device.WaitFor(() => desk.Shown(200, 190)));
 				desk.Click(40, 622);
-				Assert.True(Device.WaitFor(() => !desk.Shown("200x190")));
+				Assert.True(Device.WaitFor(() => !desk.Shown(200, 190)));
 				desk.Click(40, 622);
-				Assert.True(Device.WaitFor(() => desk.Shown("200x190")));
+				Assert.True(Device.WaitFor(() => desk.Shown(200, 190)));
 				desk.Hover(100, 579);
-				Assert.False(desk.Shown("460x400"));
+				Thread.Sleep(1000);
+				Assert.False(desk.Shown(460, 400));
 				desk.Touch(100, 579);
-				Assert.True(Device.WaitFor(() => desk.Shown("460x400") && !desk.Shown("200x190")));
+				Assert.True(Device.WaitFor(() => desk.Shown(460, 400) && !desk.Shown(200, 190)));
 			}
 		}
 
@@ -50,12 +51,12 @@ namespace Kernel.Tests
 					desk.Start();
 					desk.Click(40, 622);
 					desk.Hover(100, 479);
-					Assert.True(Device.WaitFor(() => desk.Places("70x50").Contains("200,454;")));
+					Assert.True(Device.WaitFor(() => desk.Shown(200, 454, 70, 50)));
 					desk.Hover(230, 466);
-					Assert.True(Device.WaitFor(() => desk.Places("70x25").Contains("270,454;")));
+					Assert.True(Device.WaitFor(() => desk.Shown(270, 454, 70, 25)));
 					desk.Touch(300, 466);
-					Assert.True(X.WaitForWindow("Clock", desk.Display));
-					Assert.False(desk.Shown("70x50") || desk.Shown("70x25") || desk.Shown("200x190"));
+					Assert.True(X.WaitForWindow("Clock"));
+					Assert.False(desk.Shown(70, 50) || desk.Shown(70, 25) || desk.Shown(200, 190));
 				}
 				finally
 				{
@@ -78,11 +79,11 @@ namespace Kernel.Tests
 					desk.Start();
 					desk.Click(20, 311);
 					desk.Hover(50, 235);
-					Assert.True(Device.WaitFor(() => desk.Places("97x210").Contains("100,92;") && desk.Places("95x300").Contains("101,96;")));
+					Assert.True(Device.WaitFor(() => desk.Shown(100, 92, 97, 210) && desk.Shown(101, 96, 95, 300)));
 					desk.Click(130, 300);
-					Assert.True(Device.WaitFor(() => desk.Places("95x300").Contains("101,71;")));
+					Assert.True(Device.WaitFor(() => desk.Shown(101, 71, 95, 300)));
 					desk.Click(130, 94);
-					Assert.True(Device.WaitFor(() => desk.Places("95x300").Contains("101,96;")));
+					Assert.True(Device.WaitFor(() => desk.Shown(101, 96, 95, 300)));
 				}
 				finally
 				{
@@ -100,13 +101,13 @@ namespace Kernel.Tests
 				desk.Start();
 				desk.Click(40, 622);
 				desk.Touch(100, 529);
-				Assert.True(Device.WaitFor(() => desk.Shown("300x144")));
+				Assert.True(Device.WaitFor(() => desk.Shown(300, 144)));
 				desk.Click(200, 347);
-				Assert.True(Device.WaitFor(() => desk.Shown("480x160")));
+				Assert.True(Device.WaitFor(() => desk.Shown(480, 160)));
 				desk.X("type --delay 20 \"" + notes + "\"");
 				desk.X("key Return");
-				Assert.True(X.WaitForWindow("Notes", desk.Display));
-				Assert.True(Device.WaitFor(() => !desk.Shown("300x144")));
+				Assert.True(X.WaitForWindow("Notes"));
+				Assert.True(Device.WaitFor(() => !desk.Shown(300, 144)));
 			}
 		}
 		// Buttons 100 px wide from x 80 in the windows' stacking order, bottom first, drawn anew
@@ -122,7 +123,7 @@ namespace Kernel.Tests
 				{
 					desk.App(name);
 					desk.Run("Programs/" + name + ".exe");
-					Assert.True(X.WaitForWindow(name, desk.Display));
+					Assert.True(X.WaitForWindow(name));
 				}
 				Thread.Sleep(2500);
 				desk.Click(130, 622);
@@ -152,11 +153,11 @@ namespace Kernel.Tests
 				desk.Start();
 				desk.Click(40, 622);
 				desk.Touch(100, 579);
-				Assert.True(Device.WaitFor(() => desk.Shown("460x400")));
+				Assert.True(Device.WaitFor(() => desk.Shown(460, 400)));
 				desk.Click(436, 214);
-				Assert.True(Device.WaitFor(() => !desk.Shown("460x400")));
+				Assert.True(Device.WaitFor(() => !desk.Shown(460, 400)));
 				desk.Click(42, 15);
-				Assert.True(Device.WaitFor(() => desk.Shown("460x400")));
+				Assert.True(Device.WaitFor(() => desk.Shown(460, 400)));
 				using (Bitmap screen = desk.Picture())
 				{
 					Assert.True(Enumerable.Range(430, 50).Any(x => Enumerable.Range(5, 20).Any(y => screen.GetPixel(x, y).R < 64)));
@@ -180,7 +181,7 @@ namespace Kernel.Tests
 				int row = new DirectoryInfo(art).GetFiles().Select(f => f.Name).Where(n => n.Contains(".conf") && !n.Contains("32")).ToList().IndexOf("night.64.conf");
 				desk.Start();
 				desk.X("sleep 0.6 mousemove 58 234 click --repeat 2 --delay 80 1");
-				Assert.True(Device.WaitFor(() => desk.Shown("440x404")));
+				Assert.True(Device.WaitFor(() => desk.Shown(440, 404)));
 				desk.Click(320, 120);
 				desk.Click(60, 117 + 14 * row);
 				desk.Click(170, 97);
