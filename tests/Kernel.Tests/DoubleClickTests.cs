@@ -7,15 +7,15 @@ using Xunit;
 namespace Kernel.Tests
 {
 	// A double-click opens a desktop icon by its Key, Shell or URL.
-	public class DoubleClickTests : IClassFixture<OwnDisplay>
+	public class DoubleClickTests
 	{
 		// The theme chooser (1050.1.png, 440x380).
 		[Fact]
 		public void DisplayOpensTheThemeChooser()
 		{
-			using (var shell = Desk.Start())
+			using (var desk = Desktop.Start())
 			{
-				Display.DoubleClick(Desk.Icon(20, 210));
+				Display.DoubleClick(Desktop.Icon(20, 210));
 				Assert.NotEqual(Rectangle.Empty, Display.WaitFor(r => r.Width == 440 && r.Height > 380));
 			}
 		}
@@ -24,15 +24,15 @@ namespace Kernel.Tests
 		[Fact]
 		public void OtherIconsStartTheirURL()
 		{
-			using (var shell = Desk.Start(prepare: device =>
+			using (var desk = Desktop.Start(prepare: d =>
 			{
-				File.WriteAllText(device["Desktop/Web.ico"], "Icon=8\nKey=Web\nX=300\nY=300\nURL=%bin/web.sh\n");
-				File.WriteAllText(device["bin/web.sh"], "#!/bin/sh\ntouch \"$(dirname \"$0\")/ran\"\n");
-				System.Diagnostics.Process.Start("chmod", "+x " + device["bin/web.sh"]).WaitForExit();
+				File.WriteAllText(d.Device["Desktop/Web.ico"], "Icon=8\nKey=Web\nX=300\nY=300\nURL=%bin/web.sh\n");
+				File.WriteAllText(d.Device["bin/web.sh"], "#!/bin/sh\ntouch \"$(dirname \"$0\")/ran\"\n");
+				System.Diagnostics.Process.Start("chmod", "+x " + d.Device["bin/web.sh"]).WaitForExit();
 			}))
 			{
-				Display.DoubleClick(Desk.Icon(300, 300));
-				Assert.True(Device.WaitFor(() => File.Exists(shell.Device["bin/ran"])));
+				Display.DoubleClick(Desktop.Icon(300, 300));
+				Assert.True(Device.WaitFor(() => File.Exists(desk.Device["bin/ran"])));
 			}
 		}
 	}

@@ -4,40 +4,40 @@ using Xunit;
 namespace Kernel.Tests
 {
 	// The desktop icons: dragged, locked, and their long-press menu.
-	public class IconTests : IClassFixture<OwnDisplay>
+	public class IconTests
 	{
 		// Centred on where it is let go, and its .ico file keeps the place for the next start.
 		[Fact]
 		public void DraggedIconKeepsItsPlace()
 		{
-			using (var shell = Desk.Start())
+			using (var desk = Desktop.Start())
 			{
-				Desk.Drag(58, 83, 300, 200);
-				Assert.Equal(Desk.Icon(262, 166), Display.WaitFor(r => r == Desk.Icon(262, 166)));
-				Assert.True(Boot.Tests.Device.WaitFor(() => Desk.Ini(shell.Device, "Desktop/Home.ico").Contains("X=262;Y=166")));
+				Desktop.Drag(58, 83, 300, 200);
+				Assert.Equal(Desktop.Icon(262, 166), Display.WaitFor(r => r == Desktop.Icon(262, 166)));
+				Assert.True(Boot.Tests.Device.WaitFor(() => Desktop.Ini(desk, "Desktop/Home.ico").Contains("X=262;Y=166")));
 			}
 		}
 
 		[Fact]
 		public void LockedIconsStayPut()
 		{
-			using (var shell = Desk.Start())
+			using (var desk = Desktop.Start())
 			{
-				Display.Menu(300, 100, Desk.LockIcons);
-				Desk.Drag(58, 83, 300, 200);
+				Display.Menu(300, 100, Desktop.LockIcons);
+				Desktop.Drag(58, 83, 300, 200);
 				System.Threading.Thread.Sleep(1000);
-				Assert.True(Desk.Shown(Desk.Icon(20, 50)));
-				Assert.Contains("X=20;Y=50", Desk.Ini(shell.Device, "Desktop/Home.ico"));
+				Assert.True(Desktop.Shown(Desktop.Icon(20, 50)));
+				Assert.Contains("X=20;Y=50", Desktop.Ini(desk, "Desktop/Home.ico"));
 			}
 		}
 
 		[Fact]
 		public void DeleteTakesTheIconAndItsFile()
 		{
-			using (var shell = Desk.Start())
+			using (var desk = Desktop.Start())
 			{
-				Display.Menu(58, 323, Desk.Delete);
-				Assert.True(Boot.Tests.Device.WaitFor(() => !File.Exists(shell.Device["Desktop/Recycle Bin.ico"]) && !Desk.Shown(Desk.Icon(20, 290))));
+				Display.Menu(58, 323, Desktop.Delete);
+				Assert.True(Boot.Tests.Device.WaitFor(() => !File.Exists(desk.Device["Desktop/Recycle Bin.ico"]) && !Desktop.Shown(Desktop.Icon(20, 290))));
 			}
 		}
 
@@ -45,13 +45,13 @@ namespace Kernel.Tests
 		[Fact]
 		public void RenameRenamesTheFile()
 		{
-			using (var shell = Desk.Start())
+			using (var desk = Desktop.Start())
 			{
-				Display.Menu(58, 243, Desk.Rename);
+				Display.Menu(58, 243, Desktop.Rename);
 				Display.Click(58, 265);
 				Boot.Tests.X.Run("key ctrl+a type Looks");
 				Display.Click(400, 300);
-				Assert.True(Boot.Tests.Device.WaitFor(() => File.Exists(shell.Device["Desktop/Looks.ico"]) && !File.Exists(shell.Device["Desktop/OS Theme.ico"])));
+				Assert.True(Boot.Tests.Device.WaitFor(() => File.Exists(desk.Device["Desktop/Looks.ico"]) && !File.Exists(desk.Device["Desktop/OS Theme.ico"])));
 			}
 		}
 
@@ -59,9 +59,9 @@ namespace Kernel.Tests
 		[Fact]
 		public void PropertiesShowsTheIconFile()
 		{
-			using (var shell = Desk.Start())
+			using (var desk = Desktop.Start())
 			{
-				Display.Menu(58, 163, Desk.Properties);
+				Display.Menu(58, 163, Desktop.Properties);
 				Assert.True(Boot.Tests.X.WaitForWindow("New Folder"));
 			}
 		}
@@ -71,9 +71,9 @@ namespace Kernel.Tests
 		[Fact]
 		public void OpenOpensTheIcon()
 		{
-			using (var shell = Desk.Start())
+			using (var desk = Desktop.Start())
 			{
-				Display.Menu(58, 83, Desk.Open);
+				Display.Menu(58, 83, Desktop.Open);
 				Assert.NotEqual(System.Drawing.Rectangle.Empty, Display.WaitFor(r => r.Width == Display.Size.Width - 20 && r.Height == (int)System.Math.Round(Display.Size.Height / 1.6)));
 			}
 		}

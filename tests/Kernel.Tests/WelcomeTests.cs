@@ -5,20 +5,20 @@ using Xunit;
 namespace Kernel.Tests
 {
 	// Welcome=1 in bin\kernel.conf.
-	public class WelcomeTests : IClassFixture<OwnDisplay>
+	public class WelcomeTests
 	{
 		// The welcome screen (cat2.jpg, 230x318, with a 60 px margin, under its title bar) and the
 		// balloon (2014.png, 240x80) at the left over the start button, which a touch takes away.
 		[Fact]
 		public void WelcomeScreenAndBalloonShow()
 		{
-			using (var shell = Desk.Start("1"))
+			using (var desk = Desktop.Start("1"))
 			{
 				Assert.NotEqual(Rectangle.Empty, Display.WaitFor(r => r.Size == new Size(290, 345)));
 				Rectangle balloon = Display.WaitFor(r => r.Size == new Size(240, 80) && r.X == 10);
 				Assert.NotEqual(Rectangle.Empty, balloon);
-				Desk.Drag(balloon.X + 100, balloon.Y + 40, balloon.X + 120, balloon.Y + 40);
-				Assert.True(Device.WaitFor(() => !Desk.Shown(balloon)));
+				Desktop.Drag(balloon.X + 100, balloon.Y + 40, balloon.X + 120, balloon.Y + 40);
+				Assert.True(Device.WaitFor(() => !Desktop.Shown(balloon)));
 			}
 		}
 
@@ -27,15 +27,15 @@ namespace Kernel.Tests
 		[Fact]
 		public void WelcomeLinksAnswer()
 		{
-			using (var shell = Desk.Start("1"))
+			using (var desk = Desktop.Start("1"))
 			{
 				Rectangle welcome = Display.WaitFor(r => r.Size == new Size(290, 345));
 				// The picture places its links when it first paints.
 				System.Threading.Thread.Sleep(1000);
 				Display.Click(welcome.X + 60, welcome.Y + 24 + 70);
-				Assert.True(Desk.Answer());
+				Assert.True(Desktop.Answer());
 				Display.Click(welcome.X + 60, welcome.Y + 24 + 190);
-				Assert.True(Desk.Answer());
+				Assert.True(Desktop.Answer());
 				Display.Click(welcome.X + 60, welcome.Y + 24 + 250);
 				Assert.NotEqual(Rectangle.Empty, Display.WaitFor(r => r.Size == new Size(240, 324)));
 			}
