@@ -25,9 +25,9 @@ public static class Program
         DoorBreakerGame game = scene.Game;
         game.SetDoor(scene.Door);
         game.CountdownTick();
-        Console.WriteLine($"Door puzzle: door set, countdown closes it: doorway open = {scene.Door.DoorwayOpen}");
+        Console.WriteLine($"Door puzzle: door set, countdown closes it: door open = {scene.Door.Open}, blocking = {scene.Door.myCollider.enabled}");
         game.FlipSwitch(game.Buttons[0]);
-        Console.WriteLine($"  switch 0 flipped: flipY = {game.Buttons[0].flipY}, doorway open = {scene.Door.DoorwayOpen}");
+        Console.WriteLine($"  switch 0 flipped: flipY = {game.Buttons[0].flipY}, door open = {scene.Door.Open}, blocking = {scene.Door.myCollider.enabled}");
         game.FlipSwitch(game.Buttons[0]);
         Console.WriteLine($"  switch 0 flipped back: flipY = {game.Buttons[0].flipY}, tint {game.Buttons[0].color}");
         game.ShowHint();

@@ -7,21 +7,10 @@ using UnityEngine;
 // The scenes the jobs run in: what the engine would load from the game's scene files (there are
 // none here), built by hand. Each constructor starts a new scene.
 
-/// <summary>
-/// A door for the switch puzzle that keeps the doorway state it is set to (PlainDoor's own hook
-/// does nothing with it).
-/// </summary>
-public class ExampleDoor : PlainDoor
-{
-    public bool DoorwayOpen;
-
-    public override void SetDoorway(bool open) => DoorwayOpen = open;
-}
-
 public class DoorPuzzleScene
 {
     public readonly DoorBreakerGame Game;
-    public readonly ExampleDoor Door;
+    public readonly PlainDoor Door;
 
     public DoorPuzzleScene()
     {
@@ -32,7 +21,8 @@ public class DoorPuzzleScene
         Engine.Make("Hint", Game.transform);
         Engine.Make<SpriteRenderer>("Glow", Game.transform);
         Game.Buttons = Enumerable.Range(0, 6).Select(i => Engine.Make<SpriteRenderer>("Switch" + i, switches, i)).ToArray();
-        Door = Engine.Make<ExampleDoor>("Door");
+        Door = Engine.Make<PlainDoor>("Door");
+        Door.myCollider = Door.gameObject.AddComponent<BoxCollider2D>();
     }
 }
 

@@ -177,6 +177,8 @@ public class PlainDoor : SomeKindaDoor
 
     public override void SetDoorway(bool doorway)
     {
+        Open = doorway;
+        myCollider.enabled = !doorway;
     }
 
     public virtual void ReadPowerState(MessageReader reader)

@@ -17,11 +17,13 @@ public class JobTests
         SpriteRenderer button = game.Buttons[0];
         game.SetDoor(scene.Door);
         game.CountdownTick();
-        Assert.False(scene.Door.DoorwayOpen);
+        Assert.False(scene.Door.Open);
+        Assert.True(scene.Door.myCollider.enabled);
 
         game.FlipSwitch(button);
         Assert.True(button.flipY);
-        Assert.True(scene.Door.DoorwayOpen);
+        Assert.True(scene.Door.Open);
+        Assert.False(scene.Door.myCollider.enabled);
 
         game.FlipSwitch(button);
         Assert.False(button.flipY);
