@@ -68,8 +68,8 @@ typedef struct {
 	int vis, enabled, tabstop, tabindex, keypreview, scrollable, dock, layoutoff, mx, my, sx, sy;
 	CLR back, fore;
 	intptr_t font, icon;
-	STR text;
-	int value, sel, top, cbstyle;
+	STR text, undo;	/* undo: a text box's text before its last edit, with its selection */
+	int undofirst, undolast, value, sel, top, cbstyle;
 	ITEM *items, *cols;	/* list entries, tabs, buttons, list view items; list view columns */
 	int nitems, ncols;
 	char info[128];
@@ -700,6 +700,55 @@ int WL_SetFocus(intptr_t h)
 	return OK;
 }
 
+/* The window after h (before it, without fwd) in the order of top's tree, into children when
+   nested, never into hidden or disabled ones; 0 past the end. h is top or lies under it. */
+static intptr_t tab_step(intptr_t h, intptr_t top, int fwd, int nested)
+{
+	WIN *w = W(h);
+	int open = h == top || (nested && w->vis && w->enabled);
+	if (fwd) {
+		if (open && w->child)
+			return w->child;
+		for (; h != top; h = W(h)->parent)
+			if (W(h)->next)
+				return W(h)->next;
+		return 0;
+	}
+	intptr_t stop = h == top ? 0 : h, s = h == top ? w->child : W(w->parent)->child;
+	if (s == stop)
+		return h == top || w->parent == top ? 0 : w->parent;
+	while (W(s)->next != stop)
+		s = W(s)->next;
+	while (nested && W(s)->child && W(s)->vis && W(s)->enabled)
+		for (s = W(s)->child; W(s)->next; s = W(s)->next)
+			;
+	return s;
+}
+
+/* The focus moves to the first visible, enabled window past h under top that has a tab stop (any
+   with ignoretab), going round once with wrap. */
+int WL_SelectNext(intptr_t h, int fwd, int ignoretab, int nested, int wrap, intptr_t top, int *selected)
+{
+	if (!W(h) || !W(top))
+		return E_HANDLE;
+	*selected = 0;
+	for (intptr_t c = h, wrapped = 0;;) {
+		if (!(c = tab_step(c, top, fwd, nested))) {
+			if (!wrap || wrapped++)
+				return OK;
+			c = top;
+			continue;
+		}
+		WIN *w = W(c);
+		if (w->vis && w->enabled && (ignoretab || w->tabstop)) {
+			*selected = 1;
+			return WL_SetFocus(c);
+		}
+		if (c == h)
+			return OK;
+	}
+}
+
 int WL_GetFocus(intptr_t h, intptr_t *hf, int *gch)
 {
 	if (!W(focus))
@@ -892,10 +941,25 @@ static void type_char(intptr_t h, uint16_t ch)
 	memcpy(s + a + add, w->text.s + b, (n - b) * sizeof(uint16_t));
 	str_set(&w->text, s, n - (b - a) + add);
 	free(s);
+	str_set(&w->undo, w->text.s, n);
+	w->undofirst = INFO(w, TI_SELFIRST), w->undolast = INFO(w, TI_SELLAST);
 	INFO(w, TI_SELFIRST) = a + add;
 	INFO(w, TI_SELLAST) = a + add - 1;
 	INFO(w, TI_DIRTY) = INFO(w, TI_CANUNDO) = 1;
 	send(h, WM_TEXTCHANGED, 0, 0);
+}
+
+/* The text and selection before the last edit come back, once. */
+int CTL_TextBoxUndo(intptr_t h)
+{
+	TAKE(w, h, w && w->wnt == WNT_TEXTBOX);
+	if (!INFO(w, TI_CANUNDO))
+		return OK;
+	str_set(&w->text, w->undo.s, w->undo.n);
+	INFO(w, TI_SELFIRST) = w->undofirst, INFO(w, TI_SELLAST) = w->undolast;
+	INFO(w, TI_CANUNDO) = 0;
+	send(h, WM_TEXTCHANGED, 0, 0);
+	return OK;
 }
 
 /* List box and combo box entries: a selection follows its entry when others come or go. */

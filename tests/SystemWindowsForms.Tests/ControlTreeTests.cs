@@ -82,6 +82,28 @@ namespace SystemWindowsForms.Tests
         }
 
         [Fact]
+        public void SelectNextControlMovesTheFocusAndWraps()
+        {
+            var form = new Form();
+            var first = new TextBox();
+            var second = new TextBox { TabStop = false };
+            var third = new TextBox();
+            var ok = new Button { Enabled = false };
+            foreach (Control c in new Control[] { first, second, third, ok })
+                form.Controls.Add(c);
+            Assert.True(form.SelectNextControl(first, true, true, true, true));
+            Assert.True(third.Focused);
+            Assert.False(form.SelectNextControl(third, true, true, true, false));
+            Assert.True(form.SelectNextControl(third, true, true, true, true));
+            Assert.True(first.Focused);
+            Assert.True(form.SelectNextControl(first, false, true, true, true));
+            Assert.True(third.Focused);
+            Assert.True(form.SelectNextControl(third, false, false, true, true));
+            Assert.True(second.Focused);
+            form.Dispose();
+        }
+
+        [Fact]
         public void MouseAndKeysReachTheirEvents()
         {
             var form = new Form();

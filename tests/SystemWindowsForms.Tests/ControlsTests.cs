@@ -77,6 +77,26 @@ namespace SystemWindowsForms.Tests
         }
 
         [Fact]
+        public void UndoBringsBackTheTextBeforeTheLastEdit()
+        {
+            var form = new Form();
+            var box = new TextBox { Text = "milk" };
+            form.Controls.Add(box);
+            box.Select(0, 4);
+            User.Type(box, "eggs");
+            Application.DoEvents();
+            int changes = 0;
+            box.TextChanged += (s, e) => changes++;
+            Assert.True(box.CanUndo);
+            box.Undo();
+            Assert.Equal("egg", box.Text);
+            Assert.Equal(3, box.SelectionStart);
+            Assert.False(box.CanUndo);
+            Assert.Equal(1, changes);
+            form.Dispose();
+        }
+
+        [Fact]
         public void ListAndComboKeepItemsSelectionAndDataSource()
         {
             var form = new Form();
