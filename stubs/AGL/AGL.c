@@ -939,9 +939,9 @@ static void type_char(intptr_t h, uint16_t ch)
 	if (add)
 		s[a] = ch;
 	memcpy(s + a + add, w->text.s + b, (n - b) * sizeof(uint16_t));
+	str_set(&w->undo, w->text.s, n);
 	str_set(&w->text, s, n - (b - a) + add);
 	free(s);
-	str_set(&w->undo, w->text.s, n);
 	w->undofirst = INFO(w, TI_SELFIRST), w->undolast = INFO(w, TI_SELLAST);
 	INFO(w, TI_SELFIRST) = a + add;
 	INFO(w, TI_SELLAST) = a + add - 1;

@@ -82,15 +82,15 @@ namespace SystemWindowsForms.Tests
             var form = new Form();
             var box = new TextBox { Text = "milk" };
             form.Controls.Add(box);
-            box.Select(0, 4);
+            box.Select(1, 2);
             User.Type(box, "eggs");
             Application.DoEvents();
             int changes = 0;
             box.TextChanged += (s, e) => changes++;
             Assert.True(box.CanUndo);
             box.Undo();
-            Assert.Equal("egg", box.Text);
-            Assert.Equal(3, box.SelectionStart);
+            Assert.Equal("meggk", box.Text);
+            Assert.Equal(4, box.SelectionStart);
             Assert.False(box.CanUndo);
             Assert.Equal(1, changes);
             form.Dispose();
