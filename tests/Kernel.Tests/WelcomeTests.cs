@@ -17,8 +17,10 @@ namespace Kernel.Tests
 				Assert.NotEqual(Rectangle.Empty, Display.WaitFor(r => r.Size == new Size(290, 345)));
 				Rectangle balloon = Display.WaitFor(r => r.Size == new Size(240, 80) && r.X == 10);
 				Assert.NotEqual(Rectangle.Empty, balloon);
-				Desktop.Drag(balloon.X + 100, balloon.Y + 40, balloon.X + 120, balloon.Y + 40);
+				// The stylus moves on, pressed, once the balloon is gone; the shell runs on.
+				X.Run("mousemove 110 " + (balloon.Y + 40) + " mousedown 1 sleep 0.3 mousemove 115 " + (balloon.Y + 40) + " sleep 0.3 mousemove 120 " + (balloon.Y + 40) + " sleep 0.3 mouseup 1");
 				Assert.True(Device.WaitFor(() => !Desktop.Shown(balloon)));
+				Assert.False(desk.Shell.WaitForExit(1000));
 			}
 		}
 

@@ -34,11 +34,11 @@ namespace kernel.VBLibrary
         }
 
         /// <summary>
-        /// Touched, the balloon goes away.
+        /// Touched, the balloon goes away. The pressed pointer's later moves still reach it, gone.
         /// </summary>
         private void Baloon1_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left && Parent != null)
             {
                 Parent.Controls.Remove(this);
             }
