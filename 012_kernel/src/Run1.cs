@@ -88,7 +88,7 @@ namespace kernel
 		}
 		
 		/// <summary>
-		/// Tapping the box raises the soft input panel. Nothing in this class lowers it again.
+		/// Tapping the box raises the soft input panel.
 		/// </summary>
 		private void myTextBox_Click(object sender, EventArgs e)
 		{
@@ -96,11 +96,13 @@ namespace kernel
 		}
 		
 		/// <summary>
-		/// Enter starts the typed program and, once it has started, closes the box.
+		/// Enter starts the typed program and, once it has started, closes the box and lowers the
+		/// input panel.
 		/// </summary>
 		private void myTextBox_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			if ((e.KeyChar == (char) Keys.Return) && Wireless.CreateProc(this.myTextBox.myText(), "", null)) {
+				this.InputPanel1.Enabled = false;
 				this.Parent.Controls.Remove(this);
 			}
 		}

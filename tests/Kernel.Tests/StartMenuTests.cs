@@ -93,7 +93,7 @@ namespace Kernel.Tests
 		}
 
 		[Fact]
-		public void RunBoxStartsTheTypedProgramWithTheKeyboardShown()
+		public void RunBoxStartsTheTypedProgramAndLowersTheKeyboard()
 		{
 			using (var desk = new Desk())
 			{
@@ -108,6 +108,7 @@ namespace Kernel.Tests
 				desk.X("key Return");
 				Assert.True(X.WaitForWindow("Notes"));
 				Assert.True(Device.WaitFor(() => !desk.Shown(300, 144)));
+				Assert.False(desk.Shown(480, 160));
 			}
 		}
 		// Buttons 100 px wide from x 80 in the windows' stacking order, bottom first, drawn anew
