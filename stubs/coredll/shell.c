@@ -1,6 +1,5 @@
-/* Stand-in for the coredll.dll entries the desktop shell (012) calls: power status, the HAL's
-   device-id control code and the window calls, on a Linux machine that has no such device. */
-#include <errno.h>
+/* Stand-in for the coredll.dll entries the desktop shell (012) calls: power status, on a Linux
+   machine that has no such device. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -70,27 +69,4 @@ int GetSystemPowerStatusEx2(struct power_status *status, unsigned int len, int u
 		len = sizeof(struct power_status);
 	fill_status(status, len);
 	return len;
-}
-
-/* No HAL here: every control code is unsupported (ERROR_NOT_SUPPORTED). */
-int KernelIoControl(int code, void *in, int in_size, void *out, int out_size, int *returned)
-{
-	errno = 50;
-	return 0;
-}
-
-/* The device's own windows (its task bar) don't exist on this display. */
-void *FindWindow(const void *class_name, const void *window_name)
-{
-	return 0;
-}
-
-void *GetForegroundWindow(void)
-{
-	return 0;
-}
-
-int EnableWindow(void *hwnd, int enable)
-{
-	return 0;
 }
