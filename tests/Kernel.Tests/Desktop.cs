@@ -7,8 +7,9 @@ using Xunit;
 
 namespace Kernel.Tests
 {
-	// The desktop of a Desk (480x640): 77x67 icons Home (20,50), New Folder (20,130), OS Theme
-	// (20,210) and Recycle Bin (20,290) from 48x48 pictures, and its menus.
+	// The desktop of a Desk (480x640): 77x67 icons Home (20,50), OS Theme (20,210) and Recycle Bin
+	// (20,290) from 48x48 pictures, New Folder (20,130) from the file manager's 32x32 folder, and
+	// its menus.
 	public static class Desktop
 	{
 		// Offsets of the menus' items from where they open.

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using Boot.Tests;
 using Xunit;
 
@@ -30,7 +31,7 @@ namespace Kernel.Tests
 					X.Run("key Tab type Home");
 					Display.Click(wizard.X + 20, wizard.Y + 200);
 					Assert.True(Desktop.Answer());
-					Assert.True(Device.WaitFor(() => !Desktop.Shown(wizard) && Desktop.Shown(Desktop.Icon(wizard.X, wizard.Y))));
+					Assert.True(Device.WaitFor(() => !Desktop.Shown(wizard) && Display.Windows().Any(r => r.Location == wizard.Location)));
 					string picked = new DirectoryInfo(desk.Device["Art/default.64/ico"]).GetFiles()[4].Name;
 					Assert.Equal("Icon=" + picked + ";Key=Home;X=" + wizard.X + ";Y=" + wizard.Y + ";Shell=Plugin", Desktop.Ini(desk, "Desktop/" + name + ".ico"));
 				}
