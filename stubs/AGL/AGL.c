@@ -25,10 +25,10 @@ enum { WM_DESTROY = 2, WM_SIZE = 5, WM_ACTIVATE = 6, WM_FOCUS = 7, WM_CLOSE = 0x
        WM_RADIO_CHANGED = 0x8005, WM_CHECK_CHANGED = 0x8006,
        WM_EXECPENDINGTASK = 0x9000, WM_HANDLEDESTROYED = 0x9111 };
 enum { WNT_FORM = 0, WNT_LISTBOX = 3, WNT_HSCROLLBAR = 4, WNT_VSCROLLBAR = 5, WNT_COMBOBOX = 6, WNT_CHECKBOX = 7,
-       WNT_RADIOBUTTON = 8, WNT_TEXTBOX = 9, WNT_LABEL = 10, WNT_PROGRESSBAR = 11, WNT_TAB = 14, WNT_NUMERICUPDOWN = 16,
-       WNT_DOMAINUPDOWN = 17, WNT_TRACKBAR = 18, WNT_TOOLBAR = 20, WNT_LISTVIEW = 21, WNT_TREEVIEW = 22,
-       WNT_DATETIMEPICKER = 23, WNT_MONTHCALENDAR = 24,
-       WNT_SPLITTER = 25, WNT_LINKLABEL = 26, WNT_WEBBROWSER = 29 };
+       WNT_RADIOBUTTON = 8, WNT_TEXTBOX = 9, WNT_LABEL = 10, WNT_PROGRESSBAR = 11, WNT_PANEL = 12, WNT_PICTUREBOX = 13,
+       WNT_TAB = 14, WNT_TABPAGE = 15, WNT_NUMERICUPDOWN = 16, WNT_DOMAINUPDOWN = 17, WNT_TRACKBAR = 18,
+       WNT_STATUSBAR = 19, WNT_TOOLBAR = 20, WNT_LISTVIEW = 21, WNT_TREEVIEW = 22, WNT_DATETIMEPICKER = 23,
+       WNT_MONTHCALENDAR = 24, WNT_SPLITTER = 25, WNT_LINKLABEL = 26, WNT_WEBBROWSER = 29 };
 enum { DOCK = 1, ANCHOR = 2, TOP = 0x10, BOTTOM = 0x20, LEFT = 0x40, RIGHT = 0x80, SIDES = 0xF0 };
 enum { KC_CONTROL = 5, KC_CONTROLTEXT = 10, KC_WINDOW = 24, KC_WINDOWTEXT = 26 };
 
@@ -392,6 +392,13 @@ static void set_active(intptr_t h)
 		WL_SetFocus(h);
 }
 
+/* The kinds that take no input: made with no tab stop, and the tab order never lands on them. */
+static int inputless(int wnt)
+{
+	return wnt == WNT_FORM || wnt == WNT_LABEL || wnt == WNT_PANEL || wnt == WNT_PICTUREBOX ||
+	       wnt == WNT_PROGRESSBAR || wnt == WNT_SPLITTER || wnt == WNT_STATUSBAR || wnt == WNT_TABPAGE;
+}
+
 int WL_Create(int wnt, unsigned style, WNPROC proc, int gch, intptr_t *hwn)
 {
 	WIN *w = calloc(1, sizeof(WIN));
@@ -401,7 +408,8 @@ int WL_Create(int wnt, unsigned style, WNPROC proc, int gch, intptr_t *hwn)
 	w->gch = gch;
 	w->rc = wnt == WNT_FORM ? work : (RC){0, 0, 100, 20};
 	w->vis = wnt != WNT_FORM;
-	w->enabled = w->tabstop = 1;
+	w->enabled = 1;
+	w->tabstop = !inputless(wnt);
 	int edit = wnt == WNT_TEXTBOX || wnt == WNT_LISTBOX || wnt == WNT_COMBOBOX;
 	w->back = (CLR){1, edit ? KC_WINDOW : KC_CONTROL};
 	w->fore = (CLR){1, edit ? KC_WINDOWTEXT : KC_CONTROLTEXT};
@@ -700,7 +708,26 @@ int WL_SetFocus(intptr_t h)
 	return OK;
 }
 
-/* The window after h (before it, without fwd) in the order of top's tree, into children when
+/* The sibling after s (before it, without fwd) under p, or from 0 the first (the last): siblings
+   go in order of their tab index, those with equal ones in child order. */
+static intptr_t tab_sibling(intptr_t p, intptr_t s, int fwd)
+{
+	intptr_t best = 0;
+	int past = 0;
+	for (intptr_t c = W(p)->child; c; c = W(c)->next) {
+		if (c == s) {
+			past = 1;
+			continue;
+		}
+		int ti = W(c)->tabindex, d = s ? ti - W(s)->tabindex : 0;
+		int in = !s || (fwd ? d > 0 || (d == 0 && past) : d < 0 || (d == 0 && !past));
+		if (in && (!best || (fwd ? ti < W(best)->tabindex : ti >= W(best)->tabindex)))
+			best = c;
+	}
+	return best;
+}
+
+/* The window after h (before it, without fwd) in the tab order of top's tree, into children when
    nested, never into hidden or disabled ones; 0 past the end. h is top or lies under it. */
 static intptr_t tab_step(intptr_t h, intptr_t top, int fwd, int nested)
 {
@@ -708,25 +735,22 @@ static intptr_t tab_step(intptr_t h, intptr_t top, int fwd, int nested)
 	int open = h == top || (nested && w->vis && w->enabled);
 	if (fwd) {
 		if (open && w->child)
-			return w->child;
-		for (; h != top; h = W(h)->parent)
-			if (W(h)->next)
-				return W(h)->next;
+			return tab_sibling(h, 0, 1);
+		for (intptr_t n; h != top; h = W(h)->parent)
+			if ((n = tab_sibling(W(h)->parent, h, 1)))
+				return n;
 		return 0;
 	}
-	intptr_t stop = h == top ? 0 : h, s = h == top ? w->child : W(w->parent)->child;
-	if (s == stop)
+	intptr_t s = h == top ? tab_sibling(top, 0, 0) : tab_sibling(w->parent, h, 0);
+	if (!s)
 		return h == top || w->parent == top ? 0 : w->parent;
-	while (W(s)->next != stop)
-		s = W(s)->next;
 	while (nested && W(s)->child && W(s)->vis && W(s)->enabled)
-		for (s = W(s)->child; W(s)->next; s = W(s)->next)
-			;
+		s = tab_sibling(s, 0, 0);
 	return s;
 }
 
-/* The focus moves to the first visible, enabled window past h under top that has a tab stop (any
-   with ignoretab), going round once with wrap. */
+/* The focus moves to the first visible, enabled window past h under top that takes input and has
+   a tab stop (any such with ignoretab), going round once with wrap. */
 int WL_SelectNext(intptr_t h, int fwd, int ignoretab, int nested, int wrap, intptr_t top, int *selected)
 {
 	if (!W(h) || !W(top))
@@ -740,7 +764,7 @@ int WL_SelectNext(intptr_t h, int fwd, int ignoretab, int nested, int wrap, intp
 			continue;
 		}
 		WIN *w = W(c);
-		if (w->vis && w->enabled && (ignoretab || w->tabstop)) {
+		if (w->vis && w->enabled && !inputless(w->wnt) && (ignoretab || w->tabstop)) {
 			*selected = 1;
 			return WL_SetFocus(c);
 		}

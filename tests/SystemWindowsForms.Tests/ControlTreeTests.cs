@@ -85,20 +85,26 @@ namespace SystemWindowsForms.Tests
         public void SelectNextControlMovesTheFocusAndWraps()
         {
             var form = new Form();
+            var label = new Label();
             var first = new TextBox();
             var second = new TextBox { TabStop = false };
-            var third = new TextBox();
+            var panel = new Panel();
+            var inner = new Button();
             var ok = new Button { Enabled = false };
-            foreach (Control c in new Control[] { first, second, third, ok })
+            var third = new TextBox { TabIndex = 1 };
+            panel.Controls.Add(inner);
+            foreach (Control c in new Control[] { third, label, first, second, panel, ok })
                 form.Controls.Add(c);
             Assert.True(form.SelectNextControl(first, true, true, true, true));
+            Assert.True(inner.Focused);
+            Assert.True(form.SelectNextControl(inner, true, true, true, true));
             Assert.True(third.Focused);
             Assert.False(form.SelectNextControl(third, true, true, true, false));
             Assert.True(form.SelectNextControl(third, true, true, true, true));
             Assert.True(first.Focused);
             Assert.True(form.SelectNextControl(first, false, true, true, true));
             Assert.True(third.Focused);
-            Assert.True(form.SelectNextControl(third, false, false, true, true));
+            Assert.True(form.SelectNextControl(inner, false, false, true, true));
             Assert.True(second.Focused);
             form.Dispose();
         }
