@@ -23,7 +23,7 @@ internal sealed partial class API
 				i = 0;
 			byte[] data = null;
 			
-			Stream ResFileStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(res);
+			using Stream ResFileStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(res);
 
 			// A missing resource gives a null stream, and the exception is swallowed below, so
 			// nothing is written or listed.
@@ -49,11 +49,11 @@ internal sealed partial class API
 			// must run before the plain "ipkg." removal, or "64." would remain.
 			res = res.Replace("ipkg." + VGA + ".", "");
 			res = res.Replace("ipkg.", "");
-			FileStream fileStream = new FileStream(Install.AppPath + path + res, FileMode.Create);
+			using FileStream fileStream = new FileStream(Install.AppPath + path + res, FileMode.Create);
 			fileStream.Write(data, 0, i);
 			fileStream.Close();
 			// The path is listed only after its file is written.
-			StreamWriter s = File.AppendText(Install.AppPath + @"bin\" + Install.Name + ".install");
+			using StreamWriter s = File.AppendText(Install.AppPath + @"bin\" + Install.Name + ".install");
 			s.WriteLine(Install.AppPath + path + res);
 			s.Close();
 		}
