@@ -112,6 +112,7 @@ namespace ipkg.My
 				instance = default;
 			}
 
+			[ThreadStatic]
 			private static global::System.Collections.Hashtable m_FormBeingCreated;
 
 			[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
@@ -211,15 +212,15 @@ namespace ipkg.My
 			{
 				get
 				{
-					// The slot name is fixed on first use, and the random number gives each
+					// The slot name is fixed on first use, and the new GUID gives each
 					// provider its own slot.
 					if (string.IsNullOrEmpty(this.__identity))
 					{
-						Random random = new Random();
-						this.__identity = string.Format(global::System.Globalization.CultureInfo.CurrentCulture, "{0}.Microsoft.VisualBasic.CompilerServices.ProjectData", new object[]
+						string identity = string.Format(global::System.Globalization.CultureInfo.CurrentCulture, "{0}.Microsoft.VisualBasic.CompilerServices.ProjectData", new object[]
 						{
-							random.Next()
+							Guid.NewGuid()
 						});
+						Interlocked.CompareExchange(ref this.__identity, identity, null);
 					}
 					// The same name returns the same slot on every later call.
 					LocalDataStoreSlot namedDataSlot = Thread.GetNamedDataSlot(this.__identity);
