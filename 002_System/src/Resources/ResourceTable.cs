@@ -19,7 +19,7 @@ namespace System.Resources {
 
             public ResourceEntry(int nOffset, Object zResourceValue) {
                 this.m_nOffset = nOffset;
-                this.m_zResourceValue = null;
+                this.m_zResourceValue = zResourceValue;
             }
 
             public Boolean HasReadValue(){
