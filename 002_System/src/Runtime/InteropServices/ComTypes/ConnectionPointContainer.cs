@@ -34,7 +34,7 @@ namespace System.Runtime.InteropServices.ComTypes {
         /// needed.
         /// </summary>
         [PreserveSig]
-        int Next(int celt, [System.Runtime.InteropServices.Out, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex = 1)] IConnectionPoint[] rgelt, System.IntPtr pceltFetched);
+        int Next(int celt, [System.Runtime.InteropServices.Out, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex = 0)] IConnectionPoint[] rgelt, System.IntPtr pceltFetched);
         [PreserveSig]
         int Skip(int celt);
         void Reset();
@@ -50,7 +50,7 @@ namespace System.Runtime.InteropServices.ComTypes {
         /// Same contract as IEnumConnectionPoints.Next, yielding CONNECTDATA records.
         /// </summary>
         [PreserveSig]
-        int Next(int celt, [System.Runtime.InteropServices.Out, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex = 1)] CONNECTDATA[] rgelt, System.IntPtr pceltFetched);
+        int Next(int celt, [System.Runtime.InteropServices.Out, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex = 0)] CONNECTDATA[] rgelt, System.IntPtr pceltFetched);
         [PreserveSig]
         int Skip(int celt);
         void Reset();
