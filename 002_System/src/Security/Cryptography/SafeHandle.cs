@@ -5,7 +5,7 @@ namespace System.Security.Cryptography {
 
     /// <summary>
     /// A local handle base, separate from the interop SafeHandle. Close, Dispose and the finalizer
-    /// all call ReleaseHandle directly, with no counting.
+    /// release an owned handle once, with no counting.
     /// </summary>
     internal abstract class SafeHandle : IDisposable {
         protected /* volatile */ IntPtr handle;    // Do not rename
@@ -39,7 +39,7 @@ namespace System.Security.Cryptography {
 
         public bool IsClosed {
             get {
-                // In this class, only SetHandleAsInvalid sets this bit.
+                // In this class, SetHandleAsInvalid and Dispose set this bit.
                 return (_state & 1) == 1;
             }
         }
@@ -49,7 +49,14 @@ namespace System.Security.Cryptography {
         }
 
         public void Dispose() {
-            ReleaseHandle();
+            int oldState;
+            do {
+                oldState = _state;
+                if ((oldState & 1) == 1)
+                    return;
+            } while (Interlocked.CompareExchange(ref _state, oldState | 1, oldState) != oldState);
+            if (_ownsHandle)
+                ReleaseHandle();
         }
 
         public void SetHandleAsInvalid() {
