@@ -31,7 +31,7 @@ public static class Program
         game.FlipSwitch(game.Buttons[0]);
         Console.WriteLine($"  switch 0 flipped back: flipY = {game.Buttons[0].flipY}, tint {game.Buttons[0].color}");
         game.ShowHint();
-        Console.WriteLine($"  hint flips all six: {string.Join(" ", game.Buttons.Select(b => b.flipY ? "up" : "down"))}");
+        Console.WriteLine($"  hint flips all six: {string.Join(" ", game.Buttons.Select(b => b.flipY ? "up" : "down"))}, door open = {scene.Door.Open}");
         game.ScheduleReset();
         Console.WriteLine($"  reset: collider on = {game.GetComponent<BoxCollider2D>().enabled}, hint shown = {game.transform.GetChild(1).gameObject.activeSelf}, glow on = {game.transform.GetChild(2).GetComponent<SpriteRenderer>().enabled}");
     }

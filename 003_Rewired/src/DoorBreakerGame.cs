@@ -95,10 +95,9 @@ public class DoorBreakerGame : Minigame, IDoorListener
     }
 
     /// <summary>
-    /// Toggles one switch. A switch that ends unflipped gets a new random tint. A switch that ends
-    /// flipped calls StartSequence, which opens MyDoor's doorway. Nothing here closes the doorway
-    /// again, so during a batch of flips any single switch ending flipped leaves the door open. A
-    /// null button or a null MyDoor throws NullReferenceException.
+    /// Toggles one switch. A switch that ends unflipped gets a new random tint. A flip that leaves
+    /// every switch in Buttons flipped calls StartSequence, which opens MyDoor's doorway. Nothing
+    /// here closes the doorway again. A null button or a null MyDoor throws NullReferenceException.
     /// </summary>
     public void FlipSwitch(SpriteRenderer button)
     {
@@ -109,7 +108,7 @@ public class DoorBreakerGame : Minigame, IDoorListener
         {
             SetButtonSprite(button);
         }
-        else
+        else if (Array.TrueForAll(Buttons, b => b.flipY))
         {
             StartSequence();
         }
@@ -395,7 +394,7 @@ public class DoorBreakerGame : Minigame, IDoorListener
     }
 
     /// <summary>
-    /// Called on every flip that leaves a switch flipped. Repeated calls just set the doorway open
+    /// Called on a flip that leaves every switch flipped. Repeated calls just set the doorway open
     /// again.
     /// </summary>
     public void StartSequence()

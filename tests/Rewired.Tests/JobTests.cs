@@ -22,6 +22,9 @@ public class JobTests
 
         game.FlipSwitch(button);
         Assert.True(button.flipY);
+        Assert.False(scene.Door.Open);
+        foreach (SpriteRenderer other in game.Buttons.Skip(1))
+            game.FlipSwitch(other);
         Assert.True(scene.Door.Open);
         Assert.False(scene.Door.myCollider.enabled);
 
