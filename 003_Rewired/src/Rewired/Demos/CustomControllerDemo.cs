@@ -30,7 +30,6 @@ namespace Rewired.Demos
                 int num;
                 this.horizontalActionId = ReInput.mapping.GetActionId("Horizontal");
                 this.verticalActionId = ReInput.mapping.GetActionId("Vertical");
-                ControllerTagSet set = ControllerTagSet.GetTags();
                 // Every controller is visited, but the loop only stops on a tag match; if none
                 // matches, the last controller stays assigned, and with no controllers it stays
                 // null.
@@ -38,9 +37,8 @@ namespace Rewired.Demos
                 for (int i = 0; i < system.Length; i++)
                 {
                     this.controller = system[i];
-                    // The test looks only at the tag set and controllerTag, so the same answer
-                    // comes back on every pass whatever the controller.
-                    if (set.ContainsTag(controllerTag))
+                    // The test compares the current controller's tag with controllerTag.
+                    if (string.Equals(this.controller.tag, controllerTag))
                     {
                         break;
                     }
