@@ -24,7 +24,7 @@ namespace ipkg
 			try
 			{
 				// With param 1, nothing is copied unless the folder already exists.
-				if (!Directory.Exists(path) & param == 1)
+				if (!Directory.Exists(Install.AppPath + path) & param == 1)
 				{
 					return;
 				}
@@ -46,6 +46,7 @@ namespace ipkg
 						remaining -= bytesRead;
 					}
 				}
+				resourceStream.Close();
 				// Strip the longer "ipkg.<VGA>." prefix before plain "ipkg.", so "ipkg.64.a.bmp"
 				// becomes "a.bmp". CheckResolution must set VGA first.
 				res = res.Replace("ipkg." + API.VGA + ".", "");
