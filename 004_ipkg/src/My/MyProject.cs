@@ -44,13 +44,13 @@ namespace ipkg.My
 			{
 				get
 				{
-					// The slot name is built once per provider. The random number keeps the Forms
+					// The slot name is built once per provider. The unique identifier keeps the Forms
 					// and WebServices providers from landing in the same named slot.
 					if (_ContextID == null
 						|| _ContextID.Length == 0)
 					{
-						Random random = new Random();
-						_ContextID = string.Format(CultureInfo.CurrentCulture, "{0}.Microsoft.VisualBasic.CompilerServices.ProjectData", random.Next());
+						string contextID = string.Format(CultureInfo.CurrentCulture, "{0}.Microsoft.VisualBasic.CompilerServices.ProjectData", Guid.NewGuid().ToString("N"));
+						Interlocked.CompareExchange(ref _ContextID, contextID, null);
 					}
 					LocalDataStoreSlot namedDataSlot = Thread.GetNamedDataSlot(_ContextID);
 					object objectValue = RuntimeHelpers.GetObjectValue(Thread.GetData(namedDataSlot));
