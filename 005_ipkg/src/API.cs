@@ -24,19 +24,20 @@ namespace ipkg {
                 int count = 0;
                 int currPos;
                 int r;
-                global::System.IO.Stream strm = global::System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(res);
-                currPos = (int)strm.Length;
-                // Create a new byte() using the length of the Resource as the size
-                bytes = new byte[(((int)(strm.Length) + 1))];
-                while ((currPos + 1) > 0) {
-                    r = strm.Read(bytes, count, currPos);
-                    // dosyanın sonuna geldik
-                    if ((r == 0)) {
-                        break;
+                using (global::System.IO.Stream strm = global::System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(res)) {
+                    currPos = (int)strm.Length;
+                    // Create a new byte() using the length of the Resource as the size
+                    bytes = new byte[(((int)(strm.Length) + 1))];
+                    while ((currPos + 1) > 0) {
+                        r = strm.Read(bytes, count, currPos);
+                        // dosyanın sonuna geldik
+                        if ((r == 0)) {
+                            break;
+                        }
+                        // Toplam okuduğumuz 
+                        count = (count + r);
+                        currPos = (currPos - r);
                     }
-                    // Toplam okuduğumuz 
-                    count = (count + r);
-                    currPos = (currPos - r);
                 }
 
                 // Strips "ipkg."+VGA+replace first, so "ipkg.64.ico.592.gif" with ".ico." becomes
@@ -52,12 +53,14 @@ namespace ipkg {
                                 + "."), "");
                 res = res.Replace("ipkg.", "");
                 // Now create a FileStream that will write the file out to the file system;
-                fs = new System.IO.FileStream((Install.AppPath + (path + res)), System.IO.FileMode.Create);
-                fs.Write(bytes, 0, count);
-                fs.Close();
-                global::System.IO.StreamWriter sw = global::System.IO.File.AppendText((Install.AppPath + ("bin\\" + (Install.Name + ".install"))));
-                sw.WriteLine((Install.AppPath + (path + res)));
-                sw.Close();
+                using (fs = new System.IO.FileStream((Install.AppPath + (path + res)), System.IO.FileMode.Create)) {
+                    fs.Write(bytes, 0, count);
+                    fs.Close();
+                }
+                using (global::System.IO.StreamWriter sw = global::System.IO.File.AppendText((Install.AppPath + ("bin\\" + (Install.Name + ".install"))))) {
+                    sw.WriteLine((Install.AppPath + (path + res)));
+                    sw.Close();
+                }
             }
             catch (global::System.Exception) {
             }
