@@ -195,6 +195,7 @@ namespace System.Media {
         private DataHeader _dataHeader;                          // Data Header in the stream
         private FormatHeader _formatHeader;                      // Format Header in the stream
         private int _deviceHandle;                               // handle of the opened waveOut device.
+        private volatile Thread _donePlayingThread;              // thread running onDonePlaying after WOM_DONE.
 
         /// <summary>
         // Stream the stream contains the wave data.
@@ -261,6 +262,10 @@ namespace System.Media {
                         // instead of WAVEFORMATEX. This might enhance performances.
                         if (Marshal.SizeOf(typeof(WaveFormat)) == _formatHeader.Chunk.ChunkDataSize) {
                             this._formatHeader.WaveFormat.extraFormat.cbSize = 0;
+                        }
+                        if (this._formatHeader.WaveFormat.extraFormat.cbSize < 0 ||
+                            this._formatHeader.WaveFormat.extraFormat.cbSize > ExtraFormatData.MaxExtraSize) {
+                            throw new InvalidOperationException(SR.GetString(SR.InvalidWaveData));
                         }
                         formatChunck = true;
                         break;
@@ -373,6 +378,10 @@ namespace System.Media {
             // Blocks until WOM_CLOSE, and returns at once when nothing is open because the event
             // is then signaled.
             _deviceClosedEvent.WaitOne();
+            Thread doneThread = _donePlayingThread;
+            if (doneThread != null && doneThread != Thread.CurrentThread) {
+                doneThread.Join();
+            }
             Unlock(); //  Unlock can be called multiple times.
         }
 
@@ -396,6 +405,7 @@ namespace System.Media {
                     // when the client call load...
                     // The managed buffer should not get unpinned until close is called.
                     Thread t = new Thread(new ThreadStart(this.onDonePlaying));
+                    _donePlayingThread = t;
                     t.Start();
                     break;
                 case WOM_MSG.WOM_CLOSE:
@@ -516,7 +526,7 @@ namespace System.Media {
                 size++;
             }
             // The padded size must fit in the remaining RIFF budget.
-            if (_dataLeft < size) {
+            if (size < 0 || _dataLeft < size) {
                 throw new InvalidOperationException(SR.GetString(SR.InvalidWaveData));
             }
             if (_stream.CanSeek) {
