@@ -21,7 +21,11 @@ namespace Library.Tests
 			{
 				identity.releaseIdentity();
 			}
-			Assert.Equal(@"home\user:secret", identity.ToString());
+			Assert.Equal(@"home\user:********", identity.ToString());
+
+			var noDomain = new AuthIdentityReal("user", "secret", null);
+			Assert.Equal(0, noDomain.makeIdentity().DomainLength);
+			noDomain.releaseIdentity();
 		}
 	}
 }

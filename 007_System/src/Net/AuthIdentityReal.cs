@@ -53,7 +53,7 @@ namespace System.Net {
         }
 
         public override string ToString() {
-            return ValidationHelper.ToString(Domain) + "\\" + ValidationHelper.ToString(UserName) + ":" + ValidationHelper.ToString(Password);
+            return ValidationHelper.ToString(Domain) + "\\" + ValidationHelper.ToString(UserName) + ":********";
         }
 
         //
@@ -69,16 +69,16 @@ namespace System.Net {
 
             // These handles keep all three strings pinned after the method returns. The pointers
             // taken in the fixed block below stay valid only while the handles are held.
-            m_un = GCHandle.Alloc(UserName  ,GCHandleType.Pinned);
-            m_dn = GCHandle.Alloc(Domain, GCHandleType.Pinned);
-            m_pw = GCHandle.Alloc(Password,GCHandleType.Pinned);
+            if (!m_un.IsAllocated) m_un = GCHandle.Alloc(UserName  ,GCHandleType.Pinned);
+            if (!m_dn.IsAllocated) m_dn = GCHandle.Alloc(Domain, GCHandleType.Pinned);
+            if (!m_pw.IsAllocated) m_pw = GCHandle.Alloc(Password,GCHandleType.Pinned);
 
             fixed (char* pinnedUserName = this.UserName)
             fixed (char* pinnedDomain = this.Domain)
             fixed (char* pinnedPassword = this.Password)
             {
-                // Lengths are read from the strings directly, so all three must be non-null here.
-                AuthIdentity authIdentity = new AuthIdentity(pinnedUserName, UserName.Length, pinnedPassword, Password.Length, pinnedDomain, Domain.Length);
+                // Lengths come from the stored length fields, which are zero for a null part.
+                AuthIdentity authIdentity = new AuthIdentity(pinnedUserName, UserNameLength, pinnedPassword, PasswordLength, pinnedDomain, DomainLength);
                 return authIdentity;
             }
 
@@ -89,9 +89,9 @@ namespace System.Net {
         /// strings it points at may move.
         /// </summary>
         internal void releaseIdentity() {
-            m_un.Free();
-            m_dn.Free();
-            m_pw.Free();
+            if (m_un.IsAllocated) m_un.Free();
+            if (m_dn.IsAllocated) m_dn.Free();
+            if (m_pw.IsAllocated) m_pw.Free();
         }
 
     } // class AuthIdentityReal
