@@ -190,7 +190,13 @@ namespace System.Net {
             Socket socket = new Socket(ep.AddressFamily,
                                        SocketType.Stream,
                                        ProtocolType.Tcp);
-            socket.Connect(ep);
+            try {
+                socket.Connect(ep);
+            }
+            catch {
+                socket.Close();
+                throw;
+            }
 
             return socket;
         }
@@ -634,6 +640,22 @@ namespace System.Net {
 
                     if ((errors & CertTrust_ErrorStatus.IsNotTimeNested) != 0) {
                         if (!CheckCertErrorAgainstPolicy(errors & CertTrust_ErrorStatus.IsNotTimeNested, x509, req, sp, policy)) {
+                            return false;
+                        }
+                    }
+
+                    CertTrust_ErrorStatus[] otherErrors = {
+                        CertTrust_ErrorStatus.IsRevoked,
+                        CertTrust_ErrorStatus.InvalidBasicConstraints,
+                        CertTrust_ErrorStatus.RevocationStatusUnknown,
+                        CertTrust_ErrorStatus.InvalidNameConstraints,
+                        CertTrust_ErrorStatus.HasNotSupportesNameConstraint,
+                        CertTrust_ErrorStatus.HasNotDefinedNameConstraint,
+                        CertTrust_ErrorStatus.HasNotPermittedNameConstraint,
+                        CertTrust_ErrorStatus.HasExcludedNameConstraint
+                    };
+                    foreach (CertTrust_ErrorStatus flag in otherErrors) {
+                        if ((errors & flag) != 0 && !CheckCertErrorAgainstPolicy(flag, x509, req, sp, policy)) {
                             return false;
                         }
                     }
