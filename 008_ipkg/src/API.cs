@@ -33,22 +33,24 @@ namespace ipkg
                 }
 
                 int readl = 0, rtbyte;
-                System.IO.Stream rs = Assembly.GetExecutingAssembly().GetManifestResourceStream(res);
-                rtbyte = (int)rs.Length;
                 byte[] results;
-                results = new byte[(int)rs.Length + 1];
-                // Once the whole stream is read, Read is asked for zero bytes and returns 0, which
-                // ends the loop.
-                while (rtbyte + 1 > 0)
+                using (System.IO.Stream rs = Assembly.GetExecutingAssembly().GetManifestResourceStream(res))
                 {
-                    int r = rs.Read(results, readl, rtbyte);
-                    if (r == 0)
+                    rtbyte = (int)rs.Length;
+                    results = new byte[(int)rs.Length + 1];
+                    // Once the whole stream is read, Read is asked for zero bytes and returns 0, which
+                    // ends the loop.
+                    while (rtbyte + 1 > 0)
                     {
-                        break;
-                    }
+                        int r = rs.Read(results, readl, rtbyte);
+                        if (r == 0)
+                        {
+                            break;
+                        }
 
-                    readl += r;
-                    rtbyte -= r;
+                        readl += r;
+                        rtbyte -= r;
+                    }
                 }
 
                 if (!string.IsNullOrEmpty(replace))
@@ -58,9 +60,11 @@ namespace ipkg
 
                 res = res.Replace("ipkg." + VGA + ".", "");
                 res = res.Replace("ipkg.", "");
-                var fs = new FileStream(Install.AppPath + path + res, FileMode.Create);
-                fs.Write(results, 0, readl);
-                fs.Close();
+                using (var fs = new FileStream(Install.AppPath + path + res, FileMode.Create))
+                {
+                    fs.Write(results, 0, readl);
+                    fs.Close();
+                }
 
                 // AppendText keeps earlier lines, so the list grows with every run.
                 var sw = File.AppendText(Install.AppPath + "bin\\" + Install.Name + ".install");
