@@ -67,6 +67,7 @@ namespace ipkg
                     readl += r;
                     rtbyte -= r;
                 }
+                rs.Close();
 
                 Directory.CreateDirectory(AppPath + path);
 
@@ -74,9 +75,10 @@ namespace ipkg
                 // or "64." would remain.
                 res = res.Replace("ipkg." + API.VGA + ".", "");
                 res = res.Replace("ipkg.", "");
-                var fs = new FileStream(AppPath + path + res, System.IO.FileMode.Create);
-                fs.Write(results, 0, readl);
-                fs.Close();
+                using (var fs = new FileStream(AppPath + path + res, System.IO.FileMode.Create))
+                {
+                    fs.Write(results, 0, readl);
+                }
             }
             catch (Exception ex)
             {
