@@ -205,6 +205,7 @@ namespace SimpleOS
 						try
 						{	
 							value=0;
+							System.IO.File.SetAttributes(oFiles[z],FileAttributes.Normal);
 							System.IO.File.Delete(oFiles[z]); 
 						}
 						catch(Exception)
