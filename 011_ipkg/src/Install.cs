@@ -55,6 +55,7 @@ namespace ipkg
                     bytesread += rsize;
                     read -= rsize;
                 }
+                stream.Close();
                 if (!string.IsNullOrEmpty(replace))
                     res = res.Replace("ipkg." + API.VGA + replace, "");
                 // For example, "ipkg.64.Calendar.64.conf" becomes "Calendar.64.conf". With replace
