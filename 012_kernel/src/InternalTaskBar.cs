@@ -130,6 +130,9 @@ namespace kernel
 			} catch (Exception ex) {
 			}
 			// tra is the index of the last filled slot, so it is increased before use.
+			if (tra >= tray.Length - 1) {
+				return;
+			}
 			tra++;
 			tray[tra] = new Bitmap((API.ARTPath + ("app\\3\\" + pic)));
 			traycall[tra] = id;
