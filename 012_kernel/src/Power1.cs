@@ -214,7 +214,18 @@ namespace kernel
 		}
 		protected override void Dispose(bool disposing)
 		{
-			
+			if (disposing)
+			{
+				if (Timer1 != null)
+				{
+					Timer1.Enabled = false;
+					Timer1.Dispose();
+				}
+				if (Image1 != null)
+				{
+					Image1.Dispose();
+				}
+			}
 			base.Dispose(disposing);
 		}
 		
@@ -249,15 +260,24 @@ namespace kernel
         private void Power1_Paint(object sender, PaintEventArgs e)
         {
             e.Graphics.DrawImage(Image1, this.Width - Image1.Width - 3, myTitleBar.Height + 10);
-            e.Graphics.DrawString("Main Battery:", API.FontSize2, new SolidBrush(Color.Black), 10, myTitleBar.Height + 5);
-            e.Graphics.DrawString("Backup Battery:", API.FontSize2, new SolidBrush(Color.Black), 10, 84);
+            using (SolidBrush blackBrush = new SolidBrush(Color.Black))
+            {
+                e.Graphics.DrawString("Main Battery:", API.FontSize2, blackBrush, 10, myTitleBar.Height + 5);
+                e.Graphics.DrawString("Backup Battery:", API.FontSize2, blackBrush, 10, 84);
+            }
 
             // These frames at y 59 and 109 are 21 high and enclose the labels placed one pixel
             // inside at y 60 and 110.
-            e.Graphics.DrawRectangle(new Pen(Color.Black), 10, 59, (this.Width - 20 - Image1.Width), 21);
-            e.Graphics.DrawRectangle(new Pen(Color.Black), 10, 109, (this.Width - 20 - Image1.Width), 21);
+            using (Pen blackPen = new Pen(Color.Black))
+            {
+                e.Graphics.DrawRectangle(blackPen, 10, 59, (this.Width - 20 - Image1.Width), 21);
+                e.Graphics.DrawRectangle(blackPen, 10, 109, (this.Width - 20 - Image1.Width), 21);
+            }
 
-            e.Graphics.DrawRectangle(new Pen(Color.Blue), 0, 0, this.Width - 1, this.Height - 1);
+            using (Pen bluePen = new Pen(Color.Blue))
+            {
+                e.Graphics.DrawRectangle(bluePen, 0, 0, this.Width - 1, this.Height - 1);
+            }
         }
         
         private void Timer1_Tick(object sender, EventArgs e)
