@@ -206,7 +206,10 @@ namespace kernel
 				API.SaveToINI(API.AppPath + "Art\\" + this.TMP_img_load + ".conf", "desktop=bg\\" + this.myDropMenu2.Textout());
 				// stt13 stores "bg\" plus the last five characters of the wallpaper name, e.g.
 				// "sunset.png" gives "bg\t.png".
-				API.SaveToINI(API.AppPath + "Art\\" + this.TMP_img_load + ".conf", "stt13=bg\\" + this.myDropMenu2.Textout().Substring(this.myDropMenu2.Textout().Length - 5, 5));
+				if (this.myDropMenu2.Textout().Length >= 5)
+				{
+					API.SaveToINI(API.AppPath + "Art\\" + this.TMP_img_load + ".conf", "stt13=bg\\" + this.myDropMenu2.Textout().Substring(this.myDropMenu2.Textout().Length - 5, 5));
+				}
 				MessageBox.Show("SimpleOS will restart!", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 				string imageName = API.AppPath + "bin\\reboot.exe";
 				string cmdLine = "";
