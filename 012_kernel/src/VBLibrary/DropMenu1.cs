@@ -88,6 +88,7 @@ namespace kernel.VBLibrary
             Image3 = new Bitmap(API.img_frm[11]);
             Width = _W;
             Height = _h;
+            CTop = _h;
             Scroll1 = _scroll;
             ListBox1.Font = API.FontSize2;
             ListBox1.Location = new Point(-1, -1);
