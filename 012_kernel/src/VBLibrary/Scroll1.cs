@@ -89,7 +89,7 @@ namespace kernel.VBLibrary
         public void Resize1(int _h)
         {
             Height = _h;
-            Scroll01.Height = _h;
+            Scroll01.Height = _h - Image[2].Height - Image[3].Height - 1;
             Invalidate();
         }
 
@@ -97,7 +97,7 @@ namespace kernel.VBLibrary
         {
             // Moves only count while the thumb centre stays at least half a thumb from either end
             // of the track.
-            if (e.Y > Image[1].Height / 2d & e.Y < Scroll01.Height - Image[1].Height / 2d)
+            if (e.Button != MouseButtons.None & e.Y > Image[1].Height / 2d & e.Y < Scroll01.Height - Image[1].Height / 2d)
             {
                 // If the thumb's new top is above the old one, the parent pans with 1. Any other
                 // move, including no change, pans with 2.
@@ -180,7 +180,7 @@ namespace kernel.VBLibrary
         private void Scroll1_Paint(object sender, PaintEventArgs e)
         {
             e.Graphics.DrawImage(Image[2], 1, 1);
-            e.Graphics.DrawImage(Image[3], 1, Scroll01.Height + Image[2].Width + 1);
+            e.Graphics.DrawImage(Image[3], 1, Scroll01.Height + Image[2].Height + 1);
         }
 
     }
