@@ -95,6 +95,8 @@ namespace kernel
 				e.Graphics.DrawString("Register", myFont, brush, 8f, (float)(this.CTop * 3));
 				e.Graphics.DrawString("About", myFont, brush, 8f, (float)(this.CTop * 4));
 			}
+			brush.Dispose();
+			myFont.Dispose();
 		}
 
 		private void Wd5f_MouseD(object sender, MouseEventArgs e)
