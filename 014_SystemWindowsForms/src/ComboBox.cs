@@ -372,9 +372,11 @@ public class ComboBox : ListControl {
         
         /// <include file='doc\ComboBox.uex' path='docs/doc[@for="ComboBox.ObjectCollection.Remove"]/*' />
         public void Remove(object obj) {
-            // An object not in the list gives index -1, and ArrayList.RemoveAt then throws
-            // ArgumentOutOfRangeException.
-            RemoveAt(m_rlobj.IndexOf(obj));
+            // An object not in the list gives index -1 and is ignored.
+            int index = m_rlobj.IndexOf(obj);
+            if (index >= 0) {
+                RemoveAt(index);
+            }
         }
         
         /// <include file='doc\ComboBox.uex' path='docs/doc[@for="ComboBox.ObjectCollection.RemoveAt"]/*' />
