@@ -2520,7 +2520,8 @@ namespace System.Windows.Forms
             Size size = this.ClientSize;
             Rectangle clientrect = new Rectangle(0, 0, size.Width, size.Height);
 
-            e.Graphics.FillRectangle(new SolidBrush(BackColor), clientrect);
+            using (SolidBrush brush = new SolidBrush(BackColor))
+                e.Graphics.FillRectangle(brush, clientrect);
         }
 
         protected virtual void OnMouseDown (MouseEventArgs e)
