@@ -50,6 +50,22 @@ namespace System.Windows.Forms
 					m_domud._SelectIndex(-1);
 				}
 			}
+
+			public override void Insert(int index, object value)
+			{
+				base.Insert(index, value);
+				//keep the selected index on the same item
+				if (index <= m_domud.m_idudicSel)
+				{
+					m_domud.m_idudicSel++;
+				}
+			}
+
+			public override void Clear()
+			{
+				base.Clear();
+				m_domud._SelectIndex(-1);
+			}
 		}
 
 		private		bool					m_fWrap;
