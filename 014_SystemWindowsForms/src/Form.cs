@@ -339,7 +339,7 @@ namespace System.Windows.Forms
 			get
 			{
 				// The window state is kept in a shifted field of the style word.
-				return (FormWindowState)(_GetBorderStyle() >> (int)AGL_WINDOWSTYLE.STATESHIFT);	
+				return (FormWindowState)((_GetBorderStyle() & (uint)AGL_WINDOWSTYLE.STATEMASK) >> (int)AGL_WINDOWSTYLE.STATESHIFT);	
 			}
 			set
 			{
