@@ -443,7 +443,7 @@ namespace System.Windows.Forms
 						object itemVal;
 						for (int i = 0; i < m_datamgr.List.Count; i++) 
 						{
-							itemVal = prop.GetValue(m_datamgr.List[i]);
+							itemVal = this.FilterItemOnProperty(m_datamgr.List[i], m_bdginfoValue.BindingField);
 							if (value.Equals(itemVal)) 
 							{
 								index = i;
