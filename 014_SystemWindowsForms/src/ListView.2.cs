@@ -223,7 +223,11 @@ Insert(int index, ListViewItem.ListViewSubItem listViewSubItem)
 
 	// Indexes must remain valid, so update the indexes
 	for (int c = m_rllvsi.Count, i = index+1; i < c; i++)
+	{
 		((ListViewItem.ListViewSubItem)m_rllvsi[i]).m_iSubItem = i;
+		if (m_lvi.Parent != null)
+			m_lvi.SetSubItemText(i, ((ListViewItem.ListViewSubItem)m_rllvsi[i]).m_Text);
+	}
 }
 
 internal void
