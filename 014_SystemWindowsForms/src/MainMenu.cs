@@ -22,8 +22,8 @@ namespace System.Windows.Forms
 	            m_gchOwner.Free();
 	            if (null != frmOldOwner) {
                     frmOldOwner.Menu = null;
-                    m_fParented = false;
 	            }
+                m_fParented = false;
 	        }
 
       		PAL_ERROR   err = ML.CreateMainMenu(frmOwner.m_hwn, out hmnu);
@@ -45,8 +45,11 @@ namespace System.Windows.Forms
         /// <include file='doc\MainMenu.uex' path='docs/doc[@for="MainMenu.Dispose"]/*' />
         protected override void Dispose(bool disposing) {
             if (disposing) {
-                if (m_fParented)
-                    ((Form)m_gchOwner.Target).Menu = null;
+                if (m_fParented) {
+                    Form frmOwner = m_gchOwner.Target as Form;
+                    if (null != frmOwner)
+                        frmOwner.Menu = null;
+                }
             }
             else {
                 // Without disposing, other managed objects may already be finalized, so only the
