@@ -292,7 +292,8 @@ namespace System.Windows.Forms
 
 		/// <summary>
 		/// Children are destroyed before their parent. Clearing the handle and m_fParented lets a
-		/// later build start from scratch, and it also detaches the item from its parent.
+		/// later build start from scratch; an item that is no longer in its parent's list also
+		/// loses its parent link.
 		/// </summary>
 		internal void _DestroyMenuTree()
 		{
@@ -312,7 +313,9 @@ namespace System.Windows.Forms
 			//clean up OM
 			m_hmnu = IntPtr.Zero;
 			m_fParented = false;
-			if (this is MenuItem)
+			if (this is MenuItem && ((MenuItem)this).m_mnuParent != null
+					&& !((MenuItem)this).m_mnuParent.m_mnuecol.Contains(
+					(MenuItem)this))
 			{
 				((MenuItem)this).m_mnuParent = null;
 			}
@@ -334,7 +337,7 @@ namespace System.Windows.Forms
 				//if not toplevel menu
 				if (mnuParent.m_hmnu != IntPtr.Zero)
 				{
-					if (mnueT.m_strText.Equals("-"))
+					if ("-".Equals(mnueT.m_strText))
 					{
 						mnuParent._CreateMenu(mnueT,
 								MNT.MNT_SEPARATORMENUENTRY);
@@ -354,7 +357,7 @@ namespace System.Windows.Forms
 				//if not toplevel menu
 				if (mnuParent.m_hmnu != IntPtr.Zero)
 				{
-					if (mnueT.m_strText.Equals("-"))
+					if ("-".Equals(mnueT.m_strText))
 					{
 						mnuParent._CreateMenu(mnueT,
 								MNT.MNT_SEPARATORMENUENTRY);
@@ -382,7 +385,7 @@ namespace System.Windows.Forms
 				mnue.m_mnuParent = this;
 				mnue.m_fParented = true;
 				mnue.m_mntThis = mnt;
-				if (!(mnue.m_strText.Equals("-")))
+				if (!("-".Equals(mnue.m_strText)))
 				{
 					ar = ML.SetEntryText(mnue.m_hmnu, mnue.m_strText,
 							mnue.m_strText == null ? 0
