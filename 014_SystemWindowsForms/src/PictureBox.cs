@@ -57,7 +57,9 @@ namespace System.Windows.Forms {
         // The background is filled only outside the image rectangle, so that area is left for
         // OnPaint to draw.
         rgn.Exclude (_ImageRectangle);
-        e.Graphics.FillRegion (new SolidBrush (BackColor), rgn);
+        using (SolidBrush br = new SolidBrush (BackColor)) {
+          e.Graphics.FillRegion (br, rgn);
+        }
       }
     }
 
