@@ -114,7 +114,7 @@ namespace System.Windows.Forms
 			// A splitter docked Left or Right is sized along its width, so only the horizontal
 			// factor applies. Any other dock uses the vertical one. For example, docked Left with
 			// factor (1.5, 2.0), the minimums are scaled by 1.5, not 2.0.
-			if ((Dock & (DockStyle.Left | DockStyle.Right)) != DockStyle.None)
+			if (Dock == DockStyle.Left || Dock == DockStyle.Right)
 			{
 				if ((specified & BoundsSpecified.Width) == BoundsSpecified.Width)
 					factorScale = factor.Width;
