@@ -244,13 +244,14 @@ namespace System.Windows.Forms {
           return (TabPage)(object)_ControlFromGch (gch);
         }
         set {
-          // A page owned by any tab control is detached first, which removes it from that control.
-          if (value.m_tabOwner != null) {
-            value.Parent = null;
-          }
-
           PAL_ERROR ar;
           TabPage tabpage = this[index];
+
+          // A page owned by any tab control is detached first, which removes it from that control.
+          if (value.m_tabOwner != null && tabpage != value) {
+            value.Parent = null;
+            index = IndexOf (tabpage);
+          }
 
           if (tabpage != value) {
             // The outgoing page keeps its caption locally before it loses its tab. The incoming

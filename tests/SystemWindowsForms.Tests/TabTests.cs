@@ -31,6 +31,8 @@ namespace SystemWindowsForms.Tests
             Assert.Equal("Three", tabs.TabPages[1].Text);
             pages[1].Text = "Again";
             tabs.TabPages.Insert(0, pages[1]);
+            tabs.TabPages[2] = tabs.TabPages[2];
+            Assert.Equal(3, tabs.TabPages.Count);
 
             Assert.Equal(new[] { 2, 1, 1 }, seen);
             Assert.Equal("Three", ((TabPage)tabs.TabPages[tabs.SelectedIndex]).Text);
