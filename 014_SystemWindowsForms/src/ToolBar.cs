@@ -228,7 +228,7 @@ namespace System.Windows.Forms
         {            
             ToolBarButton tbrb = null;
             
-            if (itbrb <= m_tbrbcol.Count)
+            if (itbrb >= 0 && itbrb < m_tbrbcol.Count)
                 tbrb = m_tbrbcol [itbrb];
             
             return tbrb;
