@@ -429,7 +429,7 @@ namespace System.Windows.Forms {
                     AGL_TREENODEINFO tninfo = new AGL_TREENODEINFO(AGL_TREENODEINFO_GRBIT.BITF_EXPANDED);
                     tninfo.m_fExpanded = MISC.BoolFromF(false);
                     _SetInfo(ref tninfo);
-                    m_tvOwner._OnAfterCollapse(new TreeViewEventArgs(this, TreeViewAction.Unknown));
+                    m_tvOwner._OnAfterCollapse(new TreeViewEventArgs(this, TreeViewAction.Collapse));
                 }
             }
         }
