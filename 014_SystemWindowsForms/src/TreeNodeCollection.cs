@@ -123,7 +123,7 @@ namespace System.Windows.Forms {
 
 
         int IList.Add(object objNode) {
-            return m_rltn.Add((TreeNode)objNode);
+            return this.Add((TreeNode)objNode);
         }
 
 

@@ -21,7 +21,7 @@ namespace SystemWindowsForms.Tests
             tree.BeforeExpand += (s, e) => e.Cancel = e.Node == nuts;
             tree.AfterExpand += (s, e) => seen.Add("expand " + e.Node.Text);
             tree.BeforeCollapse += (s, e) => seen.Add("collapsing " + e.Node.Text);
-            tree.AfterCollapse += (s, e) => seen.Add("collapse " + e.Node.Text);
+            tree.AfterCollapse += (s, e) => seen.Add("collapse " + e.Node.Text + " " + e.Action);
             tree.AfterCheck += (s, e) => seen.Add("check " + e.Node.Text + " " + e.Node.Checked);
 
             Assert.Equal(@"Fruit\Apple\Red", red.FullPath);
@@ -41,9 +41,12 @@ namespace SystemWindowsForms.Tests
             red.Remove();
             Assert.Null(tree.SelectedNode);
             Assert.Equal(0, apple.Nodes.Count);
+            var seeds = new TreeNode("Seeds");
+            ((System.Collections.IList)tree.Nodes).Add(seeds);
+            Assert.Same(tree, seeds.TreeView);
 
             Assert.Equal(new[] { "expand Fruit", "expand Apple", "select Apple Unknown", "select Red ByMouse", "check Nuts True",
-                "collapsing Apple", "collapse Apple", "collapsing Fruit", "collapse Fruit" }, seen);
+                "collapsing Apple", "collapse Apple Collapse", "collapsing Fruit", "collapse Fruit Collapse" }, seen);
             form.Dispose();
         }
     }
