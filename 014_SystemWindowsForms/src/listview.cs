@@ -359,6 +359,10 @@ public class ListView : Control {
 	}
 
 	internal PAL_ERROR HandleItemCheckV2(bool fNewValue, int iItem) {
+		// a change made by this class is applied by the control without raising ItemCheck
+		if (m_fIgnoreItemCheck) {
+			return (PAL_ERROR)0;
+		}
 		CheckState csNew;
 		CheckState csPrev;
 		if (fNewValue) {
