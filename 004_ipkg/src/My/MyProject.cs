@@ -76,6 +76,7 @@ namespace ipkg.My
 		[MyGroupCollection("System.Windows.Forms.Form", "Create__Instance__", "Dispose__Instance__", "My.MyProject.Forms"), EditorBrowsable(EditorBrowsableState.Never)]
 		internal sealed class MyForms
 		{
+			[ThreadStatic]
 			private static Hashtable m_FormBeingCreated;
 
 			[DebuggerHidden]

@@ -157,8 +157,8 @@ namespace My {
             internal T GetInstance {
                 get {
                     if (m_ThreadStaticValue == null || m_ThreadStaticValue.Length == 0) {
-                        System.Random generator = new System.Random();
-                        m_ThreadStaticValue = string.Format(CultureInfo.CurrentCulture, "{0}.Microsoft.VisualBasic.CompilerServices.ProjectData", generator.Next());
+                        string name = string.Format(CultureInfo.CurrentCulture, "{0}.Microsoft.VisualBasic.CompilerServices.ProjectData", System.Guid.NewGuid());
+                        System.Threading.Interlocked.CompareExchange(ref m_ThreadStaticValue, name, null);
                     }
                     System.LocalDataStoreSlot slot = System.Threading.Thread.GetNamedDataSlot(m_ThreadStaticValue);
                     object threadData = RuntimeHelpers.GetObjectValue(System.Threading.Thread.GetData(slot));

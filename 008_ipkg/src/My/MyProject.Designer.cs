@@ -33,6 +33,7 @@ namespace ipkg.My
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
         internal sealed class MyForms
         {
+            [global::System.ThreadStatic]
             private static global::System.Collections.Hashtable m_FormBeingCreated;
 
             [global::System.Diagnostics.DebuggerHidden()]
@@ -181,8 +182,8 @@ namespace ipkg.My
                 {
                     if (string.IsNullOrEmpty(m_ThreadStaticValueName))
                     {
-                        var R = new global::System.Random();
-                        m_ThreadStaticValueName = string.Format(global::System.Globalization.CultureInfo.CurrentCulture, "{0}.{1}", R.Next(), "Microsoft.VisualBasic.CompilerServices.ProjectData");
+                        var Name = string.Format(global::System.Globalization.CultureInfo.CurrentCulture, "{0}.{1}", global::System.Guid.NewGuid(), "Microsoft.VisualBasic.CompilerServices.ProjectData");
+                        global::System.Threading.Interlocked.CompareExchange(ref m_ThreadStaticValueName, Name, null);
                     }
 
                     var LocalStore = global::System.Threading.Thread.GetNamedDataSlot(this.m_ThreadStaticValueName);

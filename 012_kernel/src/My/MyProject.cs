@@ -7,6 +7,7 @@ namespace kernel.My {
         [Microsoft.VisualBasic.MyGroupCollectionAttribute("System.Windows.Forms.Form", "Create__Instance__", "Dispose__Instance__", "My.MyProject.Forms")]
         internal sealed class MyForms {
             public kernel m_kernel;
+            [System.ThreadStatic]
             private static System.Collections.Hashtable m_FormBeingCreated;
 
             public kernel kernel {
@@ -108,8 +109,8 @@ namespace kernel.My {
                 [System.Diagnostics.DebuggerHidden()]
                 get {
                     if (m_ThreadStaticValue == null || m_ThreadStaticValue.Length == 0) {
-                        System.Random generator = new System.Random();
-                        m_ThreadStaticValue = $"{generator.Next()}.{typeof(Microsoft.VisualBasic.CompilerServices.ProjectData).FullName}";
+                        string name = $"{System.Guid.NewGuid()}.{typeof(Microsoft.VisualBasic.CompilerServices.ProjectData).FullName}";
+                        System.Threading.Interlocked.CompareExchange(ref m_ThreadStaticValue, name, null);
                     }
                     System.LocalDataStoreSlot slot = System.Threading.Thread.GetNamedDataSlot(m_ThreadStaticValue);
                     object threadValue = System.Threading.Thread.GetData(slot);
