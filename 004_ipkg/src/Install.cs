@@ -252,6 +252,7 @@ namespace ipkg
 					offset += bk;
 					numBytesToRead -= bk;
 				}
+				Stream.Close();
 				// And output the file.
 				res = res.Replace("ipkg." + API.VGA + ".ico.", "");
 				// The specific prefixes must be stripped before the bare "ipkg.<VGA>." prefix.
