@@ -80,7 +80,7 @@ namespace kernel
         /// </summary>
         public CreateNewIcon()
         {
-            MouseDown += G7K6_MDown;
+            MouseDown += Me_MouseDown;
             Paint += Me_Paint;
             Image = new Image[2];
             TBox = new TextBox[2];
@@ -143,7 +143,7 @@ namespace kernel
         /// Desktop\&lt;name&gt;.ico and puts the icon on the desktop where the wizard stands. A
         /// SimpleOS icon opens the key or plugin its target names, a Windows Mobile one starts it.
         /// </summary>
-        private void G7K6_MDown(object sender, MouseEventArgs e)
+        private void Me_MouseDown(object sender, MouseEventArgs e)
         {
             BringToFront();
             if (e.Y < API.y[18] * 6)

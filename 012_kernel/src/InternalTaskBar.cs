@@ -74,7 +74,7 @@ namespace kernel
 			set
 			{
 				MouseEventHandler value2 = new MouseEventHandler(BK_MouseDown);
-				PaintEventHandler value3 = new PaintEventHandler(I1N7_Paint);
+				PaintEventHandler value3 = new PaintEventHandler(BK_Paint);
 				if (this._BK != null)
 				{
 					this._BK.MouseDown -= value2;
@@ -185,7 +185,7 @@ namespace kernel
 		/// Left to right: img[4], then the tray pictures from Xd, each Wd wide; at the right end
 		/// img[3], the battery (bt[0] full to bt[4] empty) and the clock over img[1].
 		/// </summary>
-		private void I1N7_Paint(object sender, PaintEventArgs e)
+		private void BK_Paint(object sender, PaintEventArgs e)
 		{
 			e.Graphics.DrawImage(this.img[4], new Rectangle(2, ((this.Height - this.img[4].Height) / 2), this.img[4].Width, this.img[4].Height), 0, 0, this.img[4].Width, this.img[4].Height, GraphicsUnit.Pixel, API.m_mattr);
 			Xd = (this.img[4].Width + 6);

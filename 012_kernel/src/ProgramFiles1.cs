@@ -39,7 +39,7 @@ namespace kernel
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				PaintEventHandler obj = new PaintEventHandler(Sf63_Paint);
+				PaintEventHandler obj = new PaintEventHandler(Picture1_Paint);
 				MouseEventHandler value2 = new MouseEventHandler(Picture1_MouseMove);
 				if (!(this._Picture1 == null))
 				{
@@ -137,7 +137,7 @@ namespace kernel
                 foreach (DirectoryInfo ph in dirPath)
                 {
                     this.dirRAM[this.a] = ph.Name;
-                    // Folder names also go into fileRAM at the same index. Sf63_Paint skips any
+                    // Folder names also go into fileRAM at the same index. Picture1_Paint skips any
                     // fileRAM entry equal to its dirRAM entry, so folders are not drawn a second
                     // time among the shortcuts.
                     this.fileRAM[this.a] = ph.Name;
@@ -240,7 +240,7 @@ namespace kernel
 		/// Draws folders first, then shortcuts. Each row sits 3 px below the previous icon. Each
 		/// loop ends at its first exception, and an index equal to Length always throws.
 		/// </summary>
-		private void Sf63_Paint(object sender, PaintEventArgs e)
+		private void Picture1_Paint(object sender, PaintEventArgs e)
 		{
 			int x = 0;
 			int y = 0;
@@ -272,7 +272,7 @@ namespace kernel
 		}
 		
 		/// <summary>
-		/// Rows are as tall as Sf63_Paint draws them (icon + 3 px), in the entries' order; _Y is
+		/// Rows are as tall as Picture1_Paint draws them (icon + 3 px), in the entries' order; _Y is
 		/// the last folder row + 1. Moving onto a folder's row lists it beside this one; a pressed
 		/// move on a shortcut's row starts its target.
 		/// </summary>
