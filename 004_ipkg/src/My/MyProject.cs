@@ -44,13 +44,13 @@ namespace ipkg.My
 			{
 				get
 				{
-					// The slot name is built once per provider. The random number keeps the Forms
+					// The slot name is built once per provider. The unique identifier keeps the Forms
 					// and WebServices providers from landing in the same named slot.
 					if (_ContextID == null
 						|| _ContextID.Length == 0)
 					{
-						Random random = new Random();
-						_ContextID = string.Format(CultureInfo.CurrentCulture, "{0}.Microsoft.VisualBasic.CompilerServices.ProjectData", random.Next());
+						string contextID = string.Format(CultureInfo.CurrentCulture, "{0}.Microsoft.VisualBasic.CompilerServices.ProjectData", Guid.NewGuid().ToString("N"));
+						Interlocked.CompareExchange(ref _ContextID, contextID, null);
 					}
 					LocalDataStoreSlot namedDataSlot = Thread.GetNamedDataSlot(_ContextID);
 					object objectValue = RuntimeHelpers.GetObjectValue(Thread.GetData(namedDataSlot));
@@ -76,6 +76,7 @@ namespace ipkg.My
 		[MyGroupCollection("System.Windows.Forms.Form", "Create__Instance__", "Dispose__Instance__", "My.MyProject.Forms"), EditorBrowsable(EditorBrowsableState.Never)]
 		internal sealed class MyForms
 		{
+			[ThreadStatic]
 			private static Hashtable m_FormBeingCreated;
 
 			[DebuggerHidden]
