@@ -62,6 +62,9 @@ namespace Kernel.Tests
 		{
 			var list = new List<Rectangle>();
 			IntPtr display = XOpenDisplay(Environment.GetEnvironmentVariable("DISPLAY"));
+			// A display that refuses the connection shows nothing yet; Xlib would crash the tests on it.
+			if (display == IntPtr.Zero)
+				return list;
 			IntPtr root = XDefaultRootWindow(display);
 			XSetErrorHandler(ignore);
 			foreach (string id in X.Run("search --onlyvisible --name \"\"").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
