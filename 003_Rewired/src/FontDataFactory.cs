@@ -28,7 +28,7 @@ public static class FontDataFactory
 		{
 			string text = stringReader.ReadLine();
 			// The first line must start with "info". Only its size field is read.
-			if (string.IsNullOrEmpty(text) || !string.Equals(text.Substring(0, 4), "info", StringComparison.OrdinalIgnoreCase))
+			if (string.IsNullOrEmpty(text) || !text.StartsWith("info", StringComparison.OrdinalIgnoreCase))
 			{
 				return null;
 			}
@@ -41,7 +41,7 @@ public static class FontDataFactory
 			string text2 = stringReader.ReadLine();
 			// All four common fields are required, and any one missing makes the method return
 			// null.
-			if (string.IsNullOrEmpty(text2) || !string.Equals(text2.Substring(0, 6), "common", StringComparison.OrdinalIgnoreCase))
+			if (string.IsNullOrEmpty(text2) || !text2.StartsWith("common", StringComparison.OrdinalIgnoreCase))
 			{
 				return null;
 			}
@@ -70,7 +70,7 @@ public static class FontDataFactory
 			}
 			fontData.Common.ScaleH = int.Parse(match.Groups[1].Value);
 			string text3 = stringReader.ReadLine();
-			if (string.IsNullOrEmpty(text3) || !string.Equals(text3.Substring(0, 7), "padding", StringComparison.OrdinalIgnoreCase))
+			if (string.IsNullOrEmpty(text3) || !text3.StartsWith("padding", StringComparison.OrdinalIgnoreCase))
 			{
 				return null;
 			}
@@ -87,7 +87,7 @@ public static class FontDataFactory
 				text = stringReader.ReadLine();
 				// The page loop stops at the first line that does not start with "page": the count
 				// line, parsed below.
-				if (text == null || !string.Equals(text.Substring(0, 4), "page", StringComparison.OrdinalIgnoreCase))
+				if (text == null || !text.StartsWith("page", StringComparison.OrdinalIgnoreCase))
 				{
 					break;
 				}
@@ -207,7 +207,7 @@ public static class FontDataFactory
 			{
 				text4 = stringReader.ReadLine();
 				FontKerning fontKerning = new FontKerning();
-				if (text4 != null && string.Equals(text4.Substring(0, 4), "kern", StringComparison.OrdinalIgnoreCase))
+				if (text4 != null && text4.StartsWith("kern", StringComparison.OrdinalIgnoreCase))
 				{
 					match = Regex.Match(text4, "first=(\\d+)", RegexOptions.IgnoreCase);
 					if (!match.Success)
@@ -265,7 +265,7 @@ public static class FontDataFactory
 					fontData.Kernings.Add((fontKerning.First, fontKerning.Second), fontKerning);
 				}
 			}
-			while (text4 != null && string.Equals(text4.Substring(0, 4), "kern", StringComparison.OrdinalIgnoreCase));
+			while (text4 != null && text4.StartsWith("kern", StringComparison.OrdinalIgnoreCase));
 			stringReader.Close();
 		}
 		return fontData;

@@ -233,7 +233,6 @@ public class SensorDoor : MonoBehaviour
 	[ContextMenu("Update UVs")]
 	public void SetUvs()
 	{
-		this.UpdateBothUvs();
 		this.UpdateLeftUvs();
 		this.UpdateRightUvs();
 		this.ApplyLeftOpenUvs();
@@ -241,6 +240,8 @@ public class SensorDoor : MonoBehaviour
 		this.ApplyIdleUvs();
 		this.ApplyDefaultUvs();
 		this.ApplyBaseUvs();
+		// Last, so the material ends at the values the halves' scale gives.
+		this.UpdateBothUvs();
 	}
 
 	public SpriteRenderer LeftSide;

@@ -56,6 +56,7 @@ namespace ipkg
 				fileStream.Close();
 				objWriter = File.AppendText(Install.AppPath + "bin\\" + Install.Name + ".install");
 				objWriter.WriteLine(Install.AppPath + path + res);
+				objWriter.Close();
 			}
 			catch (Exception ex)
 			{

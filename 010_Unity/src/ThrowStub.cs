@@ -9,6 +9,9 @@ namespace Unity
     {
         private ThrowStub() : base(null) { }
 
+        /// <summary>
+        /// Always throws NotSupportedException, so no caller ever sees it return.
+        /// </summary>
         public static void ThrowNotSupportedException()
         {
             throw new NotSupportedException();

@@ -114,9 +114,9 @@ namespace kernel
 		private int b = 0;
 		
 		/// <summary>
-		/// Lists the subfolders and then the shortcuts of st. Both name arrays have 21 slots and a
-		/// counts the entries stored in them. An entry past slot 20 throws, and the catch below
-		/// ends the scan and skips the sizing.
+		/// Lists the subfolders and then the shortcuts of st. Both name arrays get a slot for each
+		/// entry of st, and a counts the entries stored in them. A folder that can't be read throws,
+		/// and the catch below skips the sizing.
 		/// </summary>
 		public ProgramFiles1(string st) : base()
 		{
@@ -134,6 +134,8 @@ namespace kernel
 			DirectoryInfo openFile = new DirectoryInfo(st);
 			try {
                 DirectoryInfo[] dirPath = openFile.GetDirectories();
+                this.dirRAM = new string[openFile.GetFileSystemInfos().Length];
+                this.fileRAM = new string[this.dirRAM.Length];
                 foreach (DirectoryInfo ph in dirPath)
                 {
                     this.dirRAM[this.a] = ph.Name;
@@ -247,7 +249,11 @@ namespace kernel
 			SolidBrush drawBrush = new SolidBrush(Color.Black);
 			try {
 				for (int i = 0; (i <= this.dirRAM.Length); i++) {
+					// The row before is drawn, so its bitmap is let go; the last one stays for
+					// Picture1_MouseMove's row height.
+					Image last = this.Image2;
 					this.Image2 = new Bitmap((API.AppPath + (("Art\\" + (API.img_load.Replace(".conf", "")) + ("\\app\\2\\" + (global::kernel.My.MyProject.Forms.kernel.GetModIcon(this.dirRAM[i]) + ".gif"))))));
+					if (last != null) last.Dispose();
 					e.Graphics.DrawImage(this.Image2, new Rectangle(8, y, this.Image2.Width, this.Image2.Height), 0, 0, this.Image2.Width, this.Image2.Height, GraphicsUnit.Pixel, API.m_mattr);
 					e.Graphics.DrawImage(this.Image1, new Rectangle((Width - this.Image1.Width - 8), (y + 10), this.Image1.Width, this.Image1.Height), 0, 0, this.Image1.Width, this.Image1.Height, GraphicsUnit.Pixel, API.m_mattr);
 					e.Graphics.DrawString(this.dirRAM[i], API.FontSize, drawBrush, (this.Image2.Width + 13), (y + 8));
@@ -261,7 +267,9 @@ namespace kernel
 					// compare equal, because the Visual Basic string compare treats null as empty,
 					// so they are skipped.
 					if ((Operators.CompareString(this.fileRAM[i], this.dirRAM[i], false) != 0)) {
+						Image last = this.Image2;
 						this.Image2 = new Bitmap((API.AppPath + (("Art\\" + (API.img_load.Replace(".conf", "")) + ("\\app\\2\\" + (global::kernel.My.MyProject.Forms.kernel.GetModIcon(this.fileRAM[i]) + ".gif"))))));
+						if (last != null) last.Dispose();
 						e.Graphics.DrawImage(this.Image2, new Rectangle(8, y, this.Image2.Width, this.Image2.Height), 0, 0, this.Image2.Width, this.Image2.Height, GraphicsUnit.Pixel, API.m_mattr);
 						e.Graphics.DrawString(this.fileRAM[i], API.FontSize, drawBrush, (this.Image2.Width + 13), (y + 8));
 						y = y + (this.Image2.Height + 3);
@@ -269,6 +277,7 @@ namespace kernel
 				}
 			} catch (Exception ex) {
 			}
+			drawBrush.Dispose();
 		}
 		
 		/// <summary>

@@ -287,15 +287,13 @@ namespace kernel
         public string GetModIcon(string w3)
         {
             // Looks up the name with spaces removed in the current theme's task.conf, then its
-            // first five characters, then falls back to "2". For example, "Task Manager" is tried
-            // as "TaskManager", then "TaskM".
+            // first five characters (all of a shorter name), then falls back to "2". For example,
+            // "Task Manager" is tried as "TaskManager", then "TaskM".
             string w4 = API.ReadFromINI(API.AppPath + "Art\\" + API.img_load.Replace(".conf", "") + "\\task.conf", w3.ToString().Replace(" ", ""));
             // An empty or null value counts as not found.
             if (Microsoft.VisualBasic.CompilerServices.Operators.CompareString(w4, "", false) == 0)
             {
-                // Throws ArgumentOutOfRangeException when the spaceless name is shorter than five
-                // characters and the full lookup came back empty.
-                w4 = API.ReadFromINI(API.AppPath + "Art\\" + API.img_load.Replace(".conf", "") + "\\task.conf", w3.ToString().Replace(" ", "").Substring(0, 5));
+                w4 = API.ReadFromINI(API.AppPath + "Art\\" + API.img_load.Replace(".conf", "") + "\\task.conf", Strings.Left(w3.ToString().Replace(" ", ""), 5));
             }
 
             if (Microsoft.VisualBasic.CompilerServices.Operators.CompareString(w4, "", false) == 0)

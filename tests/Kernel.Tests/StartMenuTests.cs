@@ -36,8 +36,8 @@ namespace Kernel.Tests
 			}
 		}
 
-		// Folders come first, 27 px rows (24 px icons); a shortcut is "<length>#<target>", the
-		// target ending at a "?".
+		// Folders come first, 27 px rows (24 px icons), each with its name; a shortcut is
+		// "<length>#<target>", the target ending at a "?".
 		[Fact]
 		public void ProgramsListOpensAFolderAndStartsItsShortcut()
 		{
@@ -48,10 +48,14 @@ namespace Kernel.Tests
 				{
 					File.WriteAllText(Programs + "/Games/Clock.lnk", "99#" + desk.App("Clock") + "?\\Windows\\clock.exe,-101");
 					File.WriteAllText(Programs + "/Notes.lnk", "99#" + desk.App("Notes"));
+					File.WriteAllText(Programs + "/Go.lnk", "99#\\Windows\\go.exe");
 					desk.Start();
 					desk.Click(40, 622);
 					desk.Hover(100, 479);
-					Assert.True(Device.WaitFor(() => desk.Shown(200, 454, 70, 50)));
+					Assert.True(Device.WaitFor(() => desk.Shown(200, 454, 70, 75)));
+					Thread.Sleep(1000);
+					using (Bitmap screen = desk.Picture())
+						Assert.All(new[] { 0, 1, 2 }, row => Assert.True(Enumerable.Range(238, 30).Any(x => Enumerable.Range(462 + row * 27, 14).Any(y => screen.GetPixel(x, y).R < 64))));
 					desk.Hover(230, 466);
 					Assert.True(Device.WaitFor(() => desk.Shown(270, 454, 70, 25)));
 					desk.Touch(300, 466);
@@ -74,16 +78,16 @@ namespace Kernel.Tests
 				Directory.CreateDirectory(Programs);
 				try
 				{
-					foreach (string name in "Alpha Bravo Charlie Delta Echo Foxtrot Golf Hotel India Juliet Kilo Lima".Split(' '))
+					foreach (string name in "Alpha Bravo Charlie Delta Echo Foxtrot Golf Hotel India Juliet Kilo Lima Mike Nora Oscar Papa Quebec Romeo Sierra Tango Uniform Victor".Split(' '))
 						File.WriteAllText(Programs + "/" + name + "0.lnk", "99#\\Windows\\" + name + ".exe");
 					desk.Start();
 					desk.Click(20, 311);
 					desk.Hover(50, 235);
-					Assert.True(Device.WaitFor(() => desk.Shown(100, 92, 97, 210) && desk.Shown(101, 96, 95, 300)));
+					Assert.True(Device.WaitFor(() => desk.Shown(100, 92, 97, 210) && desk.Shown(101, 96, 95, 550)));
 					desk.Click(130, 300);
-					Assert.True(Device.WaitFor(() => desk.Shown(101, 71, 95, 300)));
+					Assert.True(Device.WaitFor(() => desk.Shown(101, 71, 95, 550)));
 					desk.Click(130, 94);
-					Assert.True(Device.WaitFor(() => desk.Shown(101, 96, 95, 300)));
+					Assert.True(Device.WaitFor(() => desk.Shown(101, 96, 95, 550)));
 				}
 				finally
 				{

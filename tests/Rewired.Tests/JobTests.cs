@@ -78,8 +78,8 @@ public class JobTests
         Assert.Equal(-1f, door.RightSide.transform.localScale.x, 3);
 
         door.SetUvs();
-        Assert.Equal(17.34f, door.LeftSide.material.GetFloat("_ScrollX"));
-        Assert.Equal(1f, door.RightSide.material.GetFloat("_SizeX"));
+        Assert.Equal(81.44f, door.LeftSide.material.GetFloat("_ScrollX"), 3);
+        Assert.Equal(0f, door.RightSide.material.GetFloat("_SizeX"));
 
         door.ReleaseDoorLock();
         Assert.False(door.Opening);

@@ -116,6 +116,7 @@ public class FontRules
     [InlineData(" scaleH=128", "")]
     [InlineData(" chnl=15\nchar id=86", "\nchar id=86")]
     [InlineData("kern first=86 second=65", "kern first=86")]
+    [InlineData("chars count=2", "")]
     public void ADescriptorMissingAPartGivesNoFont(string part, string replacement)
     {
         string descriptor = FontScene.Descriptor.Replace("\r\n", "\n").Replace(part, replacement);
@@ -129,6 +130,7 @@ public class FontRules
         FontData font = FontDataFactory.CreateFontData(text, null);
         Assert.Equal(2, font.Kernings.Count);
         Assert.Equal(-2, font.Kernings[('A', 'V')].Amount);
+        Assert.Equal(2, FontDataFactory.CreateFontData(new TextAsset(FontScene.Descriptor + "\n\n"), null).Kernings.Count);
     }
 }
 

@@ -23,7 +23,7 @@ namespace System.Resources {
             }
 
             public Boolean HasReadValue(){
-                return (m_zResourceValue == null) ? true : false;
+                return (m_zResourceValue != null) ? true : false;
             }
 
             /// <summary>
